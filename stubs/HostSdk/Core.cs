@@ -1,0 +1,102 @@
+// Stand-in for the host platform's strategy model (CYTEVIO.Blitz.Core, QX.Base.Core, CYTEVIO.Base.Common.IVObject).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using QX.Base.Core;
+
+namespace CYTEVIO.Base.Common
+{
+    /// <summary>A named instrument slot of a strategy (its "IV object").</summary>
+    public class IVObject
+    {
+        public string Name { get; set; }
+        public string Description { get; set; }
+        public IVObject(string name) { Name = name; Description = name; }
+        public IVObject Clone() => (IVObject)MemberwiseClone();
+        public override string ToString() => Name;
+    }
+}
+
+namespace QX.Base.Core
+{
+    public class ActionCommandFieldInfo
+    {
+        public string Name { get; set; }
+        public object Value { get; set; }
+        public ActionCommandFieldInfo(string name, object value) { Name = name; Value = value; }
+        public ActionCommandFieldInfo Clone() => (ActionCommandFieldInfo)MemberwiseClone();
+    }
+
+    /// <summary>A command a strategy offers; StaticID is its fixed id across instances.</summary>
+    public class ActionCommandInfo
+    {
+        public Guid StaticID { get; set; }
+        public string Name { get; set; }
+        public ActionCommandFieldInfo[] Fields { get; set; } = new ActionCommandFieldInfo[0];
+        public ActionCommandInfo Clone()
+        {
+            var copy = (ActionCommandInfo)MemberwiseClone();
+            copy.Fields = Fields.Select(f => f.Clone()).ToArray();
+            return copy;
+        }
+    }
+}
+
+namespace CYTEVIO.Blitz.Core
+{
+    using CYTEVIO.Base.Common;
+
+    public class StrategyParameterInfo
+    {
+        public string Name { get; set; }
+        public object Value { get; set; }
+        public StrategyParameterInfo(string name, object value) { Name = name; Value = value; }
+        public StrategyParameterInfo Clone() => (StrategyParameterInfo)MemberwiseClone();
+        public override string ToString() => $"{Name}={Value}";
+    }
+
+    /// <summary>A strategy of the catalogue, as the host hands it to its plugin.</summary>
+    public class StrategyInfo
+    {
+        public string Name { get; set; }
+        public Guid ConstantID { get; set; }
+        public IVObject[] IVObjects { get; set; } = new IVObject[0];
+        public StrategyParameterInfo[] StrategyParameters { get; set; } = new StrategyParameterInfo[0];
+    }
+
+    public class StrategyInstanceInfo
+    {
+        public long StrategyInstanceID { get; set; }
+        public string StrategyInstanceName { get; set; }
+        public Guid StrategyConstantID { get; set; }
+        public string ClientID { get; set; }
+        public KeyValuePair<IVObject, long>[] IVObjectToInstrumentIDMap { get; set; }
+        public StrategyParameterInfo[] StrategyParameters { get; set; }
+        public override string ToString() => StrategyInstanceName;
+    }
+
+    /// <summary>Every name a plugin uses for a started instance has the one value Live.</summary>
+    public enum StrategyMode
+    {
+        Stopped = 0,
+        Live = 1, LIVE = Live,
+    }
+
+    public interface IStrategyInstanceRuntimePropertyInfo
+    {
+        long StrategyInstanceID { get; }
+        StrategyMode StrategyMode { get; }
+        ActionCommandInfo[] ActionCommandInfoArray { get; }
+        StrategyParameterInfo[] PublishedParameters { get; }
+    }
+
+    public interface IStrategyInstanceCollection
+    {
+        bool CreateStrategyInstance(string name, Guid strategyConstantID, string clientID, KeyValuePair<IVObject, long>[] ivObjectToInstrumentIDMap, StrategyParameterInfo[] parameters, out string error);
+        bool ChangeStrategyInstanceParameter(long strategyInstanceID, StrategyParameterInfo[] parameters, out string error);
+        StrategyInstanceInfo[] GetStrategyInstances();
+        int GetStrategyInstanceCount();
+        IStrategyInstanceRuntimePropertyInfo GetStrategyInstanceRuntimePropertyInfo(long strategyInstanceID);
+        bool ExecuteActionCommand(long strategyInstanceID, ActionCommandInfo actionCommandInfo);
+    }
+}

@@ -1,0 +1,4 @@
+// Stand-in for the host platform: namespaces the plugins import and take no type from. Compiled into
+// Plugins.dll (through Aliases.props), since an empty namespace exists only in its own compilation.
+namespace CYTEVIO.Blitz.ClientCore { }
+namespace QX.Base.Common.Message { }
