@@ -37,7 +37,7 @@ namespace QX.Common.Lib
     }
 
     /// <summary>The host's application log: every line goes to the console and to a log file.</summary>
-    public class Logger : ILogger
+    public class Logger : ILogger, CYTEVIO.Common.Lib.ILogger
     {
         private static readonly object _sync = new object();
         public string LogFile { get; }
@@ -49,6 +49,8 @@ namespace QX.Common.Lib
         }
 
         public void WriteLine(LogType logType, string message) => Write(logType.ToString(), message);
+
+        public void WriteLine(CYTEVIO.Common.Lib.LogType logType, string message) => Write(logType.ToString(), message);
 
         public void Write(string level, string message)
         {
@@ -90,5 +92,19 @@ namespace QX.Common.Lib
             timer.Change(due, Timeout.InfiniteTimeSpan);
             return id;
         }
+    }
+}
+
+namespace CYTEVIO.Common.Lib
+{
+    /// <summary>The newer host version's log levels; the logger writes both versions' levels.</summary>
+    public enum LogType
+    {
+        Error, Exception,
+    }
+
+    public interface ILogger
+    {
+        void WriteLine(LogType logType, string message);
     }
 }

@@ -2,3 +2,7 @@
 // Plugins.dll (through Aliases.props), since an empty namespace exists only in its own compilation.
 namespace CYTEVIO.Blitz.ClientCore { }
 namespace QX.Base.Common.Message { }
+namespace CYTEVIO.Base.Common.InstrumentInfo { }
+namespace CYTEVIO.Base.Common.Message { }
+namespace CYTEVIO.Base.Core { }
+namespace CYTEVIO.Common.Helper { }
