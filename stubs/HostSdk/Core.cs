@@ -75,11 +75,19 @@ namespace CYTEVIO.Blitz.Core
         public override string ToString() => StrategyInstanceName;
     }
 
-    /// <summary>Every name a plugin uses for a started instance has the one value Live.</summary>
+    /// <summary>Every name a plugin uses for a started instance has the one value Live (declared so that
+    /// ToString gives "Live", see the note in Lib.cs).</summary>
     public enum StrategyMode
     {
         Stopped = 0,
-        Live = 1, LIVE = Live,
+        LIVE = Live,
+        Running = Live,
+        RUN = Live,
+        Live = 1,
+        Play = Live,
+        Passive = Live,
+        Real = Live,
+        AutoMode = Live,
     }
 
     public interface IStrategyInstanceRuntimePropertyInfo
@@ -96,7 +104,30 @@ namespace CYTEVIO.Blitz.Core
         bool ChangeStrategyInstanceParameter(long strategyInstanceID, StrategyParameterInfo[] parameters, out string error);
         StrategyInstanceInfo[] GetStrategyInstances();
         int GetStrategyInstanceCount();
+        bool StartStrategyInstance(long strategyInstanceID, out string error);
+        bool StopStrategyInstance(long strategyInstanceID, out string error);
         IStrategyInstanceRuntimePropertyInfo GetStrategyInstanceRuntimePropertyInfo(long strategyInstanceID);
         bool ExecuteActionCommand(long strategyInstanceID, ActionCommandInfo actionCommandInfo);
+    }
+}
+
+namespace CYTEVIO.Blitz.Core
+{
+    using CYTEVIO.Base.Common;
+
+    /// <summary>Some plugins pass the error text with ref, others with out: the ref forms (CS0663 forbids overloading on that alone).</summary>
+    public static class StrategyInstanceCollectionRefExtensions
+    {
+        public static bool CreateStrategyInstance(this IStrategyInstanceCollection collection, string name, Guid strategyConstantID, string clientID, KeyValuePair<IVObject, long>[] ivObjectToInstrumentIDMap, StrategyParameterInfo[] parameters, ref string error) =>
+            collection.CreateStrategyInstance(name, strategyConstantID, clientID, ivObjectToInstrumentIDMap, parameters, out error);
+
+        public static bool ChangeStrategyInstanceParameter(this IStrategyInstanceCollection collection, long strategyInstanceID, StrategyParameterInfo[] parameters, ref string error) =>
+            collection.ChangeStrategyInstanceParameter(strategyInstanceID, parameters, out error);
+
+        public static bool StartStrategyInstance(this IStrategyInstanceCollection collection, long strategyInstanceID, ref string error) =>
+            collection.StartStrategyInstance(strategyInstanceID, out error);
+
+        public static bool StopStrategyInstance(this IStrategyInstanceCollection collection, long strategyInstanceID, ref string error) =>
+            collection.StopStrategyInstance(strategyInstanceID, out error);
     }
 }

@@ -6,29 +6,55 @@ using System.Threading;
 
 namespace QX.Common.Lib
 {
+    // The enums below carry every spelling the plugins use; names of one thing share its value. Mono's
+    // ToString picks among equal values by a binary search over the members sorted by value (ties in
+    // declaration order), so each tie group is declared in the order that makes ToString give the name
+    // the plugins compare with (NSECM, Equity, CE, BUY, ...). Keep that order when adding a name.
     public enum ExchangeSegment
     {
-        NSECM = 1, NSEFO = 2, NSECD = 3, BSECM = 11, BSEFO = 12, MCXFO = 51,
+        NSECM = 1, MC_NSECM = NSECM,
+        NSEFO = 2, MC_NSEFO = NSEFO, NFO = NSEFO,
+        NSECURRENCY = NSECD, NSECD = 3,
+        BSECM = 11,
+        BSEFO = 12, BFO = BSEFO,
+        MCXFO = 51, MCX = MCXFO,
+        FOREX = 61,
+        COMMODITIES = 62,
     }
 
     public enum InstrumentType
     {
-        Equity = 1, Futures = 2, Option = 3,
+        None = 0,
+        Equity = 1, EQ = Equity,
+        Futures = 2, Future = Futures, FUTURE = Futures,
+        Options = Option, Option = 3,
+        FUTURECURRENCY = 4, OPTIONCURRENCY = 5, FUTOPT = 6, Combined = 7, Commodity = 8, FX = 9, Index = 10, Spot = 11,
     }
 
     public enum OptionType
     {
-        CE = 3, PE = 4,
+        None = 0,
+        CALL = CE, CE = 3, Call = CE,
+        PE = 4, PUT = PE,
     }
 
     public enum OrderSide
     {
-        BUY = 1, SELL = 2,
+        UNDEFINED = None, None = 0,
+        Buy = BUY, BUY = 1,
+        Sell = SELL, SELL = 2,
+        Unsupported = 3,
     }
 
     public enum LogType
     {
-        Information, Trace, Debug, Error, ERROR, Exception,
+        INFORMATIVE = Information, INFORMATORY = Information, Info = Information, Information = 1, Informational = Information,
+        Trace = 2,
+        Debug = 3,
+        WARNING = Warning, Warning = 4,
+        ERROR = Error, Error = 5,
+        EXCEPTION = Exception, Exception = 6,
+        Fatal = 7, Alert = 8, FILE = 9, ILOG = 10,
     }
 
     public interface ILogger
@@ -65,7 +91,8 @@ namespace QX.Common.Lib
 
     public enum OneTimeCallbackIntervalType
     {
-        Second,
+        Milliseconds = 0, Second = 1,
+        Seconds = Second, EverySecond = Second,
     }
 
     public delegate void OneTimeCallback(long callbackID, object stateObject);
@@ -80,7 +107,7 @@ namespace QX.Common.Lib
         public long RegisterOneTimeCallback(OneTimeCallback callback, object stateObject, OneTimeCallbackIntervalType intervalType, int interval)
         {
             long id = Interlocked.Increment(ref _lastId);
-            TimeSpan due = TimeSpan.FromSeconds(interval);
+            TimeSpan due = intervalType == OneTimeCallbackIntervalType.Milliseconds ? TimeSpan.FromMilliseconds(interval) : TimeSpan.FromSeconds(interval);
             Timer timer = null;
             timer = new Timer(_ =>
             {
@@ -100,7 +127,11 @@ namespace CYTEVIO.Common.Lib
     /// <summary>The newer host version's log levels; the logger writes both versions' levels.</summary>
     public enum LogType
     {
-        Error, Exception,
+        Information = 1, Trace = 2, Debug = 3, Warning = 4, Error = 5, Exception = 6, Fatal = 7, Alert = 8,
+        INFORMATIVE = Information, Info = Information,
+        WARNING = Warning,
+        ERROR = Error,
+        EXCEPTION = Exception,
     }
 
     public interface ILogger
