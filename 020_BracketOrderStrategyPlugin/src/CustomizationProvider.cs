@@ -9,6 +9,7 @@ using CYTEVIO.Blitz.Core;
 using CYTEVIO.Blitz.ClientRepository;
 using QX.Base.Core;
 using System.Xml.Serialization;
+using Forms = CoverOrderStrategyPlugin.Forms;
 
 namespace BracketOrderStrategyPlugin
 {

@@ -12,6 +12,7 @@ namespace CYTEVIO.Base.Common
         public string Name { get; set; }
         public string Description { get; set; }
         public IVObject(string name) { Name = name; Description = name; }
+        public IVObject(string name, string description, bool mandatory, QX.Common.Lib.InstrumentType instrumentType, QX.Common.Lib.MarketDataType marketDataType, QX.Common.Lib.OrderEventType orderEventType) { Name = name; Description = description; }
         public IVObject Clone() => (IVObject)MemberwiseClone();
         public override string ToString() => Name;
     }
@@ -68,6 +69,7 @@ namespace CYTEVIO.Blitz.Core
     {
         public long StrategyInstanceID { get; set; }
         public string StrategyInstanceName { get; set; }
+        public string InstanceName => StrategyInstanceName;
         public Guid StrategyConstantID { get; set; }
         public string ClientID { get; set; }
         public KeyValuePair<IVObject, long>[] IVObjectToInstrumentIDMap { get; set; }
@@ -96,6 +98,7 @@ namespace CYTEVIO.Blitz.Core
         StrategyMode StrategyMode { get; }
         ActionCommandInfo[] ActionCommandInfoArray { get; }
         StrategyParameterInfo[] PublishedParameters { get; }
+        StrategyPublishParameterInfo[] StrategyPublishParameters { get; }
     }
 
     public interface IStrategyInstanceCollection

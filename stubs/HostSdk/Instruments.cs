@@ -12,6 +12,7 @@ namespace QX.Base.Common.InstrumentInfo
         public long InstrumentID { get; set; }
         public string Name { get; set; }
         public string DisplayName { get; set; }
+        public string Description => DisplayName;
         public ExchangeSegment ExchangeSegment { get; set; }
         public InstrumentType InstrumentType { get; set; }
         public int LotSize { get; set; } = 1;
@@ -26,6 +27,7 @@ namespace QX.Base.Common.InstrumentInfo
     {
         public DateTime ContractExpiration { get; set; }
         public string ContractExpirationString => ContractExpiration.ToString("ddMMMyyyy", CultureInfo.InvariantCulture);
+        public int RemainingExpiryDays => (int)(ContractExpiration.Date - DateTime.Today).TotalDays;
     }
 
     public class Options : Futures

@@ -9,6 +9,7 @@ using System.Linq;
 using QX.Common.Lib;
 using QX.Base.Common.Message;
 using static CoverOrderStrategyPlugin.Constants.ActionCommandGUID;
+using CustomizationProvider = BracketOrderStrategyPlugin.CustomizationProvider;
 
 
 namespace CoverOrderStrategyPlugin.Forms
@@ -346,12 +347,13 @@ namespace CoverOrderStrategyPlugin.Forms
                         {
                             _customizationProviderObj.ApplicationLogger.WriteLine(LogType.Error, $"Unable to Vaidate Symbol {_instrumentToIVObjectMap.Value.DisplayName}");
                         }
-                        // The name is "CO:" + DisplayName + client + start time + portfolio +
-                        // "Inst" + the instance number. For example, with three existing instances
-                        // the name ends in ":Inst4". Because DateTime.Now goes in with second
+                        // The name is "CO" + DisplayName + underlying symbol + client + start time +
+                        // portfolio + "Inst" + the instance number, '$'-separated: the provider's
+                        // ChangePara reads instrument and underlying at [1] and [2]. For example,
+                        // with three existing instances the name ends in "$Inst4". Because DateTime.Now goes in with second
                         // resolution, two clicks produce the same name only when every other part
                         // also matches.
-                        var instanceName = $"{$"{"CO:"}{_instrumentToIVObjectMap.Value.DisplayName}:{cBxClient.Text}:{startDateTime}:{txtPortfolio.Text}"}:Inst{CustomizationProvider._instanceNum}";
+                        var instanceName = $"CO${_instrumentToIVObjectMap.Value.DisplayName}${comboBoxSymbol.Text}${cBxClient.Text}${startDateTime}${txtPortfolio.Text}$Inst{CustomizationProvider._instanceNum}";
                         // An instance whose name equals instanceName gets the new parameters.
                         // Creation below runs afterwards in either case.
                         foreach (StrategyInstanceInfo iterator in modifyInstanceInfo)

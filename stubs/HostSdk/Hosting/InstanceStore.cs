@@ -28,6 +28,9 @@ namespace HostStandIn
 
         public StrategyParameterInfo[] PublishedParameters =>
             Runner?.PublishedParameters ?? Published.Select(p => new StrategyParameterInfo(p.Key, p.Value)).ToArray();
+
+        public StrategyPublishParameterInfo[] StrategyPublishParameters =>
+            PublishedParameters.Select(p => new StrategyPublishParameterInfo(p.Name, p.Value)).ToArray();
     }
 
     public class ExecutedAction

@@ -1,0 +1,23 @@
+// Stand-in for the host platform's order and subscription enums (QX.Common.Lib): the order types and what
+// an IV object subscribes to.
+namespace QX.Common.Lib
+{
+    public enum OrderType
+    {
+        MARKET = 1,
+        LIMIT = 2,
+        STOP = 3,
+        STOPLIMIT = 4,
+    }
+
+    public enum MarketDataType
+    {
+        TOUCHLINE = 1,
+        QUOTES = 2,
+    }
+
+    public enum OrderEventType
+    {
+        ALL = 1,
+    }
+}
