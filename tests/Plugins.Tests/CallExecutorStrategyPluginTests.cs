@@ -39,14 +39,19 @@ namespace Plugins.Tests
         /// times, timer and numbering are static, so they are cleared first as a fresh host process has them.</summary>
         private static LoadedPlugin Load(string cutOff, string end, bool squareOff = false, params string[] calls)
         {
-            Type type = typeof(CustomizationProvider);
-            foreach (string name in new[] { "_cutOffTime", "_endTime" }) type.GetField(name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            ((System.Timers.Timer)type.GetField("_timer", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))?.Stop();
-            CustomizationProvider._instanceNum = 1;
+            Reset();
             LoadedPlugin plugin = null;
             Ui.Run(() => plugin = PluginLoader.Load("2626F1AB"), null, null, Setup(cutOff, end, squareOff, calls));
             Ui.WaitFor(() => plugin.Store.ExecutedActions.Count(a => a.Command.StaticID == PlaceEntryOrder) == plugin.Store.GetStrategyInstanceCount(), 3000);
             return plugin;
+        }
+
+        private static void Reset()
+        {
+            Type type = typeof(CustomizationProvider);
+            foreach (string name in new[] { "_cutOffTime", "_endTime" }) type.GetField(name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            ((System.Timers.Timer)type.GetField("_timer", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))?.Stop();
+            CustomizationProvider._instanceNum = 1;
         }
 
         private static string LogAfter(long position)
@@ -85,6 +90,7 @@ namespace Plugins.Tests
         [Fact]
         public void Initialize_RefusesBadTime_AndAnEmptyTimeCreatesNothing()
         {
+            Reset();
             var messages = new List<string>();
             LoadedPlugin plugin = null;
             Ui.Run(() => plugin = PluginLoader.Load("2626F1AB"), messages, null, Ui.On<InitializeForm>(form =>
