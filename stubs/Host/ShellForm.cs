@@ -42,6 +42,12 @@ namespace Host
             var right = new Panel { Dock = DockStyle.Right, Width = 330 };
             right.Controls.Add(_instruments);
             right.Controls.Add(quoteBar);
+            var message = new TextBox { Width = 220 };
+            var sendMessage = new Button { Text = "Send message", AutoSize = true };
+            sendMessage.Click += (s, e) => _plugin.Provider.OnHostMessage(message.Text);
+            var messageBar = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 32 };
+            messageBar.Controls.AddRange(new Control[] { message, sendMessage });
+            right.Controls.Add(messageBar);
             right.Controls.Add(new Label { Text = "Instruments (right-click: touchline commands)", Dock = DockStyle.Top });
 
             Controls.Add(_grid);

@@ -72,6 +72,7 @@ namespace CYTEVIO.Blitz.Core
         public string ClientID { get; set; }
         public KeyValuePair<IVObject, long>[] IVObjectToInstrumentIDMap { get; set; }
         public StrategyParameterInfo[] StrategyParameters { get; set; }
+        public string InstanceName => StrategyInstanceName;
         public override string ToString() => StrategyInstanceName;
     }
 
@@ -96,6 +97,8 @@ namespace CYTEVIO.Blitz.Core
         StrategyMode StrategyMode { get; }
         ActionCommandInfo[] ActionCommandInfoArray { get; }
         StrategyParameterInfo[] PublishedParameters { get; }
+        StrategyInstanceInfo StrategyInstanceInfo { get; }
+        QX.Base.Common.InstrumentInfo.Instrument GetInstrument(string ivObjectName);
     }
 
     public interface IStrategyInstanceCollection

@@ -29,5 +29,7 @@ namespace CYTEVIO.Blitz.Client.Core
         public virtual ToolStripItem[] StrategyToolbarItems => new ToolStripItem[0];
         public virtual Form GetStrategyCreationDialog(StrategyInfo strategyInfo) => null;
         public virtual Form GetStrategyParameterChangeDialog(StrategyInstanceInfo strategyInstanceInfo, IStrategyInstanceRuntimePropertyInfo strategyInstanceRuntimePropertyInfo) => null;
+        /// <summary>A text the host delivers for the plugin's instances (a signal); the shell's message box and the tests send one.</summary>
+        public virtual void OnHostMessage(string message) { }
     }
 }

@@ -19,12 +19,14 @@ namespace CYTEVIO.Blitz.ClientRepository
         public InstrumentContainer InstrumentContainer { get; }
         public ConnectedUserInfo ConnectedUserInfo { get; }
         public MarketDataProcessor MarketDataProcessor { get; }
+        public Clients Clients { get; }
 
         private ClientRepositoryManager(string dataDirectory)
         {
             InstrumentContainer = InstrumentContainer.Load(Path.Combine(dataDirectory, "instruments.csv"));
             ConnectedUserInfo = ConnectedUserInfo.Load(Path.Combine(dataDirectory, "clients.csv"));
             MarketDataProcessor = new MarketDataProcessor(InstrumentContainer);
+            Clients = Clients.Load(Path.Combine(dataDirectory, "clients.csv"));
         }
     }
 
@@ -87,7 +89,7 @@ namespace CYTEVIO.Blitz.ClientRepository
     }
 
     /// <summary>The latest quote of one instrument.</summary>
-    public class MarketDataContainer
+    public partial class MarketDataContainer
     {
         public long InstrumentID { get; internal set; }
         public double LastPrice { get; internal set; }

@@ -114,5 +114,9 @@ namespace Plugins.Tests
         }
 
         public static MarketDataProcessor Quotes => ClientRepositoryManager.Instance.MarketDataProcessor;
+
+        /// <summary>Raises Activated as a window manager does when the window comes to the front (Xvfb has none).</summary>
+        public static void Activate(Form form) =>
+            typeof(Form).GetMethod("OnActivated", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { EventArgs.Empty });
     }
 }

@@ -47,7 +47,9 @@ namespace HostStandIn
             Fields = a.Inputs.Select(i => new ActionCommandFieldInfo(i, null)).ToArray(),
         }).ToArray();
 
-        internal static object ToValue(JToken token) => token is JValue v ? v.Value : token?.ToString();
+        /// <summary>JSON numbers become int where they are whole and fit, else double (the plugins unbox them as such).</summary>
+        internal static object ToValue(JToken token) =>
+            token is JValue v ? (v.Value is long l && l >= int.MinValue && l <= int.MaxValue ? (int)l : v.Value) : token?.ToString();
     }
 
     public static class Catalogue

@@ -8,6 +8,7 @@ using CYTEVIO.Base.Common.InstrumentInfo;
 using CYTEVIO.Blitz.ClientRepository;
 using CYTEVIO.Blitz.Core;
 using CYTEVIO.Blitz.Strategy.InstExecutionX1;
+using CYTEVIO.Blitz.Strategy.TWAPX1;
 
 namespace CYTEVIO.Blitz.StrategyPlugins.InstExecutionX1
 {

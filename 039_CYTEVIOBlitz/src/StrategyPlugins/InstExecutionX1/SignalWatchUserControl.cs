@@ -1,6 +1,7 @@
 using Syncfusion.Windows.Forms.Grid;
 using CYTEVIO.Base.Common;
 using CYTEVIO.Blitz.Controls.SyncGrid;
+using CYTEVIO.Blitz.StrategyPlugins.TWAPX1;
 using CYTEVIO.Common.Lib;
 using System;
 using System.Collections.Generic;

@@ -7,6 +7,7 @@ using CYTEVIO.Blitz.ClientRepository;
 using CYTEVIO.Blitz.Core;
 
 using CYTEVIO.Blitz.Strategy.POVX1;
+using CYTEVIO.Blitz.Strategy.TWAPX1;
 using CYTEVIO.Common.Helper;
 
 
@@ -37,7 +38,7 @@ namespace CYTEVIO.Blitz.StrategyPlugins.POVX1
         /// <summary>
         /// The _selected instrument
         /// </summary>
-        private InstrumentInfo.Instrument _selectedInstrument = null;
+        private Instrument _selectedInstrument = null;
 
         /// <summary>
         /// The strategy parameters array

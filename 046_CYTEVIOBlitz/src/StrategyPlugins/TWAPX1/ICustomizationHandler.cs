@@ -18,7 +18,7 @@ namespace CYTEVIO.Blitz.StrategyPlugins.TWAPX1
         //To create strategy instance
         bool CreateStrategyInstance(
             string instanceName,
-            InstrumentInfo.Instrument instrument,
+            Instrument instrument,
             OrderSide orderSide,
             Int32 orderQuantity,
             DateTime startTime,
