@@ -14,7 +14,7 @@ namespace Host
     public class ShellForm : Form
     {
         private readonly LoadedPlugin _plugin;
-        private readonly DataGridView _grid = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells };
+        private readonly DataGridView _grid = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect };
         private readonly ListBox _instruments = new ListBox { Dock = DockStyle.Fill };
         private readonly TextBox _price = new TextBox { Width = 80 };
         private readonly Timer _refresh = new Timer { Interval = 1000 };
@@ -29,6 +29,7 @@ namespace Host
             toolbar.Items.AddRange(plugin.Provider.StrategyToolbarItems.Where(i => i != null).ToArray());
             toolbar.Items.Add(new ToolStripSeparator());
             toolbar.Items.Add(new ToolStripButton("New", null, (s, e) => NewInstance()) { Name = "hostNew" });
+            toolbar.Items.Add(new ToolStripButton("New (host)", null, (s, e) => HostNewInstance()) { Name = "hostDefaultNew" });
             toolbar.Items.Add(new ToolStripButton("Change", null, (s, e) => ChangeInstance()) { Name = "hostChange" });
             toolbar.Items.Add(new ToolStripButton("Start", null, (s, e) => SetMode(true)) { Name = "hostStart" });
             toolbar.Items.Add(new ToolStripButton("Stop", null, (s, e) => SetMode(false)) { Name = "hostStop" });
@@ -42,7 +43,7 @@ namespace Host
             var right = new Panel { Dock = DockStyle.Right, Width = 330 };
             right.Controls.Add(_instruments);
             right.Controls.Add(quoteBar);
-            var message = new TextBox { Width = 220 };
+            var message = new TextBox { Width = 200 };
             var sendMessage = new Button { Text = "Send message", AutoSize = true };
             sendMessage.Click += (s, e) => _plugin.Provider.OnHostMessage(message.Text);
             var messageBar = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 32 };
@@ -59,6 +60,8 @@ namespace Host
             _grid.Columns.Add("Mode", "Mode");
             _grid.Columns.Add("Parameters", "Parameters");
             _grid.Columns.Add("Published", "Published");
+            foreach (var (column, width) in new[] { ("ID", 40), ("Name", 230), ("Client", 70), ("Mode", 60), ("Parameters", 420), ("Published", 300) })
+                _grid.Columns[column].Width = width;
             _refresh.Tick += (s, e) => RefreshGrid();
             _refresh.Start();
             RefreshGrid();
@@ -95,6 +98,20 @@ namespace Host
         {
             Form dialog = _plugin.Provider.GetStrategyCreationDialog(_plugin.Provider.StrategyInfo);
             if (dialog != null && !dialog.IsDisposed && !dialog.IsHandleCreated) dialog.ShowDialog(this);
+            RefreshGrid();
+        }
+
+        /// <summary>New (host): the host's own creation, for strategies whose plugin has no creation dialog: an
+        /// instance with the catalogue's default parameters, the first assigned client, and the selected
+        /// instrument for every IV object.</summary>
+        public void HostNewInstance()
+        {
+            if (!(_instruments.SelectedItem is InstrumentItem item)) { MessageBox.Show("Select an instrument"); return; }
+            StrategyInfo strategy = _plugin.Provider.StrategyInfo;
+            string client = ClientRepositoryManager.Instance.ConnectedUserInfo.AssignedClients.FirstOrDefault();
+            var ivMap = strategy.IVObjects.Select(iv => new System.Collections.Generic.KeyValuePair<CYTEVIO.Base.Common.IVObject, long>(iv.Clone(), item.Instrument.InstrumentID)).ToArray();
+            string name = $"{strategy.Name}:{item.Instrument.DisplayName}:{client}:{_plugin.Store.GetStrategyInstanceCount() + 1}";
+            if (!_plugin.Store.CreateStrategyInstance(name, strategy.ConstantID, client, ivMap, strategy.StrategyParameters, out string error)) MessageBox.Show(error);
             RefreshGrid();
         }
 
