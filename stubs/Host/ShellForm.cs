@@ -55,6 +55,7 @@ namespace Host
             _grid.Columns.Add("Published", "Published");
             _refresh.Tick += (s, e) => RefreshGrid();
             _refresh.Start();
+            _grid.SelectionChanged += (s, e) => (_plugin.Provider.StrategyInstancePageAccesor as CYTEVIO.Blitz.Client.Core.StrategyInstancePage)?.Select(_grid.SelectedRows.Cast<DataGridViewRow>().Select(r => Convert.ToInt64(r.Cells[0].Value)).ToArray());
             RefreshGrid();
         }
 

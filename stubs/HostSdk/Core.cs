@@ -25,6 +25,7 @@ namespace QX.Base.Core
         public object Value { get; set; }
         public ActionCommandFieldInfo(string name, object value) { Name = name; Value = value; }
         public ActionCommandFieldInfo Clone() => (ActionCommandFieldInfo)MemberwiseClone();
+        public void SetValue(object value) { Value = value; }
     }
 
     /// <summary>A command a strategy offers; StaticID is its fixed id across instances.</summary>
@@ -33,6 +34,7 @@ namespace QX.Base.Core
         public Guid StaticID { get; set; }
         public string Name { get; set; }
         public ActionCommandFieldInfo[] Fields { get; set; } = new ActionCommandFieldInfo[0];
+        public ActionCommandFieldInfo[] InputFields => Fields;
         public ActionCommandInfo Clone()
         {
             var copy = (ActionCommandInfo)MemberwiseClone();
@@ -68,6 +70,7 @@ namespace CYTEVIO.Blitz.Core
     {
         public long StrategyInstanceID { get; set; }
         public string StrategyInstanceName { get; set; }
+        public string InstanceName => StrategyInstanceName;
         public Guid StrategyConstantID { get; set; }
         public string ClientID { get; set; }
         public KeyValuePair<IVObject, long>[] IVObjectToInstrumentIDMap { get; set; }
@@ -96,6 +99,8 @@ namespace CYTEVIO.Blitz.Core
         StrategyMode StrategyMode { get; }
         ActionCommandInfo[] ActionCommandInfoArray { get; }
         StrategyParameterInfo[] PublishedParameters { get; }
+        StrategyParameterInfo[] StrategyPublishParameters { get; }
+        StrategyInstanceInfo StrategyInstanceInfo { get; }
     }
 
     public interface IStrategyInstanceCollection

@@ -10,6 +10,8 @@ namespace QX.Base.Common.InstrumentInfo
     public class Instrument
     {
         public long InstrumentID { get; set; }
+        /// <summary>The exchange's id of the instrument: the stand-in's instrument master uses one id for both.</summary>
+        public long ExchangeInstrumentID => InstrumentID;
         public string Name { get; set; }
         public string DisplayName { get; set; }
         public ExchangeSegment ExchangeSegment { get; set; }

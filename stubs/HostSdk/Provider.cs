@@ -23,7 +23,9 @@ namespace CYTEVIO.Blitz.Client.Core
         public StrategyInfo StrategyInfo { get; set; }
         public IStrategyInstanceCollection StrategyInstanceCollection { get; set; }
         public Logger ApplicationLogger { get; set; }
-        public string StrategyPluginsConfigDirectory { get; set; }
+        public System.IO.DirectoryInfo StrategyPluginsConfigDirectory { get; set; }
+        public OrderBookProvider OrderBookProvider { get; set; } = new OrderBookProvider();
+        public IStrategyInstancePageAccesor StrategyInstancePageAccesor { get; set; }
 
         public virtual void Initialize() { }
         public virtual ToolStripItem[] StrategyToolbarItems => new ToolStripItem[0];

@@ -25,7 +25,7 @@ namespace SmartExecutorUI
         private RestClient _restClientXTFuseEntity = null;
         private RestClient _restClientXTSAPIEntity = null;
         private ILogger _logger = null;
-        private MainUIClass _customizationHandler = null;
+        private SolviDex.MainUIClass _customizationHandler = null;
         private IConcurrentQueue<OrderInfo> _orderInfoProcessingQueue_BlitzFuse = null;
         #endregion Private Members
 
@@ -54,7 +54,7 @@ namespace SmartExecutorUI
         /// Call this before any request arrives, because signal handling uses the queue and the
         /// handler set here.
         /// </summary>
-        public void Init(ILogger logger, MainUIClass customizationHandler, string uriString)
+        public void Init(ILogger logger, SolviDex.MainUIClass customizationHandler, string uriString)
         {
             // Only the first logger is kept, so later Init calls do not replace it.
             if (_logger == null) _logger = logger;

@@ -25,9 +25,12 @@ namespace HostStandIn
         public ActionCommandInfo[] ActionCommandInfoArray { get; internal set; }
         internal Dictionary<string, object> Published { get; } = new Dictionary<string, object>();
         internal IStrategyRunner Runner { get; set; }
+        public StrategyInstanceInfo StrategyInstanceInfo { get; internal set; }
 
         public StrategyParameterInfo[] PublishedParameters =>
             Runner?.PublishedParameters ?? Published.Select(p => new StrategyParameterInfo(p.Key, p.Value)).ToArray();
+
+        public StrategyParameterInfo[] StrategyPublishParameters => PublishedParameters;
     }
 
     public class ExecutedAction
@@ -75,8 +78,11 @@ namespace HostStandIn
                     StrategyInstanceID = info.StrategyInstanceID,
                     StrategyMode = StrategyMode.Stopped,
                     ActionCommandInfoArray = entry.ToActionCommands(),
+                    StrategyInstanceInfo = info,
                 };
                 foreach (var p in entry.Published) runtime.Published[p.Key] = CatalogueEntry.ToValue(p.Value);
+                // A strategy publishes its int fields as int: whole catalogue numbers that fit are given as int.
+                foreach (var p in runtime.Published.Where(x => x.Value is long l && l >= int.MinValue && l <= int.MaxValue).ToList()) runtime.Published[p.Key] = (int)(long)p.Value;
                 if (entry.StrategyClass != null && RunnerFactory != null) runtime.Runner = RunnerFactory(info, entry);
                 _instances.Add(info);
                 _runtime[info.StrategyInstanceID] = runtime;

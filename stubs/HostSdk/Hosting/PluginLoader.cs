@@ -51,7 +51,8 @@ namespace HostStandIn
             provider.StrategyInfo = entry.ToStrategyInfo();
             provider.StrategyInstanceCollection = store;
             provider.ApplicationLogger = HostEnvironment.Logger;
-            provider.StrategyPluginsConfigDirectory = ConfigDirectory;
+            provider.StrategyPluginsConfigDirectory = new DirectoryInfo(ConfigDirectory);
+            provider.StrategyInstancePageAccesor = new StrategyInstancePage(store);
             provider.Initialize();
             return new LoadedPlugin { ProviderType = providerType, PluginID = id, Entry = entry, Provider = provider, Store = store };
         }
