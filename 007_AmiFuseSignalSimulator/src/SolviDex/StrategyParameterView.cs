@@ -47,7 +47,7 @@ namespace SolviDex
                 .OrderBy(i => i.InstrumentID).Select(i => new InstrumentItem { Instrument = i }));
             clientCombo = FormRows.Combo(table, "ClientID", ClientRepositoryManager.Instance.ConnectedUserInfo.AssignedClients);
             foreach (string name in RowParameters)
-                parameterBoxes[name] = FormRows.Add(table, name, new TextBox());
+                parameterBoxes[name] = FormRows.Add(table, name, new TextBox { Text = Convert.ToString(strategyInfo.StrategyParameters.First(p => p.Name == name).Value) });
             createBtn = FormRows.Button(table, "Create", createBtn_Click);
         }
 
