@@ -84,11 +84,8 @@ namespace HostStandIn
                     StrategyInstanceInfo = info,
                     StrategyMode = StrategyMode.Stopped,
                     ActionCommandInfoArray = entry.ToActionCommands(),
-                    StrategyInstanceInfo = info,
                 };
                 foreach (var p in entry.Published) runtime.Published[p.Key] = CatalogueEntry.ToValue(p.Value);
-                // A strategy publishes its int fields as int: whole catalogue numbers that fit are given as int.
-                foreach (var p in runtime.Published.Where(x => x.Value is long l && l >= int.MinValue && l <= int.MaxValue).ToList()) runtime.Published[p.Key] = (int)(long)p.Value;
                 if (entry.StrategyClass != null && RunnerFactory != null) runtime.Runner = RunnerFactory(info, entry);
                 _instances.Add(info);
                 _runtime[info.StrategyInstanceID] = runtime;
