@@ -18,6 +18,8 @@ namespace Host
         private readonly ListBox _instruments = new ListBox { Dock = DockStyle.Fill };
         private readonly TextBox _price = new TextBox { Width = 80 };
         private readonly Timer _refresh = new Timer { Interval = 1000 };
+        /// <summary>Dialogs the shell showed: a plugin that keeps its dialog and hands it again gets it shown again.</summary>
+        private readonly System.Collections.Generic.HashSet<Form> _shownDialogs = new System.Collections.Generic.HashSet<Form>();
 
         public ShellForm(LoadedPlugin plugin)
         {
@@ -53,6 +55,8 @@ namespace Host
             _grid.Columns.Add("Mode", "Mode");
             _grid.Columns.Add("Parameters", "Parameters");
             _grid.Columns.Add("Published", "Published");
+            CustomColumns.Add(plugin, _grid);
+            if (plugin.Provider.StrategyInstancePageAccesor is InstancePage page) page.SelectedInstanceIDs = () => CustomColumns.SelectedIDs(_grid);
             _refresh.Tick += (s, e) => RefreshGrid();
             _refresh.Start();
             RefreshGrid();
@@ -71,6 +75,7 @@ namespace Host
         public void RefreshGrid()
         {
             long? selected = Selected?.StrategyInstanceID;
+            var selectedIDs = new System.Collections.Generic.HashSet<long>(CustomColumns.SelectedIDs(_grid));
             var instances = _plugin.Store.GetStrategyInstances();
             _grid.Rows.Clear();
             foreach (StrategyInstanceInfo i in instances)
@@ -80,15 +85,20 @@ namespace Host
                     runtime.StrategyMode == StrategyMode.Stopped ? "Stopped" : "Started",
                     string.Join("; ", i.StrategyParameters.Select(p => p.ToString())),
                     string.Join("; ", runtime.PublishedParameters.Select(p => p.ToString())));
+                CustomColumns.Fill(_plugin, _grid.Rows[row], i, runtime);
                 if (i.StrategyInstanceID == selected) _grid.CurrentCell = _grid.Rows[row].Cells[0];
             }
+            if (selectedIDs.Count > 1)
+                foreach (DataGridViewRow gridRow in _grid.Rows) gridRow.Selected = selectedIDs.Contains(Convert.ToInt64(gridRow.Cells[0].Value));
         }
 
         /// <summary>New: the creation dialog, shown unless the plugin already showed, disposed or returned none.</summary>
         public void NewInstance()
         {
             Form dialog = _plugin.Provider.GetStrategyCreationDialog(_plugin.Provider.StrategyInfo);
+            if (dialog != null && !dialog.IsDisposed && !dialog.IsHandleCreated) _shownDialogs.Add(dialog);
             if (dialog != null && !dialog.IsDisposed && !dialog.IsHandleCreated) dialog.ShowDialog(this);
+            else if (dialog != null && !dialog.IsDisposed && !dialog.Visible && _shownDialogs.Contains(dialog)) dialog.ShowDialog(this);
             RefreshGrid();
         }
 
@@ -98,7 +108,9 @@ namespace Host
             StrategyInstanceInfo info = Selected;
             if (info == null) { MessageBox.Show("Select an instance"); return; }
             Form dialog = _plugin.Provider.GetStrategyParameterChangeDialog(info, _plugin.Store.GetStrategyInstanceRuntimePropertyInfo(info.StrategyInstanceID));
+            if (dialog != null && !dialog.IsDisposed && !dialog.IsHandleCreated) _shownDialogs.Add(dialog);
             if (dialog != null && !dialog.IsDisposed && !dialog.IsHandleCreated) dialog.ShowDialog(this);
+            else if (dialog != null && !dialog.IsDisposed && !dialog.Visible && _shownDialogs.Contains(dialog)) dialog.ShowDialog(this);
             RefreshGrid();
         }
 

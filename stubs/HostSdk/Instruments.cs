@@ -16,6 +16,8 @@ namespace QX.Base.Common.InstrumentInfo
         public InstrumentType InstrumentType { get; set; }
         public int LotSize { get; set; } = 1;
         public double TickSize { get; set; } = 0.05;
+        /// <summary>The decimals of a price of this instrument (those of its tick size).</summary>
+        public int DecimalDisplace => Math.Max(0, TickSize.ToString("0.########", CultureInfo.InvariantCulture).SkipWhile(c => c != '.').Count() - 1);
 
         public override string ToString() => DisplayName;
     }

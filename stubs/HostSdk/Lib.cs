@@ -78,6 +78,8 @@ namespace QX.Common.Lib
 
         public void WriteLine(CYTEVIO.Common.Lib.LogType logType, string message) => Write(logType.ToString(), message);
 
+        public void WriteLine(Exception exception) => Write("Exception", exception.ToString());
+
         public void Write(string level, string message)
         {
             string line = $"{DateTime.Now:HH:mm:ss.fff} [{level}] {message}";
@@ -137,5 +139,6 @@ namespace CYTEVIO.Common.Lib
     public interface ILogger
     {
         void WriteLine(LogType logType, string message);
+        void WriteLine(System.Exception exception);
     }
 }

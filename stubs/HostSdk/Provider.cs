@@ -29,5 +29,37 @@ namespace CYTEVIO.Blitz.Client.Core
         public virtual ToolStripItem[] StrategyToolbarItems => new ToolStripItem[0];
         public virtual Form GetStrategyCreationDialog(StrategyInfo strategyInfo) => null;
         public virtual Form GetStrategyParameterChangeDialog(StrategyInstanceInfo strategyInstanceInfo, IStrategyInstanceRuntimePropertyInfo strategyInstanceRuntimePropertyInfo) => null;
+
+        // The newer host version's provider surface: instrument checks, context commands, custom grid columns.
+        public System.IO.DirectoryInfo AppSettingsFolder => new System.IO.DirectoryInfo(HostStandIn.HostEnvironment.WorkDirectory);
+        public IStrategyInstancePageAccesor StrategyInstancePageAccesor { get; set; }
+        public OrderBookProvider OrderBookProvider { get; } = OrderBookProvider.Instance;
+        public System.Drawing.Color StaticParamBackColor { get; set; } = System.Drawing.Color.FromArgb(234, 242, 251);
+        public System.Drawing.Color CustomColumnBackColor { get; set; } = System.Drawing.Color.FromArgb(255, 250, 230);
+        public virtual bool ValidateAssignedInstruments(System.Collections.Generic.KeyValuePair<CYTEVIO.Base.Common.IVObject, QX.Base.Common.InstrumentInfo.Instrument>[] ivToInstrumentMap, out string errorString) { errorString = string.Empty; return true; }
+        public virtual string[] ContextCommands => new string[0];
+        public virtual void ExecuteContextCommand(string contextCommandName, IStrategyInstanceRuntimePropertyInfo strategyInstanceRuntimePropertyInfo) { }
+        public virtual CYTEVIO.Base.Common.SyncGridColumn[] StrategyPageCustomColumns => new CYTEVIO.Base.Common.SyncGridColumn[0];
+        public virtual bool HasTotalRowsForStrategyInstancePage => false;
+        public virtual void UpdateColumnValueAndStyle(string columnName, StrategyInstanceInfo strategyInstanceInfo, IStrategyInstanceRuntimePropertyInfo strategyInstanceRuntimePropertyInfo, CYTEVIO.Base.Common.CellInfo cellInfo) { }
+        private readonly System.Collections.Generic.Dictionary<string, (double Value, int Direction)> _lastColumnValues = new System.Collections.Generic.Dictionary<string, (double Value, int Direction)>();
+
+        /// <summary>Colours a cell by the sign of its change since the last call for this instance and column: up green, down red, unchanged keeps the last direction's colour.</summary>
+        public void SetUPDownColor(StrategyInstanceInfo strategyInstanceInfo, string columnName, double value, CYTEVIO.Base.Common.CellInfo cellInfo)
+        {
+            string key = strategyInstanceInfo.StrategyInstanceID + "|" + columnName;
+            int direction;
+            lock (_lastColumnValues)
+            {
+                direction = _lastColumnValues.TryGetValue(key, out var last) ? (value > last.Value ? 1 : value < last.Value ? -1 : last.Direction) : 0;
+                _lastColumnValues[key] = (value, direction);
+            }
+            if (direction > 0) cellInfo.CellForeColor = System.Drawing.Color.LimeGreen;
+            else if (direction < 0) cellInfo.CellForeColor = System.Drawing.Color.Red;
+        }
+
+        /// <summary>The strategy instance's trace log: a line of the application log naming the instance.</summary>
+        public void TraceStrategyLog(StrategyInstanceInfo strategyInstanceInfo, CYTEVIO.Common.Lib.LogType logType, string message) =>
+            ApplicationLogger.WriteLine(logType, $"[{strategyInstanceInfo?.StrategyInstanceName}] {message}");
     }
 }

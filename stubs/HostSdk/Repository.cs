@@ -19,6 +19,8 @@ namespace CYTEVIO.Blitz.ClientRepository
         public InstrumentContainer InstrumentContainer { get; }
         public ConnectedUserInfo ConnectedUserInfo { get; }
         public MarketDataProcessor MarketDataProcessor { get; }
+        public ClientCollection Clients { get; } = new ClientCollection(Path.Combine(HostStandIn.HostEnvironment.DataDirectory, "clients.csv"));
+        public StrategyCollection Strategies { get; } = new StrategyCollection();
 
         private ClientRepositoryManager(string dataDirectory)
         {
@@ -88,6 +90,7 @@ namespace CYTEVIO.Blitz.ClientRepository
 
     /// <summary>The latest quote of one instrument.</summary>
     public class MarketDataContainer
+        : IClientMarketDataContainer
     {
         public long InstrumentID { get; internal set; }
         public double LastPrice { get; internal set; }

@@ -31,6 +31,9 @@ namespace HostStandIn
         public CatalogueAction[] Actions { get; set; } = new CatalogueAction[0];
         /// <summary>Optional: a StrategyBase class of Plugins.dll that runs the instances.</summary>
         public string StrategyClass { get; set; }
+        /// <summary>Optional: the declared type of parameters and published parameters by name (Int32, Double, Boolean, String, ...);
+        /// the host keeps such a value in its declared type, as a strategy's typed fields do.</summary>
+        public Dictionary<string, string> ParameterTypes { get; set; } = new Dictionary<string, string>();
 
         public StrategyInfo ToStrategyInfo() => new StrategyInfo
         {

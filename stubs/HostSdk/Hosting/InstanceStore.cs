@@ -28,6 +28,17 @@ namespace HostStandIn
 
         public StrategyParameterInfo[] PublishedParameters =>
             Runner?.PublishedParameters ?? Published.Select(p => new StrategyParameterInfo(p.Key, p.Value)).ToArray();
+
+        public StrategyInstanceInfo StrategyInstanceInfo { get; internal set; }
+
+        public StrategyPublishParameterDetailedInfo[] StrategyPublishParameters =>
+            PublishedParameters.Select(p => new StrategyPublishParameterDetailedInfo(p.Name, p.Value)).ToArray();
+
+        public QX.Base.Common.InstrumentInfo.Instrument GetInstrument(string ivObjectName)
+        {
+            var pair = StrategyInstanceInfo.IVObjectToInstrumentIDMap.FirstOrDefault(p => p.Key?.Name == ivObjectName);
+            return pair.Key == null ? null : CYTEVIO.Blitz.ClientRepository.ClientRepositoryManager.Instance.InstrumentContainer.GetInstrumentFromID(pair.Value);
+        }
     }
 
     public class ExecutedAction
@@ -75,8 +86,10 @@ namespace HostStandIn
                     StrategyInstanceID = info.StrategyInstanceID,
                     StrategyMode = StrategyMode.Stopped,
                     ActionCommandInfoArray = entry.ToActionCommands(),
+                    StrategyInstanceInfo = info,
                 };
                 foreach (var p in entry.Published) runtime.Published[p.Key] = CatalogueEntry.ToValue(p.Value);
+                TypedParameters.Apply(entry, info.StrategyParameters, runtime.Published);
                 if (entry.StrategyClass != null && RunnerFactory != null) runtime.Runner = RunnerFactory(info, entry);
                 _instances.Add(info);
                 _runtime[info.StrategyInstanceID] = runtime;
@@ -96,6 +109,7 @@ namespace HostStandIn
                 StrategyParameterInfo own = info.StrategyParameters.FirstOrDefault(x => x.Name == p.Name);
                 if (own == null) { error = "Unknown parameter " + p.Name; return false; }
                 own.Value = p.Value;
+                own.Value = TypedParameters.Convert(entryOf(info), p.Name, p.Value);
             }
             _runtime[strategyInstanceID].Runner?.ParametersChanged(info.StrategyParameters);
             HostEnvironment.Logger.Write("Host", $"Changed parameters of instance {strategyInstanceID}");
@@ -125,6 +139,14 @@ namespace HostStandIn
 
         public IStrategyInstanceRuntimePropertyInfo GetStrategyInstanceRuntimePropertyInfo(long strategyInstanceID) =>
             _runtime.TryGetValue(strategyInstanceID, out InstanceRuntimeInfo r) ? r : null;
+
+        public IStrategyInstanceRuntimePropertyInfo GetStrategyInstanceRuntimePropertyInfo(int index)
+        {
+            StrategyInstanceInfo[] instances = GetStrategyInstances();
+            return index >= 0 && index < instances.Length ? GetStrategyInstanceRuntimePropertyInfo(instances[index].StrategyInstanceID) : null;
+        }
+
+        private static CatalogueEntry entryOf(StrategyInstanceInfo info) => Catalogue.ForStrategy(info.StrategyConstantID);
 
         public bool ExecuteActionCommand(long strategyInstanceID, ActionCommandInfo actionCommandInfo)
         {

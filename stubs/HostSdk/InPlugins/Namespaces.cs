@@ -6,3 +6,9 @@ namespace CYTEVIO.Base.Common.InstrumentInfo { }
 namespace CYTEVIO.Base.Common.Message { }
 namespace CYTEVIO.Base.Core { }
 namespace CYTEVIO.Common.Helper { }
+namespace CYTEVIO.Blitz.Core.Notification { }
+namespace CYTEVIO.Blitz.Client.Core.DataProcessing { }
+namespace CYTEVIO.Blitz.Client.Core.OrderManager.OrderFlowHandling.OrderContainers { }
+namespace CYTEVIO.Blitz.Client.Core.UI { }
+namespace CYTEVIO.Blitz.Client.Core.Runtime { }
+namespace CYTEVIO.Blitz.Client.Core.MultiInstance { }

@@ -378,7 +378,7 @@ namespace CYTEVIO.Blitz.StrategyPlugins.Option2LegX2
                         if (rdbExitTypeMarket.Checked)
                             param.Value = (int)ExitTypeLogic.Aggressive;
                         else
-                            param.Value = (int)ExitTypeLogic.Passive;
+                            param.Value = (int)ExitTypeLogic.Bidding;
 
                         break;
                     case "ExitBiddingLogic":
