@@ -99,6 +99,7 @@ namespace Host
             if (dialog != null && !dialog.IsDisposed && !dialog.IsHandleCreated) _shownDialogs.Add(dialog);
             if (dialog != null && !dialog.IsDisposed && !dialog.IsHandleCreated) dialog.ShowDialog(this);
             else if (dialog != null && !dialog.IsDisposed && !dialog.Visible && _shownDialogs.Contains(dialog)) dialog.ShowDialog(this);
+            Enabled = true; // Mono leaves the owner disabled when a modal dialog ends by hiding rather than closing
             RefreshGrid();
         }
 
@@ -111,6 +112,7 @@ namespace Host
             if (dialog != null && !dialog.IsDisposed && !dialog.IsHandleCreated) _shownDialogs.Add(dialog);
             if (dialog != null && !dialog.IsDisposed && !dialog.IsHandleCreated) dialog.ShowDialog(this);
             else if (dialog != null && !dialog.IsDisposed && !dialog.Visible && _shownDialogs.Contains(dialog)) dialog.ShowDialog(this);
+            Enabled = true; // Mono leaves the owner disabled when a modal dialog ends by hiding rather than closing
             RefreshGrid();
         }
 
