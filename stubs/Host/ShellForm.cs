@@ -18,6 +18,8 @@ namespace Host
         private readonly ListBox _instruments = new ListBox { Dock = DockStyle.Fill };
         private readonly TextBox _price = new TextBox { Width = 80 };
         private readonly Timer _refresh = new Timer { Interval = 1000 };
+        /// <summary>Dialogs the shell showed: a plugin that keeps its dialog and hands it again gets it shown again.</summary>
+        private readonly System.Collections.Generic.HashSet<Form> _shownDialogs = new System.Collections.Generic.HashSet<Form>();
 
         public ShellForm(LoadedPlugin plugin)
         {
@@ -62,6 +64,8 @@ namespace Host
             _grid.Columns.Add("Published", "Published");
             foreach (var (column, width) in new[] { ("ID", 40), ("Name", 230), ("Client", 70), ("Mode", 60), ("Parameters", 420), ("Published", 300) })
                 _grid.Columns[column].Width = width;
+            CustomColumns.Add(plugin, _grid);
+            if (plugin.Provider.StrategyInstancePageAccesor is InstancePage page) page.SelectedInstanceIDs = () => CustomColumns.SelectedIDs(_grid);
             _refresh.Tick += (s, e) => RefreshGrid();
             _refresh.Start();
             _grid.SelectionChanged += (s, e) => (_plugin.Provider.StrategyInstancePageAccesor as CYTEVIO.Blitz.Client.Core.StrategyInstancePage)?.Select(_grid.SelectedRows.Cast<DataGridViewRow>().Select(r => Convert.ToInt64(r.Cells[0].Value)).ToArray());
@@ -81,6 +85,7 @@ namespace Host
         public void RefreshGrid()
         {
             long? selected = Selected?.StrategyInstanceID;
+            var selectedIDs = new System.Collections.Generic.HashSet<long>(CustomColumns.SelectedIDs(_grid));
             var instances = _plugin.Store.GetStrategyInstances();
             _grid.Rows.Clear();
             foreach (StrategyInstanceInfo i in instances)
@@ -90,15 +95,21 @@ namespace Host
                     runtime.StrategyMode == StrategyMode.Stopped ? "Stopped" : "Started",
                     string.Join("; ", i.StrategyParameters.Select(p => p.ToString())),
                     string.Join("; ", runtime.PublishedParameters.Select(p => p.ToString())));
+                CustomColumns.Fill(_plugin, _grid.Rows[row], i, runtime);
                 if (i.StrategyInstanceID == selected) _grid.CurrentCell = _grid.Rows[row].Cells[0];
             }
+            if (selectedIDs.Count > 1)
+                foreach (DataGridViewRow gridRow in _grid.Rows) gridRow.Selected = selectedIDs.Contains(Convert.ToInt64(gridRow.Cells[0].Value));
         }
 
         /// <summary>New: the creation dialog, shown unless the plugin already showed, disposed or returned none.</summary>
         public void NewInstance()
         {
             Form dialog = _plugin.Provider.GetStrategyCreationDialog(_plugin.Provider.StrategyInfo);
+            if (dialog != null && !dialog.IsDisposed && !dialog.IsHandleCreated) _shownDialogs.Add(dialog);
             if (dialog != null && !dialog.IsDisposed && !dialog.IsHandleCreated) dialog.ShowDialog(this);
+            else if (dialog != null && !dialog.IsDisposed && !dialog.Visible && _shownDialogs.Contains(dialog)) dialog.ShowDialog(this);
+            Enabled = true; // Mono leaves the owner disabled when a modal dialog ends by hiding rather than closing
             RefreshGrid();
         }
 
@@ -122,7 +133,10 @@ namespace Host
             StrategyInstanceInfo info = Selected;
             if (info == null) { MessageBox.Show("Select an instance"); return; }
             Form dialog = _plugin.Provider.GetStrategyParameterChangeDialog(info, _plugin.Store.GetStrategyInstanceRuntimePropertyInfo(info.StrategyInstanceID));
+            if (dialog != null && !dialog.IsDisposed && !dialog.IsHandleCreated) _shownDialogs.Add(dialog);
             if (dialog != null && !dialog.IsDisposed && !dialog.IsHandleCreated) dialog.ShowDialog(this);
+            else if (dialog != null && !dialog.IsDisposed && !dialog.Visible && _shownDialogs.Contains(dialog)) dialog.ShowDialog(this);
+            Enabled = true; // Mono leaves the owner disabled when a modal dialog ends by hiding rather than closing
             RefreshGrid();
         }
 

@@ -20,6 +20,8 @@ namespace CYTEVIO.Blitz.ClientRepository
         public ConnectedUserInfo ConnectedUserInfo { get; }
         public MarketDataProcessor MarketDataProcessor { get; }
         public Clients Clients { get; }
+        public ClientCollection Clients { get; } = new ClientCollection(Path.Combine(HostStandIn.HostEnvironment.DataDirectory, "clients.csv"));
+        public StrategyCollection Strategies { get; } = new StrategyCollection();
 
         private ClientRepositoryManager(string dataDirectory)
         {
@@ -90,6 +92,8 @@ namespace CYTEVIO.Blitz.ClientRepository
 
     /// <summary>The latest quote of one instrument.</summary>
     public partial class MarketDataContainer
+    public class MarketDataContainer
+        : IClientMarketDataContainer
     {
         public long InstrumentID { get; internal set; }
         public double LastPrice { get; internal set; }

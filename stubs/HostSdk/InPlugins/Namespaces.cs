@@ -7,3 +7,9 @@ namespace CYTEVIO.Base.Common.Message { }
 namespace CYTEVIO.Base.Core { }
 namespace CYTEVIO.Common.Helper { }
 namespace XTS.RestLib.Order { }
+namespace CYTEVIO.Blitz.Core.Notification { }
+namespace CYTEVIO.Blitz.Client.Core.DataProcessing { }
+namespace CYTEVIO.Blitz.Client.Core.OrderManager.OrderFlowHandling.OrderContainers { }
+namespace CYTEVIO.Blitz.Client.Core.UI { }
+namespace CYTEVIO.Blitz.Client.Core.Runtime { }
+namespace CYTEVIO.Blitz.Client.Core.MultiInstance { }
