@@ -68,7 +68,6 @@ namespace Host
             if (plugin.Provider.StrategyInstancePageAccesor is InstancePage page) page.SelectedInstanceIDs = () => CustomColumns.SelectedIDs(_grid);
             _refresh.Tick += (s, e) => RefreshGrid();
             _refresh.Start();
-            _grid.SelectionChanged += (s, e) => (_plugin.Provider.StrategyInstancePageAccesor as CYTEVIO.Blitz.Client.Core.StrategyInstancePage)?.Select(_grid.SelectedRows.Cast<DataGridViewRow>().Select(r => Convert.ToInt64(r.Cells[0].Value)).ToArray());
             RefreshGrid();
         }
 

@@ -29,5 +29,8 @@ namespace CYTEVIO.Blitz.ClientRepository
         public int GetClientsCount() => _clients.Length;
 
         public ClientInfo GetClientInfo(int index) => _clients[index];
+
+        /// <summary>The client with this id, or null for an unknown id.</summary>
+        public ClientInfo GetClientInfo(string clientID) => _clients.FirstOrDefault(c => c.ClientID == clientID);
     }
 }

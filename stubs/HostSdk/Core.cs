@@ -76,7 +76,6 @@ namespace CYTEVIO.Blitz.Core
         public KeyValuePair<IVObject, long>[] IVObjectToInstrumentIDMap { get; set; }
         public StrategyParameterInfo[] StrategyParameters { get; set; }
         public override string ToString() => StrategyInstanceName;
-        public string InstanceName => StrategyInstanceName;
     }
 
     /// <summary>Every name a plugin uses for a started instance has the one value Live (declared so that
@@ -101,8 +100,6 @@ namespace CYTEVIO.Blitz.Core
         ActionCommandInfo[] ActionCommandInfoArray { get; }
         StrategyParameterInfo[] PublishedParameters { get; }
         StrategyInstanceInfo StrategyInstanceInfo { get; }
-        QX.Base.Common.InstrumentInfo.Instrument GetInstrument(string ivObjectName);
-        StrategyParameterInfo[] StrategyPublishParameters { get; }
         StrategyPublishParameterDetailedInfo[] StrategyPublishParameters { get; }
         /// <summary>The instrument assigned to the instance's IV object of this name (null when it has none).</summary>
         QX.Base.Common.InstrumentInfo.Instrument GetInstrument(string ivObjectName);

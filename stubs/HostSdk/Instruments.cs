@@ -18,8 +18,6 @@ namespace QX.Base.Common.InstrumentInfo
         public InstrumentType InstrumentType { get; set; }
         public int LotSize { get; set; } = 1;
         public double TickSize { get; set; } = 0.05;
-        /// <summary>Decimals a price of this instrument shows: those of its tick size.</summary>
-        public int DecimalDisplace => Math.Max(0, (TickSize.ToString(CultureInfo.InvariantCulture) + ".").Split('.')[1].Length);
         /// <summary>The decimals of a price of this instrument (those of its tick size).</summary>
         public int DecimalDisplace => Math.Max(0, TickSize.ToString("0.########", CultureInfo.InvariantCulture).SkipWhile(c => c != '.').Count() - 1);
 

@@ -86,7 +86,13 @@ namespace QX.Common.Lib
             lock (_sync)
             {
                 Console.WriteLine(line);
-                File.AppendAllText(LogFile, line + Environment.NewLine);
+                try
+                {
+                    // Shared with other processes writing the same log (the shell, parallel test runs).
+                    using (var stream = new FileStream(LogFile, FileMode.Append, FileAccess.Write, FileShare.ReadWrite | FileShare.Delete))
+                    using (var writer = new StreamWriter(stream)) writer.WriteLine(line);
+                }
+                catch (IOException) { }
             }
         }
     }

@@ -16,8 +16,9 @@ namespace CYTEVIO.Blitz.Core
         double SellValue { get; }
     }
 
-    public class StatisticsDetails : IStatisticsDetails
+    public class StatisticsDetails : IStatisticsDetails, CYTEVIO.Blitz.ClientRepository.StatisticsContainer.IStrategyInstanceStatistics
     {
+        public QX.Base.Common.InstrumentInfo.Instrument Instrument { get; internal set; }
         public int NetPosition => (int)(LongPosition - ShortPosition);
         public double LongPosition { get; internal set; }
         public double BuyValue { get; internal set; }
@@ -32,7 +33,7 @@ namespace CYTEVIO.Blitz.Core
         private static string Key(long strategyInstanceID, IVObject ivObject) => strategyInstanceID + "/" + ivObject?.Name;
 
         /// <summary>The statistics of the instance's IV object, or null while it has no trade.</summary>
-        public IStatisticsDetails GetStrategyInstanceStatistics(long strategyInstanceID, IVObject ivObject) =>
+        public StatisticsDetails GetStrategyInstanceStatistics(long strategyInstanceID, IVObject ivObject) =>
             ivObject != null && _details.TryGetValue(Key(strategyInstanceID, ivObject), out StatisticsDetails d) ? d : null;
 
         /// <summary>Books a trade of the instance's IV object (the stand-in engine and the tests call this).</summary>
@@ -44,6 +45,13 @@ namespace CYTEVIO.Blitz.Core
                 if (side == OrderSide.BUY) { d.LongPosition += quantity; d.BuyValue += quantity * price; }
                 else { d.ShortPosition += quantity; d.SellValue += quantity * price; }
             }
+        }
+
+        /// <summary>Books a trade of the instance on an IV object's instrument at no price (positive buys, negative sells).</summary>
+        public void AddTrade(long strategyInstanceID, string ivObjectName, QX.Base.Common.InstrumentInfo.Instrument instrument, int signedQuantity)
+        {
+            AddTrade(strategyInstanceID, new IVObject(ivObjectName), signedQuantity >= 0 ? OrderSide.BUY : OrderSide.SELL, System.Math.Abs(signedQuantity), 0);
+            _details[Key(strategyInstanceID, new IVObject(ivObjectName))].Instrument = instrument;
         }
     }
 

@@ -36,8 +36,6 @@ namespace CYTEVIO.Blitz.Client.Core
 
         // The newer host version's provider surface: instrument checks, context commands, custom grid columns.
         public System.IO.DirectoryInfo AppSettingsFolder => new System.IO.DirectoryInfo(HostStandIn.HostEnvironment.WorkDirectory);
-        public IStrategyInstancePageAccesor StrategyInstancePageAccesor { get; set; }
-        public OrderBookProvider OrderBookProvider { get; } = new OrderBookProvider();
         public System.Drawing.Color StaticParamBackColor { get; set; } = System.Drawing.Color.FromArgb(234, 242, 251);
         public System.Drawing.Color CustomColumnBackColor { get; set; } = System.Drawing.Color.FromArgb(255, 250, 230);
         public virtual bool ValidateAssignedInstruments(System.Collections.Generic.KeyValuePair<CYTEVIO.Base.Common.IVObject, QX.Base.Common.InstrumentInfo.Instrument>[] ivToInstrumentMap, out string errorString) { errorString = string.Empty; return true; }

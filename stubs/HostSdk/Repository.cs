@@ -19,7 +19,6 @@ namespace CYTEVIO.Blitz.ClientRepository
         public InstrumentContainer InstrumentContainer { get; }
         public ConnectedUserInfo ConnectedUserInfo { get; }
         public MarketDataProcessor MarketDataProcessor { get; }
-        public Clients Clients { get; }
         public ClientCollection Clients { get; } = new ClientCollection(Path.Combine(HostStandIn.HostEnvironment.DataDirectory, "clients.csv"));
         public StrategyCollection Strategies { get; } = new StrategyCollection();
 
@@ -28,7 +27,6 @@ namespace CYTEVIO.Blitz.ClientRepository
             InstrumentContainer = InstrumentContainer.Load(Path.Combine(dataDirectory, "instruments.csv"));
             ConnectedUserInfo = ConnectedUserInfo.Load(Path.Combine(dataDirectory, "clients.csv"));
             MarketDataProcessor = new MarketDataProcessor(InstrumentContainer);
-            Clients = Clients.Load(Path.Combine(dataDirectory, "clients.csv"));
         }
     }
 
@@ -91,7 +89,6 @@ namespace CYTEVIO.Blitz.ClientRepository
     }
 
     /// <summary>The latest quote of one instrument.</summary>
-    public partial class MarketDataContainer
     public class MarketDataContainer
         : IClientMarketDataContainer
     {

@@ -1,23 +1,14 @@
-// Stand-in for the host platform: a column of the host's grid control.
-// Stand-in for the host platform: a custom column a plugin adds to the host's strategy instance grid.
+// Stand-in for the host platform: a column of the host's grid control, and a custom column a plugin adds
+// to the host's strategy instance grid.
 using System;
 
 namespace CYTEVIO.Base.Common
 {
     public class SyncGridColumn
     {
-        public string ColumnName { get; }
-        public int Width { get; }
-        public string HeaderText { get; }
-        public Type DataType { get; }
-
-        public SyncGridColumn(string columnName, int width, string headerText) : this(columnName, width, headerText, typeof(string)) { }
-
-        public SyncGridColumn(string columnName, int width, string headerText, Type dataType)
-        {
-            ColumnName = columnName; Width = width; HeaderText = headerText; DataType = dataType;
         /// <summary>The key the host hands back to UpdateColumnValueAndStyle.</summary>
         public string Name { get; }
+        public string ColumnName => Name;
         public int Width { get; }
         public string HeaderText { get; }
         public Type DataType { get; }

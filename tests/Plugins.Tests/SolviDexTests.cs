@@ -200,7 +200,7 @@ namespace Plugins.Tests
             Ui.Run(() => Ui.ToolbarItem(plugin, "ChangePara").PerformClick(), messages);
             Assert.Equal(new[] { "Select atlest one instance" }, messages);
 
-            ((StrategyInstancePage)plugin.Provider.StrategyInstancePageAccesor).Select(first.StrategyInstanceID, second.StrategyInstanceID);
+            ((InstancePage)plugin.Provider.StrategyInstancePageAccesor).SelectedInstanceIDs = () => new[] { first.StrategyInstanceID, second.StrategyInstanceID };
             Ui.Run(() => Ui.ToolbarItem(plugin, "ChangePara").PerformClick(), null, null, Ui.On<ChangeParameter>(form =>
             {
                 DataGridView grid = Ui.Field<DataGridView>(form, "parameterGrid");

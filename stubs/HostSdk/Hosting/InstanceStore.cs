@@ -25,17 +25,10 @@ namespace HostStandIn
         public ActionCommandInfo[] ActionCommandInfoArray { get; internal set; }
         internal Dictionary<string, object> Published { get; } = new Dictionary<string, object>();
         internal IStrategyRunner Runner { get; set; }
-        public StrategyInstanceInfo StrategyInstanceInfo { get; internal set; }
-
-        /// <summary>The instrument given to the instance for the named IV object.</summary>
-        public QX.Base.Common.InstrumentInfo.Instrument GetInstrument(string ivObjectName) =>
-            StrategyInstanceInfo.IVObjectToInstrumentIDMap.Where(p => p.Key.Name == ivObjectName)
-                .Select(p => CYTEVIO.Blitz.ClientRepository.ClientRepositoryManager.Instance.InstrumentContainer.GetInstrumentFromID(p.Value)).FirstOrDefault();
 
         public StrategyParameterInfo[] PublishedParameters =>
             Runner?.PublishedParameters ?? Published.Select(p => new StrategyParameterInfo(p.Key, p.Value)).ToArray();
 
-        public StrategyParameterInfo[] StrategyPublishParameters => PublishedParameters;
         public StrategyInstanceInfo StrategyInstanceInfo { get; internal set; }
 
         public StrategyPublishParameterDetailedInfo[] StrategyPublishParameters =>
@@ -94,7 +87,6 @@ namespace HostStandIn
                     StrategyInstanceInfo = info,
                     StrategyMode = StrategyMode.Stopped,
                     ActionCommandInfoArray = entry.ToActionCommands(),
-                    StrategyInstanceInfo = info,
                 };
                 foreach (var p in entry.Published) runtime.Published[p.Key] = CatalogueEntry.ToValue(p.Value);
                 TypedParameters.Apply(entry, info.StrategyParameters, runtime.Published);

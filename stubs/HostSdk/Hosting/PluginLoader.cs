@@ -53,8 +53,6 @@ namespace HostStandIn
             CYTEVIO.Blitz.ClientRepository.ClientRepositoryManager.Instance.Strategies.Register(entry.ConstantID, store);
             provider.ApplicationLogger = HostEnvironment.Logger;
             provider.StrategyPluginsConfigDirectory = new DirectoryInfo(ConfigDirectory);
-            provider.StrategyInstancePageAccesor = new StrategyInstancePage(store);
-            provider.StrategyPluginsConfigDirectory = ConfigDirectory;
             provider.StrategyInstancePageAccesor = new InstancePage(store);
             provider.Initialize();
             return new LoadedPlugin { ProviderType = providerType, PluginID = id, Entry = entry, Provider = provider, Store = store };

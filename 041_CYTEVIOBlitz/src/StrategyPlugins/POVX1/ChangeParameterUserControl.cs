@@ -38,7 +38,7 @@ namespace CYTEVIO.Blitz.StrategyPlugins.POVX1
         /// <summary>
         /// The _selected instrument
         /// </summary>
-        private Instrument _selectedInstrument = null;
+        private InstrumentInfo.Instrument _selectedInstrument = null;
 
         /// <summary>
         /// The strategy parameters array

@@ -18,7 +18,7 @@ namespace CYTEVIO.Blitz.StrategyPlugins.TWAPX1
         //To create strategy instance
         bool CreateStrategyInstance(
             string instanceName,
-            Instrument instrument,
+            InstrumentInfo.Instrument instrument,
             OrderSide orderSide,
             Int32 orderQuantity,
             DateTime startTime,
