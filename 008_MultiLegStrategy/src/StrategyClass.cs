@@ -191,7 +191,7 @@ namespace MultiLegStrategy
             // 3 is the instrument ID.
             if (!_leg1Symbol.StartsWith("0")) 
             {
-                IVObject iVObject = new IVObject("Leg1Symbol", "Leg1Symbol", true, InstrumentType.Future, (MarketDataType.Ask & MarketDataType.Bid), OrderEventType.DefaultSet);
+                IVObject iVObject = new IVObject("Leg1Symbol", "Leg1Symbol", true, InstrumentType.Future, (MarketDataType.Ask | MarketDataType.Bid), OrderEventType.DefaultSet);
                 base.RegisterRuntimeIVObject(iVObject, base.InstrumentProvider.GetAllInstruments().GetInstrumentFromID(Convert.ToInt64(_leg1Symbol.Split('&')[3])), ref errMsg);
 
                 IOrderCommand smartOrderCommand = base.GetSmartOrderCommand("Leg1Command", TimeInForce.Day, iVObject, OrderPriority.Normal, "Leg1Command");
@@ -220,7 +220,7 @@ namespace MultiLegStrategy
 
             if (!_leg2Symbol.StartsWith("0"))
             {
-                IVObject iVObject = new IVObject("Leg2Symbol", "Leg2Symbol", true, InstrumentType.Future, (MarketDataType.Ask & MarketDataType.Bid), OrderEventType.DefaultSet);
+                IVObject iVObject = new IVObject("Leg2Symbol", "Leg2Symbol", true, InstrumentType.Future, (MarketDataType.Ask | MarketDataType.Bid), OrderEventType.DefaultSet);
                 base.RegisterRuntimeIVObject(iVObject, base.InstrumentProvider.GetAllInstruments().GetInstrumentFromID(Convert.ToInt64(_leg2Symbol.Split('&')[3])), ref errMsg);
 
                 IOrderCommand smartOrderCommand = base.GetSmartOrderCommand("Leg2Command", TimeInForce.Day, iVObject, OrderPriority.Normal, "Leg2Command");
@@ -244,7 +244,7 @@ namespace MultiLegStrategy
 
             if (!_leg3Symbol.StartsWith("0"))
             {
-                IVObject iVObject = new IVObject("Leg3Symbol", "Leg3Symbol", true, InstrumentType.Future, (MarketDataType.Ask & MarketDataType.Bid), OrderEventType.DefaultSet);
+                IVObject iVObject = new IVObject("Leg3Symbol", "Leg3Symbol", true, InstrumentType.Future, (MarketDataType.Ask | MarketDataType.Bid), OrderEventType.DefaultSet);
                 base.RegisterRuntimeIVObject(iVObject, base.InstrumentProvider.GetAllInstruments().GetInstrumentFromID(Convert.ToInt64(_leg3Symbol.Split('&')[3])), ref errMsg);
 
                 IOrderCommand smartOrderCommand = base.GetSmartOrderCommand("Leg3Command", TimeInForce.Day, iVObject, OrderPriority.Normal, "Leg3Command");
@@ -269,7 +269,7 @@ namespace MultiLegStrategy
 
             if (!_leg4Symbol.StartsWith("0"))
             {
-                IVObject iVObject = new IVObject("Leg4Symbol", "Leg4Symbol", true, InstrumentType.Future, (MarketDataType.Ask & MarketDataType.Bid), OrderEventType.DefaultSet);
+                IVObject iVObject = new IVObject("Leg4Symbol", "Leg4Symbol", true, InstrumentType.Future, (MarketDataType.Ask | MarketDataType.Bid), OrderEventType.DefaultSet);
                 base.RegisterRuntimeIVObject(iVObject, base.InstrumentProvider.GetAllInstruments().GetInstrumentFromID(Convert.ToInt64(_leg4Symbol.Split('&')[3])), ref errMsg);
 
                 IOrderCommand smartOrderCommand = base.GetSmartOrderCommand("Leg4Command", TimeInForce.Day, iVObject, OrderPriority.Normal, "Leg4Command");

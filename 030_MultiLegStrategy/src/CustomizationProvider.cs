@@ -116,6 +116,8 @@ namespace MultiLegStrategy
                 _squareOffAllButton.Text = "SquareOffAll";
                 _squareOffAllButton.BackColor = Color.White;
                 _squareOffAllButton.Click += _squareOffAllButton_Click;
+                // AccrossChangePara applies the parameters to every instance or to one client's.
+                _ChangeParaButton = new ToolStripButton("ChangeParaAll", null, (s, e) => { if (StrategyInstanceCollection.GetStrategyInstanceCount() == 0) MessageBox.Show("No instance to change"); else new AccrossChangePara(this).ShowDialog(); }) { Name = "toolStripButtonChangeParaAll" };
             }
 
         }
@@ -125,8 +127,9 @@ namespace MultiLegStrategy
             {
                 List<ToolStripItem> toolstripButtonsList = new List<ToolStripItem>();
                 // If StrategyToolbarItems is read before Initialize has run, the array holds a
-                // single null entry.
+                // null entry for each button.
                 toolstripButtonsList.Add(_squareOffAllButton);
+                toolstripButtonsList.Add(_ChangeParaButton);
                 return toolstripButtonsList.ToArray();
             }
 

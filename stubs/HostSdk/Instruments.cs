@@ -26,6 +26,7 @@ namespace QX.Base.Common.InstrumentInfo
     {
         public DateTime ContractExpiration { get; set; }
         public string ContractExpirationString => ContractExpiration.ToString("ddMMMyyyy", CultureInfo.InvariantCulture);
+        public int RemainingExpiryDays => (int)(ContractExpiration.Date - DateTime.Today).TotalDays;
     }
 
     public class Options : Futures

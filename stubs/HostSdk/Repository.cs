@@ -66,6 +66,7 @@ namespace CYTEVIO.Blitz.ClientRepository
                 Instrument instrument;
                 if (type == InstrumentType.Equity) instrument = new Equity();
                 else if (type == InstrumentType.Futures) instrument = new Futures();
+                else if (type == InstrumentType.FUTURECURRENCY) instrument = new Futures();
                 else instrument = new Options { OptionType = (OptionType)Enum.Parse(typeof(OptionType), f[5]), StrikePrice = double.Parse(f[6], CultureInfo.InvariantCulture) };
                 if (instrument is Futures future) future.ContractExpiration = DateTime.ParseExact(f[4], "yyyy-MM-dd", CultureInfo.InvariantCulture);
                 instrument.InstrumentID = long.Parse(f[0]);
@@ -93,6 +94,9 @@ namespace CYTEVIO.Blitz.ClientRepository
         public double LastPrice { get; internal set; }
         public double BestBidPrice { get; internal set; }
         public double BestAskPrice { get; internal set; }
+        /// <summary>Price at a depth of the book; the stand-in quotes only the touch (depth 0).</summary>
+        public double GetBidPriceAt(int depth) => depth == 0 ? BestBidPrice : 0;
+        public double GetAskPriceAt(int depth) => depth == 0 ? BestAskPrice : 0;
     }
 
     /// <summary>Quotes of the instruments: they start at the instrument master's price (0 = no tick yet), are set by the shell or a test, and reach every subscriber.</summary>

@@ -48,6 +48,10 @@ namespace HostStandIn
         }).ToArray();
 
         internal static object ToValue(JToken token) => token is JValue v ? v.Value : token?.ToString();
+
+        /// <summary>An entry naming a StrategyClass takes that class's parameters, published parameters and action commands (the engine reads them).</summary>
+        [System.Runtime.Serialization.OnDeserialized]
+        internal void OnDeserialized(System.Runtime.Serialization.StreamingContext context) => StrategyEngine.CompleteEntry(this);
     }
 
     public static class Catalogue

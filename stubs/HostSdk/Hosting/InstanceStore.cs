@@ -78,6 +78,7 @@ namespace HostStandIn
                 };
                 foreach (var p in entry.Published) runtime.Published[p.Key] = CatalogueEntry.ToValue(p.Value);
                 if (entry.StrategyClass != null && RunnerFactory != null) runtime.Runner = RunnerFactory(info, entry);
+                (runtime.Runner as StrategyRunner)?.Attach(this);
                 _instances.Add(info);
                 _runtime[info.StrategyInstanceID] = runtime;
             }

@@ -19,6 +19,9 @@ namespace HostStandIn
 
     public static class PluginLoader
     {
+        /// <summary>Instances of strategies with a StrategyBase class run on the stand-in engine.</summary>
+        static PluginLoader() { StrategyEngine.Install(); }
+
         public static string PluginAssemblyPath => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Plugins.dll");
 
         /// <summary>The public [StrategyPlugin] provider classes of Plugins.dll.</summary>

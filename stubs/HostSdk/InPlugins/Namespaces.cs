@@ -6,3 +6,8 @@ namespace CYTEVIO.Base.Common.InstrumentInfo { }
 namespace CYTEVIO.Base.Common.Message { }
 namespace CYTEVIO.Base.Core { }
 namespace CYTEVIO.Common.Helper { }
+namespace CYTEVIO.Blitz.Client.Core.PositionManagement { }
+namespace CYTEVIO.Blitz.Client.Core.ValEnums { }
+namespace CYTEVIO.Blitz.ClientRepository.Compatibility { }
+namespace CYTEVIO.Blitz.ClientRepository.ExtensionMethod { }
+namespace CYTEVIO.Blitz.Core.Ext { }
