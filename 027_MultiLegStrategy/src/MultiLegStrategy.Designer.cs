@@ -135,9 +135,7 @@ namespace MultiLegStrategy
             this.textBoxCurrentValue = new TextBox();
             Param(this.textBoxCurrentValue, "textBoxCurrentValue", 3, 2);
             this.textBoxCurrentValue.ReadOnly = true;
-            this.buttonGetCurrentValue = new Button();
-            Param(this.buttonGetCurrentValue, "buttonGetCurrentValue", 4, 2);
-            this.buttonGetCurrentValue.Width = 130;
+            this.buttonGetCurrentValue = AddTo(this.groupBoxStrategyParameter, new Button(), "buttonGetCurrentValue", 10 + 4 * 195, 16 + 2 * 40, 150);
             this.buttonGetCurrentValue.Text = "Get current value";
             this.buttonGetCurrentValue.Click += new EventHandler(this.buttonGetCurrentValue_Click);
             this.label5 = ParamLabel("label5", "(legs' quotes weighted by lots / GCD)", 3, 3);

@@ -27,6 +27,7 @@ namespace Host
 
             var toolbar = new ToolStrip { Name = "pluginToolbar" };
             toolbar.Items.AddRange(plugin.Provider.StrategyToolbarItems.Where(i => i != null).ToArray());
+            foreach (ToolStripItem item in toolbar.Items) item.Click += (s, e) => EnableAfterDialog();
             toolbar.Items.Add(new ToolStripSeparator());
             toolbar.Items.Add(new ToolStripButton("New", null, (s, e) => NewInstance()) { Name = "hostNew" });
             toolbar.Items.Add(new ToolStripButton("Change", null, (s, e) => ChangeInstance()) { Name = "hostChange" });
@@ -89,6 +90,7 @@ namespace Host
         {
             Form dialog = _plugin.Provider.GetStrategyCreationDialog(_plugin.Provider.StrategyInfo);
             if (dialog != null && !dialog.IsDisposed && !dialog.IsHandleCreated) dialog.ShowDialog(this);
+            EnableAfterDialog();
             RefreshGrid();
         }
 
@@ -99,7 +101,21 @@ namespace Host
             if (info == null) { MessageBox.Show("Select an instance"); return; }
             Form dialog = _plugin.Provider.GetStrategyParameterChangeDialog(info, _plugin.Store.GetStrategyInstanceRuntimePropertyInfo(info.StrategyInstanceID));
             if (dialog != null && !dialog.IsDisposed && !dialog.IsHandleCreated) dialog.ShowDialog(this);
+            EnableAfterDialog();
             RefreshGrid();
+        }
+
+        /// <summary>When a plugin disposes its modal dialog from inside it, Mono leaves the shell disabled and the
+        /// dialog on its stack of modal windows (which blocks the shell's input): drop such entries, enable the shell.</summary>
+        private void EnableAfterDialog()
+        {
+            var modal = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11")?.GetField("ModalWindows", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)?.GetValue(null) as System.Collections.Stack;
+            if (modal == null) return;
+            object[] live = modal.ToArray().Where(handle => Control.FromHandle((IntPtr)handle) != null).Reverse().ToArray();
+            modal.Clear();
+            foreach (object handle in live) modal.Push(handle);
+            Enabled = true;
+            Activate();
         }
 
         private void SetMode(bool start)
