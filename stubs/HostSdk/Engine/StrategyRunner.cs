@@ -197,7 +197,7 @@ namespace HostStandIn
         }
 
         /// <summary>A quote changed: working orders of that instrument fill where it reaches them, then the
-        /// strategy gets its market-data event for each IV object that asked for bid or ask data.</summary>
+        /// strategy gets its market-data event for each IV object that asked for market data.</summary>
         private void OnQuote(MarketDataContainer quote)
         {
             var raise = new List<Action>();
@@ -215,7 +215,7 @@ namespace HostStandIn
             raise.ForEach(r => r());
             foreach (Slot slot in slots)
             {
-                if (slot.IVObject is QX.Base.Common.IVObject typed && (typed.MarketDataType & (QX.Base.Common.MarketDataType.Ask | QX.Base.Common.MarketDataType.Bid | QX.Base.Common.MarketDataType.LastTradedPrice)) == 0) continue;
+                if (slot.IVObject is QX.Base.Common.IVObject typed && (int)typed.MarketDataType == 0) continue;
                 Guard("OnMarketDataEvent", () => { Strategy.HostMarketData(new StrategyMarketDataEventArgs(slot.IVObject)); NotifyParameters(); });
             }
         }

@@ -24,22 +24,6 @@ namespace QX.Base.Common
             OrderEventType = orderEventType;
         }
     }
-
-    /// <summary>Kinds of market data an IV object asks for (flags).</summary>
-    [Flags]
-    public enum MarketDataType
-    {
-        None = 0,
-        Ask = 1,
-        Bid = 2,
-        LastTradedPrice = 4,
-    }
-
-    public enum OrderEventType
-    {
-        None = 0,
-        DefaultSet = 1,
-    }
 }
 
 namespace QX.Base.Core
@@ -207,16 +191,5 @@ namespace QX.Base.Core
     public class InstrumentProvider
     {
         public CYTEVIO.Blitz.ClientRepository.InstrumentContainer GetAllInstruments() => CYTEVIO.Blitz.ClientRepository.ClientRepositoryManager.Instance.InstrumentContainer;
-    }
-}
-
-namespace QX.Common.Lib
-{
-    public enum OrderType
-    {
-        Limit = 1,
-        Market = 2,
-        StopLimit = 3,
-        StopMarket = 4,
     }
 }
