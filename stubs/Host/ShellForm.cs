@@ -29,6 +29,7 @@ namespace Host
 
             var toolbar = new ToolStrip { Name = "pluginToolbar" };
             toolbar.Items.AddRange(plugin.Provider.StrategyToolbarItems.Where(i => i != null).ToArray());
+            foreach (ToolStripItem item in toolbar.Items) item.Click += (s, e) => EnableAfterDialog();
             toolbar.Items.Add(new ToolStripSeparator());
             toolbar.Items.Add(new ToolStripButton("New", null, (s, e) => NewInstance()) { Name = "hostNew" });
             toolbar.Items.Add(new ToolStripButton("New (host)", null, (s, e) => HostNewInstance()) { Name = "hostDefaultNew" });
@@ -123,6 +124,7 @@ namespace Host
             var ivMap = strategy.IVObjects.Select(iv => new System.Collections.Generic.KeyValuePair<CYTEVIO.Base.Common.IVObject, long>(iv.Clone(), item.Instrument.InstrumentID)).ToArray();
             string name = $"{strategy.Name}:{item.Instrument.DisplayName}:{client}:{_plugin.Store.GetStrategyInstanceCount() + 1}";
             if (!_plugin.Store.CreateStrategyInstance(name, strategy.ConstantID, client, ivMap, strategy.StrategyParameters, out string error)) MessageBox.Show(error);
+            EnableAfterDialog();
             RefreshGrid();
         }
 
@@ -136,7 +138,21 @@ namespace Host
             if (dialog != null && !dialog.IsDisposed && !dialog.IsHandleCreated) dialog.ShowDialog(this);
             else if (dialog != null && !dialog.IsDisposed && !dialog.Visible && _shownDialogs.Contains(dialog)) dialog.ShowDialog(this);
             Enabled = true; // Mono leaves the owner disabled when a modal dialog ends by hiding rather than closing
+            EnableAfterDialog();
             RefreshGrid();
+        }
+
+        /// <summary>When a plugin disposes its modal dialog from inside it, Mono leaves the shell disabled and the
+        /// dialog on its stack of modal windows (which blocks the shell's input): drop such entries, enable the shell.</summary>
+        private void EnableAfterDialog()
+        {
+            var modal = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11")?.GetField("ModalWindows", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)?.GetValue(null) as System.Collections.Stack;
+            if (modal == null) return;
+            object[] live = modal.ToArray().Where(handle => Control.FromHandle((IntPtr)handle) != null).Reverse().ToArray();
+            modal.Clear();
+            foreach (object handle in live) modal.Push(handle);
+            Enabled = true;
+            Activate();
         }
 
         private void SetMode(bool start)

@@ -13,3 +13,8 @@ namespace CYTEVIO.Blitz.Client.Core.OrderManager.OrderFlowHandling.OrderContaine
 namespace CYTEVIO.Blitz.Client.Core.UI { }
 namespace CYTEVIO.Blitz.Client.Core.Runtime { }
 namespace CYTEVIO.Blitz.Client.Core.MultiInstance { }
+namespace CYTEVIO.Blitz.Client.Core.PositionManagement { }
+namespace CYTEVIO.Blitz.Client.Core.ValEnums { }
+namespace CYTEVIO.Blitz.ClientRepository.Compatibility { }
+namespace CYTEVIO.Blitz.ClientRepository.ExtensionMethod { }
+namespace CYTEVIO.Blitz.Core.Ext { }
