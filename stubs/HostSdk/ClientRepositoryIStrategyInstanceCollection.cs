@@ -1,6 +1,5 @@
-// Stand-in for the host platform: the instance collection as some plugins name it, under CYTEVIO.Blitz.ClientRepository.
-// CYTEVIO.Blitz.Core.IStrategyInstanceCollection derives from it, so the host's one collection serves both names
-// (the global alias IStrategyInstanceCollection picks the Core one where a file imports both namespaces).
+// Stand-in for the host platform: the strategy instance collection the host hands a provider (the files name it
+// under CYTEVIO.Blitz.ClientRepository; those importing only CYTEVIO.Blitz.Core reach it by the global alias).
 using System;
 using System.Collections.Generic;
 using CYTEVIO.Base.Common;
@@ -18,13 +17,8 @@ namespace CYTEVIO.Blitz.ClientRepository
         bool StartStrategyInstance(long strategyInstanceID, out string error);
         bool StopStrategyInstance(long strategyInstanceID, out string error);
         IStrategyInstanceRuntimePropertyInfo GetStrategyInstanceRuntimePropertyInfo(long strategyInstanceID);
+        /// <summary>The newer host version: the runtime info of the instance at this row index (0 .. count - 1).</summary>
+        IStrategyInstanceRuntimePropertyInfo GetStrategyInstanceRuntimePropertyInfo(int index);
         bool ExecuteActionCommand(long strategyInstanceID, ActionCommandInfo actionCommandInfo);
-    }
-
-    /// <summary>The ref form of the parameter change under this name (CS0663 forbids overloading on ref/out alone).</summary>
-    public static class StrategyInstanceCollectionRefExtensions
-    {
-        public static bool ChangeStrategyInstanceParameter(this IStrategyInstanceCollection collection, long strategyInstanceID, StrategyParameterInfo[] parameters, ref string error) =>
-            collection.ChangeStrategyInstanceParameter(strategyInstanceID, parameters, out error);
     }
 }

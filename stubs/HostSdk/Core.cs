@@ -105,20 +105,6 @@ namespace CYTEVIO.Blitz.Core
         QX.Base.Common.InstrumentInfo.Instrument GetInstrument(string ivObjectName);
     }
 
-    public interface IStrategyInstanceCollection
-        : CYTEVIO.Blitz.ClientRepository.IStrategyInstanceCollection
-    {
-        bool CreateStrategyInstance(string name, Guid strategyConstantID, string clientID, KeyValuePair<IVObject, long>[] ivObjectToInstrumentIDMap, StrategyParameterInfo[] parameters, out string error);
-        bool ChangeStrategyInstanceParameter(long strategyInstanceID, StrategyParameterInfo[] parameters, out string error);
-        StrategyInstanceInfo[] GetStrategyInstances();
-        int GetStrategyInstanceCount();
-        bool StartStrategyInstance(long strategyInstanceID, out string error);
-        bool StopStrategyInstance(long strategyInstanceID, out string error);
-        IStrategyInstanceRuntimePropertyInfo GetStrategyInstanceRuntimePropertyInfo(long strategyInstanceID);
-        /// <summary>The newer host version: the runtime info of the instance at this row index (0 .. count - 1).</summary>
-        IStrategyInstanceRuntimePropertyInfo GetStrategyInstanceRuntimePropertyInfo(int index);
-        bool ExecuteActionCommand(long strategyInstanceID, ActionCommandInfo actionCommandInfo);
-    }
 }
 
 namespace CYTEVIO.Blitz.Core
@@ -128,16 +114,16 @@ namespace CYTEVIO.Blitz.Core
     /// <summary>Some plugins pass the error text with ref, others with out: the ref forms (CS0663 forbids overloading on that alone).</summary>
     public static class StrategyInstanceCollectionRefExtensions
     {
-        public static bool CreateStrategyInstance(this IStrategyInstanceCollection collection, string name, Guid strategyConstantID, string clientID, KeyValuePair<IVObject, long>[] ivObjectToInstrumentIDMap, StrategyParameterInfo[] parameters, ref string error) =>
+        public static bool CreateStrategyInstance(this CYTEVIO.Blitz.ClientRepository.IStrategyInstanceCollection collection, string name, Guid strategyConstantID, string clientID, KeyValuePair<IVObject, long>[] ivObjectToInstrumentIDMap, StrategyParameterInfo[] parameters, ref string error) =>
             collection.CreateStrategyInstance(name, strategyConstantID, clientID, ivObjectToInstrumentIDMap, parameters, out error);
 
-        public static bool ChangeStrategyInstanceParameter(this IStrategyInstanceCollection collection, long strategyInstanceID, StrategyParameterInfo[] parameters, ref string error) =>
+        public static bool ChangeStrategyInstanceParameter(this CYTEVIO.Blitz.ClientRepository.IStrategyInstanceCollection collection, long strategyInstanceID, StrategyParameterInfo[] parameters, ref string error) =>
             collection.ChangeStrategyInstanceParameter(strategyInstanceID, parameters, out error);
 
-        public static bool StartStrategyInstance(this IStrategyInstanceCollection collection, long strategyInstanceID, ref string error) =>
+        public static bool StartStrategyInstance(this CYTEVIO.Blitz.ClientRepository.IStrategyInstanceCollection collection, long strategyInstanceID, ref string error) =>
             collection.StartStrategyInstance(strategyInstanceID, out error);
 
-        public static bool StopStrategyInstance(this IStrategyInstanceCollection collection, long strategyInstanceID, ref string error) =>
+        public static bool StopStrategyInstance(this CYTEVIO.Blitz.ClientRepository.IStrategyInstanceCollection collection, long strategyInstanceID, ref string error) =>
             collection.StopStrategyInstance(strategyInstanceID, out error);
     }
 }

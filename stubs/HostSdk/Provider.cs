@@ -2,6 +2,7 @@
 // the host drives and the attribute that tags it.
 using System;
 using System.Windows.Forms;
+using CYTEVIO.Blitz.ClientRepository;
 using CYTEVIO.Blitz.Core;
 using QX.Common.Lib;
 

@@ -53,7 +53,6 @@ namespace HostStandIn
         /// <summary>JSON numbers become int where they are whole and fit, else double (the plugins unbox them as such).</summary>
         internal static object ToValue(JToken token) =>
             token is JValue v ? (v.Value is long l && l >= int.MinValue && l <= int.MaxValue ? (int)l : v.Value) : token?.ToString();
-        internal static object ToValue(JToken token) => token is JValue v ? v.Value : token?.ToString();
 
         /// <summary>An entry naming a StrategyClass takes that class's parameters, published parameters and action commands (the engine reads them).</summary>
         [System.Runtime.Serialization.OnDeserialized]

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CYTEVIO.Base.Common;
+using CYTEVIO.Blitz.ClientRepository;
 using CYTEVIO.Blitz.Core;
 using QX.Base.Core;
 
