@@ -53,6 +53,8 @@ namespace Host
             _grid.Columns.Add("Mode", "Mode");
             _grid.Columns.Add("Parameters", "Parameters");
             _grid.Columns.Add("Published", "Published");
+            foreach (CYTEVIO.Base.Common.SyncGridColumn column in plugin.Provider.StrategyPageCustomColumns ?? new CYTEVIO.Base.Common.SyncGridColumn[0])
+                _grid.Columns[_grid.Columns.Add(column.Name, column.HeaderText)].Tag = column;
             _refresh.Tick += (s, e) => RefreshGrid();
             _refresh.Start();
             RefreshGrid();
@@ -80,15 +82,44 @@ namespace Host
                     runtime.StrategyMode == StrategyMode.Stopped ? "Stopped" : "Started",
                     string.Join("; ", i.StrategyParameters.Select(p => p.ToString())),
                     string.Join("; ", runtime.PublishedParameters.Select(p => p.ToString())));
+                FillCustomColumns(_grid.Rows[row], i, runtime);
                 if (i.StrategyInstanceID == selected) _grid.CurrentCell = _grid.Rows[row].Cells[0];
             }
+        }
+
+        /// <summary>The plugin's custom columns of one row: each cell as the plugin's UpdateColumnValueAndStyle fills it (a cell it does not mark for update stays blank).</summary>
+        private void FillCustomColumns(DataGridViewRow row, StrategyInstanceInfo instance, IStrategyInstanceRuntimePropertyInfo runtime)
+        {
+            foreach (DataGridViewColumn column in _grid.Columns)
+            {
+                if (!(column.Tag is CYTEVIO.Base.Common.SyncGridColumn custom)) continue;
+                var cellInfo = new CYTEVIO.Base.Common.CellInfo();
+                _plugin.Provider.UpdateColumnValueAndStyle(custom.Name, instance, runtime, cellInfo);
+                if (!cellInfo.RequireToupdate) continue;
+                row.Cells[column.Index].Value = cellInfo.CellValue;
+                row.Cells[column.Index].Style.BackColor = cellInfo.CellBackColor;
+                row.Cells[column.Index].Style.ForeColor = cellInfo.CellForeColor;
+            }
+        }
+
+        /// <summary>Dialogs the shell showed: a plugin that keeps its dialog and only hides it on closing gets it shown again.</summary>
+        private readonly System.Collections.Generic.HashSet<Form> _shownDialogs = new System.Collections.Generic.HashSet<Form>();
+
+        /// <summary>Whether the shell shows this dialog (a new one, or one it showed before that is hidden now); it notes it as shown.</summary>
+        private bool ShellShows(Form dialog)
+        {
+            bool shows = dialog != null && !dialog.IsDisposed && (!dialog.IsHandleCreated || (_shownDialogs.Contains(dialog) && !dialog.Visible));
+            if (shows) _shownDialogs.Add(dialog);
+            return shows;
         }
 
         /// <summary>New: the creation dialog, shown unless the plugin already showed, disposed or returned none.</summary>
         public void NewInstance()
         {
             Form dialog = _plugin.Provider.GetStrategyCreationDialog(_plugin.Provider.StrategyInfo);
+            bool shellShows = ShellShows(dialog);
             if (dialog != null && !dialog.IsDisposed && !dialog.IsHandleCreated) dialog.ShowDialog(this);
+            else if (shellShows) dialog.ShowDialog(this);
             RefreshGrid();
         }
 
@@ -98,7 +129,9 @@ namespace Host
             StrategyInstanceInfo info = Selected;
             if (info == null) { MessageBox.Show("Select an instance"); return; }
             Form dialog = _plugin.Provider.GetStrategyParameterChangeDialog(info, _plugin.Store.GetStrategyInstanceRuntimePropertyInfo(info.StrategyInstanceID));
+            bool shellShows = ShellShows(dialog);
             if (dialog != null && !dialog.IsDisposed && !dialog.IsHandleCreated) dialog.ShowDialog(this);
+            else if (shellShows) dialog.ShowDialog(this);
             RefreshGrid();
         }
 

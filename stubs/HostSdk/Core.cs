@@ -73,6 +73,7 @@ namespace CYTEVIO.Blitz.Core
         public KeyValuePair<IVObject, long>[] IVObjectToInstrumentIDMap { get; set; }
         public StrategyParameterInfo[] StrategyParameters { get; set; }
         public override string ToString() => StrategyInstanceName;
+        public string InstanceName => StrategyInstanceName;
     }
 
     /// <summary>Every name a plugin uses for a started instance has the one value Live (declared so that
@@ -96,6 +97,8 @@ namespace CYTEVIO.Blitz.Core
         StrategyMode StrategyMode { get; }
         ActionCommandInfo[] ActionCommandInfoArray { get; }
         StrategyParameterInfo[] PublishedParameters { get; }
+        StrategyInstanceInfo StrategyInstanceInfo { get; }
+        StrategyPublishParameterDetailedInfo[] StrategyPublishParameters { get; }
     }
 
     public interface IStrategyInstanceCollection
@@ -107,6 +110,8 @@ namespace CYTEVIO.Blitz.Core
         bool StartStrategyInstance(long strategyInstanceID, out string error);
         bool StopStrategyInstance(long strategyInstanceID, out string error);
         IStrategyInstanceRuntimePropertyInfo GetStrategyInstanceRuntimePropertyInfo(long strategyInstanceID);
+        /// <summary>The newer host version: the runtime info of the instance at this row index (0 .. count - 1).</summary>
+        IStrategyInstanceRuntimePropertyInfo GetStrategyInstanceRuntimePropertyInfo(int index);
         bool ExecuteActionCommand(long strategyInstanceID, ActionCommandInfo actionCommandInfo);
     }
 }

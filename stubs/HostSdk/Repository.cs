@@ -19,6 +19,11 @@ namespace CYTEVIO.Blitz.ClientRepository
         public InstrumentContainer InstrumentContainer { get; }
         public ConnectedUserInfo ConnectedUserInfo { get; }
         public MarketDataProcessor MarketDataProcessor { get; }
+        public ClientCollection Clients { get; } = new ClientCollection(Path.Combine(HostStandIn.HostEnvironment.DataDirectory, "clients.csv"));
+        public StrategyCollection Strategies { get; } = new StrategyCollection();
+        /// <summary>The server's settings: the exchange segments it loads are those of the instrument master.</summary>
+        public ServerApplicationSettings SeverApplicationSettings => _serverApplicationSettings ?? (_serverApplicationSettings = new ServerApplicationSettings(InstrumentContainer.AvailableInstrument.Select(i => i.ExchangeSegment).Distinct()));
+        private ServerApplicationSettings _serverApplicationSettings;
 
         private ClientRepositoryManager(string dataDirectory)
         {
@@ -32,6 +37,10 @@ namespace CYTEVIO.Blitz.ClientRepository
     {
         public string UserID { get; set; } = "user1";
         public string[] AssignedClients { get; set; } = new string[0];
+        /// <summary>The segments the user may trade; null: every segment.</summary>
+        public ExchangeSegment[] AllowedExchangeSegments { get; set; }
+
+        public bool IsExchangeSegmentAllowed(ExchangeSegment exchangeSegment) => AllowedExchangeSegments == null || AllowedExchangeSegments.Contains(exchangeSegment);
 
         internal static ConnectedUserInfo Load(string file)
         {

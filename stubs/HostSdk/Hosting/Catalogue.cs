@@ -31,6 +31,8 @@ namespace HostStandIn
         public CatalogueAction[] Actions { get; set; } = new CatalogueAction[0];
         /// <summary>Optional: a StrategyBase class of Plugins.dll that runs the instances.</summary>
         public string StrategyClass { get; set; }
+        /// <summary>Optional: the strategy's own plugin config folder, under the plugins' config folder (for plugins that read files of the same name).</summary>
+        public string ConfigFolder { get; set; }
 
         public StrategyInfo ToStrategyInfo() => new StrategyInfo
         {

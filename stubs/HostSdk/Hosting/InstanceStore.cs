@@ -28,6 +28,11 @@ namespace HostStandIn
 
         public StrategyParameterInfo[] PublishedParameters =>
             Runner?.PublishedParameters ?? Published.Select(p => new StrategyParameterInfo(p.Key, p.Value)).ToArray();
+
+        public StrategyInstanceInfo StrategyInstanceInfo { get; internal set; }
+
+        public StrategyPublishParameterDetailedInfo[] StrategyPublishParameters =>
+            PublishedParameters.Select(p => new StrategyPublishParameterDetailedInfo(p.Name, p.Value)).ToArray();
     }
 
     public class ExecutedAction
@@ -75,6 +80,7 @@ namespace HostStandIn
                     StrategyInstanceID = info.StrategyInstanceID,
                     StrategyMode = StrategyMode.Stopped,
                     ActionCommandInfoArray = entry.ToActionCommands(),
+                    StrategyInstanceInfo = info,
                 };
                 foreach (var p in entry.Published) runtime.Published[p.Key] = CatalogueEntry.ToValue(p.Value);
                 if (entry.StrategyClass != null && RunnerFactory != null) runtime.Runner = RunnerFactory(info, entry);
@@ -125,6 +131,12 @@ namespace HostStandIn
 
         public IStrategyInstanceRuntimePropertyInfo GetStrategyInstanceRuntimePropertyInfo(long strategyInstanceID) =>
             _runtime.TryGetValue(strategyInstanceID, out InstanceRuntimeInfo r) ? r : null;
+
+        public IStrategyInstanceRuntimePropertyInfo GetStrategyInstanceRuntimePropertyInfo(int index)
+        {
+            StrategyInstanceInfo[] instances = GetStrategyInstances();
+            return index >= 0 && index < instances.Length ? GetStrategyInstanceRuntimePropertyInfo(instances[index].StrategyInstanceID) : null;
+        }
 
         public bool ExecuteActionCommand(long strategyInstanceID, ActionCommandInfo actionCommandInfo)
         {

@@ -50,8 +50,10 @@ namespace HostStandIn
             var provider = (StrategyCustomizationProvider)Activator.CreateInstance(providerType);
             provider.StrategyInfo = entry.ToStrategyInfo();
             provider.StrategyInstanceCollection = store;
+            CYTEVIO.Blitz.ClientRepository.ClientRepositoryManager.Instance.Strategies.Register(entry.ConstantID, store);
             provider.ApplicationLogger = HostEnvironment.Logger;
-            provider.StrategyPluginsConfigDirectory = ConfigDirectory;
+            provider.StrategyPluginsConfigDirectory = new DirectoryInfo(ConfigDirectory);
+            if (entry.ConfigFolder != null) provider.StrategyPluginsConfigDirectory = new DirectoryInfo(Path.Combine(ConfigDirectory, entry.ConfigFolder));
             provider.Initialize();
             return new LoadedPlugin { ProviderType = providerType, PluginID = id, Entry = entry, Provider = provider, Store = store };
         }

@@ -6,3 +6,5 @@ namespace CYTEVIO.Base.Common.InstrumentInfo { }
 namespace CYTEVIO.Base.Common.Message { }
 namespace CYTEVIO.Base.Core { }
 namespace CYTEVIO.Common.Helper { }
+namespace CYTEVIO.Blitz.Core.Position.Closed { }
+namespace Syncfusion.Windows.Forms.Tools.XPMenus { }

@@ -14,6 +14,7 @@ using CYTEVIO.Blitz.Core;
 using CYTEVIO.Blitz.Strategy.Symphony.HFTJobbingX5;
 using CYTEVIO.Common.Lib;
 using Syncfusion.Windows.Forms.Tools.XPMenus;
+using SquareOffStopCommand = CYTEVIO.Blitz.Strategy.HFTScalpingX2.SquareOffStopCommand;
 
 namespace CYTEVIO.Blitz.StrategyPlugins.Symphony.HFTJobbingX5
 {

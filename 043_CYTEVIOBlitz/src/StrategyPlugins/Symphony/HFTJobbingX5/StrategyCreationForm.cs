@@ -672,9 +672,8 @@ namespace CYTEVIO.Blitz.StrategyPlugins.Symphony.HFTJobbingX5
         /// <param name="e">Event arguments.</param>
         private void OnButtonCreateClicked(object sender, EventArgs e)
         {
-            // Two selections are needed. One is the current combobox selection, which is the
-            // instrument handed on. The other is a Leg1 value set with the Set button, which is
-            // only checked for null.
+            // Two selections are needed: the current combobox selection, and the Leg1 instrument
+            // set with the Set button, which is the instrument handed on.
             if (_selectedInstrument == null)
             {
                 lblErrorText.Text = "Please select Instrument.";
@@ -723,7 +722,7 @@ namespace CYTEVIO.Blitz.StrategyPlugins.Symphony.HFTJobbingX5
                     instanceName = txtInstanceName.Text;
                     // instanceName is reused as the out value. On failure it holds the message
                     // shown below; on success the dialog hides.
-                    bool created = _customizationHandler.CreateStrategyInstance(instanceName, _selectedInstrument, orderSide,
+                    bool created = _customizationHandler.CreateStrategyInstance(instanceName, (Instrument)txtLeg1Instrument.Tag, orderSide,
                         chkActivateProfiling.Checked, chkOrderRouting.Checked, failureCount, maxOpenPosition, scalperEntryPer, scalperSLPer, scalperLastSL,chkJobbingWithoutScalping.Checked,
                         jobbingEntryPer, entryDiff, jobbingSLPer, jobbingProfitPer, startTime, squareOffTime, clientID, pairID,jumpPriceDiff,jumpTrigger, out instanceName);
                     if (!created)

@@ -15,6 +15,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using ChangeParameterForm = CYTEVIO.Blitz.StrategyPlugins.Symphony.HFTJobbingX5.ChangeParameterForm;
 
 namespace CYTEVIO.Blitz.StrategyPlugins.Symphony.HFTScalpingX2
 {

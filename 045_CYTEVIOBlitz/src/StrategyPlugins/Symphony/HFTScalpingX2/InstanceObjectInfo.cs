@@ -2,7 +2,7 @@ using CYTEVIO.Common.Lib;
 using CYTEVIO.Base.Common;
 
 
-namespace CYTEVIO.Blitz.StrategyPlugins.Symphony.HFTScalpingX1
+namespace CYTEVIO.Blitz.StrategyPlugins.Symphony.HFTScalpingX2
 {
     /// <summary>
     /// Settings for one strategy instance. Every setter is private and is assigned only in the
@@ -54,17 +54,21 @@ namespace CYTEVIO.Blitz.StrategyPlugins.Symphony.HFTScalpingX1
         public string ClientID { get; private set; }
         public int Capping { get; private set; }
         public int MaxModification { get; private set; }
+        public int BuyRule { get; private set; }
+        public int PairID { get; private set; }
+        public int SLThresholdYellowRule { get; private set; }
+        public int SLThresholdGreenRule { get; private set; }
 
         /// <summary>
         /// Positional arguments follow a different order from the property list. Here capping comes
-        /// before maxModification, and the triggerDecision, capping and maxModification group sits
-        /// after the sell block but before the time strings. Callers must match this order.
+        /// before maxModification, and the triggerDecision, capping, maxModification and rule group
+        /// sits after the sell block but before the time strings. Callers must match this order.
         /// </summary>
         public InstanceObjectInfo(ExchangeSegment exchangeSeg, InstrumentType instType,
             int isntanceID, string symbolName, string expiry, double strikePrice, OptionType optType, int buyMaxPosition, double buyScalpEntryDiffPercentage, double buy1JumpDiff, double buy2JumpDiff, double buyJumpTrigger, double buy1LastScalpSL, double buy2LastScalpSL, int buyFactor,
              int sellMaxPosition, double sellScalpEntryDiffPercentage, double sell1JumpDiff, double sell2JumpDiff, double sellJumpTrigger, double sell1LastScalpSL, double sell2LastScalpSL, int sellFactor,
              int triggerDecision, int capping,
-            int maxModification, string startTime, string squareOffTime, string clientID)
+            int maxModification, int buyRule, int pairID, int slThresholdYellowRule, int slThresholdGreenRule, string startTime, string squareOffTime, string clientID)
         {
             this.Exchange = exchangeSeg;
             this.InstType = instType;
@@ -95,6 +99,10 @@ namespace CYTEVIO.Blitz.StrategyPlugins.Symphony.HFTScalpingX1
             this.TriggerDecision = triggerDecision;
             this.Capping = capping;
             this.MaxModification = maxModification;
+            this.BuyRule = buyRule;
+            this.PairID = pairID;
+            this.SLThresholdYellowRule = slThresholdYellowRule;
+            this.SLThresholdGreenRule = slThresholdGreenRule;
 
             this.StartTime = startTime;
             this.SquareOffTime = squareOffTime;
