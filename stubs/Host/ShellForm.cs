@@ -102,24 +102,13 @@ namespace Host
             }
         }
 
-        /// <summary>Dialogs the shell showed: a plugin that keeps its dialog and only hides it on closing gets it shown again.</summary>
-        private readonly System.Collections.Generic.HashSet<Form> _shownDialogs = new System.Collections.Generic.HashSet<Form>();
-
-        /// <summary>Whether the shell shows this dialog (a new one, or one it showed before that is hidden now); it notes it as shown.</summary>
-        private bool ShellShows(Form dialog)
-        {
-            bool shows = dialog != null && !dialog.IsDisposed && (!dialog.IsHandleCreated || (_shownDialogs.Contains(dialog) && !dialog.Visible));
-            if (shows) _shownDialogs.Add(dialog);
-            return shows;
-        }
-
         /// <summary>New: the creation dialog, shown unless the plugin already showed, disposed or returned none.</summary>
         public void NewInstance()
         {
             Form dialog = _plugin.Provider.GetStrategyCreationDialog(_plugin.Provider.StrategyInfo);
-            bool shellShows = ShellShows(dialog);
             if (dialog != null && !dialog.IsDisposed && !dialog.IsHandleCreated) dialog.ShowDialog(this);
-            else if (shellShows) dialog.ShowDialog(this);
+            // A dialog kept by the plugin and only hidden ends its modal loop under Mono with this window left disabled.
+            Enabled = true;
             RefreshGrid();
         }
 
@@ -129,9 +118,9 @@ namespace Host
             StrategyInstanceInfo info = Selected;
             if (info == null) { MessageBox.Show("Select an instance"); return; }
             Form dialog = _plugin.Provider.GetStrategyParameterChangeDialog(info, _plugin.Store.GetStrategyInstanceRuntimePropertyInfo(info.StrategyInstanceID));
-            bool shellShows = ShellShows(dialog);
             if (dialog != null && !dialog.IsDisposed && !dialog.IsHandleCreated) dialog.ShowDialog(this);
-            else if (shellShows) dialog.ShowDialog(this);
+            // A dialog kept by the plugin and only hidden ends its modal loop under Mono with this window left disabled.
+            Enabled = true;
             RefreshGrid();
         }
 
