@@ -67,6 +67,8 @@ namespace Host
                 _grid.Columns[column].Width = width;
             CustomColumns.Add(plugin, _grid);
             if (plugin.Provider.StrategyInstancePageAccesor is InstancePage page) page.SelectedInstanceIDs = () => CustomColumns.SelectedIDs(_grid);
+            foreach (CYTEVIO.Base.Common.SyncGridColumn column in plugin.Provider.StrategyPageCustomColumns ?? new CYTEVIO.Base.Common.SyncGridColumn[0])
+                _grid.Columns[_grid.Columns.Add(column.Name, column.HeaderText)].Tag = column;
             _refresh.Tick += (s, e) => RefreshGrid();
             _refresh.Start();
             RefreshGrid();
@@ -96,10 +98,26 @@ namespace Host
                     string.Join("; ", i.StrategyParameters.Select(p => p.ToString())),
                     string.Join("; ", runtime.PublishedParameters.Select(p => p.ToString())));
                 CustomColumns.Fill(_plugin, _grid.Rows[row], i, runtime);
+                FillCustomColumns(_grid.Rows[row], i, runtime);
                 if (i.StrategyInstanceID == selected) _grid.CurrentCell = _grid.Rows[row].Cells[0];
             }
             if (selectedIDs.Count > 1)
                 foreach (DataGridViewRow gridRow in _grid.Rows) gridRow.Selected = selectedIDs.Contains(Convert.ToInt64(gridRow.Cells[0].Value));
+        }
+
+        /// <summary>The plugin's custom columns of one row: each cell as the plugin's UpdateColumnValueAndStyle fills it (a cell it does not mark for update stays blank).</summary>
+        private void FillCustomColumns(DataGridViewRow row, StrategyInstanceInfo instance, IStrategyInstanceRuntimePropertyInfo runtime)
+        {
+            foreach (DataGridViewColumn column in _grid.Columns)
+            {
+                if (!(column.Tag is CYTEVIO.Base.Common.SyncGridColumn custom)) continue;
+                var cellInfo = new CYTEVIO.Base.Common.CellInfo();
+                _plugin.Provider.UpdateColumnValueAndStyle(custom.Name, instance, runtime, cellInfo);
+                if (!cellInfo.RequireToupdate) continue;
+                row.Cells[column.Index].Value = cellInfo.CellValue;
+                row.Cells[column.Index].Style.BackColor = cellInfo.CellBackColor;
+                row.Cells[column.Index].Style.ForeColor = cellInfo.CellForeColor;
+            }
         }
 
         /// <summary>New: the creation dialog, shown unless the plugin already showed, disposed or returned none.</summary>
@@ -125,6 +143,8 @@ namespace Host
             string name = $"{strategy.Name}:{item.Instrument.DisplayName}:{client}:{_plugin.Store.GetStrategyInstanceCount() + 1}";
             if (!_plugin.Store.CreateStrategyInstance(name, strategy.ConstantID, client, ivMap, strategy.StrategyParameters, out string error)) MessageBox.Show(error);
             EnableAfterDialog();
+            // A dialog kept by the plugin and only hidden ends its modal loop under Mono with this window left disabled.
+            Enabled = true;
             RefreshGrid();
         }
 
@@ -139,6 +159,8 @@ namespace Host
             else if (dialog != null && !dialog.IsDisposed && !dialog.Visible && _shownDialogs.Contains(dialog)) dialog.ShowDialog(this);
             Enabled = true; // Mono leaves the owner disabled when a modal dialog ends by hiding rather than closing
             EnableAfterDialog();
+            // A dialog kept by the plugin and only hidden ends its modal loop under Mono with this window left disabled.
+            Enabled = true;
             RefreshGrid();
         }
 

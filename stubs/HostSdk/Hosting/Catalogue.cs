@@ -34,6 +34,8 @@ namespace HostStandIn
         /// <summary>Optional: the declared type of parameters and published parameters by name (Int32, Double, Boolean, String, ...);
         /// the host keeps such a value in its declared type, as a strategy's typed fields do.</summary>
         public Dictionary<string, string> ParameterTypes { get; set; } = new Dictionary<string, string>();
+        /// <summary>Optional: the strategy's own plugin config folder, under the plugins' config folder (for plugins that read files of the same name).</summary>
+        public string ConfigFolder { get; set; }
 
         public StrategyInfo ToStrategyInfo() => new StrategyInfo
         {

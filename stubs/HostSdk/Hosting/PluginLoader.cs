@@ -57,6 +57,7 @@ namespace HostStandIn
             provider.ApplicationLogger = HostEnvironment.Logger;
             provider.StrategyPluginsConfigDirectory = new DirectoryInfo(ConfigDirectory);
             provider.StrategyInstancePageAccesor = new InstancePage(store);
+            if (entry.ConfigFolder != null) provider.StrategyPluginsConfigDirectory = new DirectoryInfo(Path.Combine(ConfigDirectory, entry.ConfigFolder));
             provider.Initialize();
             return new LoadedPlugin { ProviderType = providerType, PluginID = id, Entry = entry, Provider = provider, Store = store };
         }

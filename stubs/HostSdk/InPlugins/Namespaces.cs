@@ -18,3 +18,5 @@ namespace CYTEVIO.Blitz.Client.Core.ValEnums { }
 namespace CYTEVIO.Blitz.ClientRepository.Compatibility { }
 namespace CYTEVIO.Blitz.ClientRepository.ExtensionMethod { }
 namespace CYTEVIO.Blitz.Core.Ext { }
+namespace CYTEVIO.Blitz.Core.Position.Closed { }
+namespace Syncfusion.Windows.Forms.Tools.XPMenus { }
