@@ -67,8 +67,6 @@ namespace Host
                 _grid.Columns[column].Width = width;
             CustomColumns.Add(plugin, _grid);
             if (plugin.Provider.StrategyInstancePageAccesor is InstancePage page) page.SelectedInstanceIDs = () => CustomColumns.SelectedIDs(_grid);
-            foreach (CYTEVIO.Base.Common.SyncGridColumn column in plugin.Provider.StrategyPageCustomColumns ?? new CYTEVIO.Base.Common.SyncGridColumn[0])
-                _grid.Columns[_grid.Columns.Add(column.Name, column.HeaderText)].Tag = column;
             _refresh.Tick += (s, e) => RefreshGrid();
             _refresh.Start();
             RefreshGrid();
@@ -98,26 +96,10 @@ namespace Host
                     string.Join("; ", i.StrategyParameters.Select(p => p.ToString())),
                     string.Join("; ", runtime.PublishedParameters.Select(p => p.ToString())));
                 CustomColumns.Fill(_plugin, _grid.Rows[row], i, runtime);
-                FillCustomColumns(_grid.Rows[row], i, runtime);
                 if (i.StrategyInstanceID == selected) _grid.CurrentCell = _grid.Rows[row].Cells[0];
             }
             if (selectedIDs.Count > 1)
                 foreach (DataGridViewRow gridRow in _grid.Rows) gridRow.Selected = selectedIDs.Contains(Convert.ToInt64(gridRow.Cells[0].Value));
-        }
-
-        /// <summary>The plugin's custom columns of one row: each cell as the plugin's UpdateColumnValueAndStyle fills it (a cell it does not mark for update stays blank).</summary>
-        private void FillCustomColumns(DataGridViewRow row, StrategyInstanceInfo instance, IStrategyInstanceRuntimePropertyInfo runtime)
-        {
-            foreach (DataGridViewColumn column in _grid.Columns)
-            {
-                if (!(column.Tag is CYTEVIO.Base.Common.SyncGridColumn custom)) continue;
-                var cellInfo = new CYTEVIO.Base.Common.CellInfo();
-                _plugin.Provider.UpdateColumnValueAndStyle(custom.Name, instance, runtime, cellInfo);
-                if (!cellInfo.RequireToupdate) continue;
-                row.Cells[column.Index].Value = cellInfo.CellValue;
-                row.Cells[column.Index].Style.BackColor = cellInfo.CellBackColor;
-                row.Cells[column.Index].Style.ForeColor = cellInfo.CellForeColor;
-            }
         }
 
         /// <summary>New: the creation dialog, shown unless the plugin already showed, disposed or returned none.</summary>
@@ -127,7 +109,7 @@ namespace Host
             if (dialog != null && !dialog.IsDisposed && !dialog.IsHandleCreated) _shownDialogs.Add(dialog);
             if (dialog != null && !dialog.IsDisposed && !dialog.IsHandleCreated) dialog.ShowDialog(this);
             else if (dialog != null && !dialog.IsDisposed && !dialog.Visible && _shownDialogs.Contains(dialog)) dialog.ShowDialog(this);
-            Enabled = true; // Mono leaves the owner disabled when a modal dialog ends by hiding rather than closing
+            EnableAfterDialog();
             RefreshGrid();
         }
 
@@ -142,9 +124,6 @@ namespace Host
             var ivMap = strategy.IVObjects.Select(iv => new System.Collections.Generic.KeyValuePair<CYTEVIO.Base.Common.IVObject, long>(iv.Clone(), item.Instrument.InstrumentID)).ToArray();
             string name = $"{strategy.Name}:{item.Instrument.DisplayName}:{client}:{_plugin.Store.GetStrategyInstanceCount() + 1}";
             if (!_plugin.Store.CreateStrategyInstance(name, strategy.ConstantID, client, ivMap, strategy.StrategyParameters, out string error)) MessageBox.Show(error);
-            EnableAfterDialog();
-            // A dialog kept by the plugin and only hidden ends its modal loop under Mono with this window left disabled.
-            Enabled = true;
             RefreshGrid();
         }
 
@@ -157,15 +136,13 @@ namespace Host
             if (dialog != null && !dialog.IsDisposed && !dialog.IsHandleCreated) _shownDialogs.Add(dialog);
             if (dialog != null && !dialog.IsDisposed && !dialog.IsHandleCreated) dialog.ShowDialog(this);
             else if (dialog != null && !dialog.IsDisposed && !dialog.Visible && _shownDialogs.Contains(dialog)) dialog.ShowDialog(this);
-            Enabled = true; // Mono leaves the owner disabled when a modal dialog ends by hiding rather than closing
             EnableAfterDialog();
-            // A dialog kept by the plugin and only hidden ends its modal loop under Mono with this window left disabled.
-            Enabled = true;
             RefreshGrid();
         }
 
-        /// <summary>When a plugin disposes its modal dialog from inside it, Mono leaves the shell disabled and the
-        /// dialog on its stack of modal windows (which blocks the shell's input): drop such entries, enable the shell.</summary>
+        /// <summary>When a plugin disposes its modal dialog from inside it, or ends it by hiding it, Mono leaves the
+        /// shell disabled and the dialog on its stack of modal windows (which blocks the shell's input): drop such
+        /// entries, enable the shell.</summary>
         private void EnableAfterDialog()
         {
             var modal = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11")?.GetField("ModalWindows", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)?.GetValue(null) as System.Collections.Stack;

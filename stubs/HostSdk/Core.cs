@@ -76,7 +76,6 @@ namespace CYTEVIO.Blitz.Core
         public KeyValuePair<IVObject, long>[] IVObjectToInstrumentIDMap { get; set; }
         public StrategyParameterInfo[] StrategyParameters { get; set; }
         public override string ToString() => StrategyInstanceName;
-        public string InstanceName => StrategyInstanceName;
     }
 
     /// <summary>Every name a plugin uses for a started instance has the one value Live (declared so that
@@ -104,22 +103,6 @@ namespace CYTEVIO.Blitz.Core
         StrategyPublishParameterDetailedInfo[] StrategyPublishParameters { get; }
         /// <summary>The instrument assigned to the instance's IV object of this name (null when it has none).</summary>
         QX.Base.Common.InstrumentInfo.Instrument GetInstrument(string ivObjectName);
-    }
-
-    }
-
-    public interface IStrategyInstanceCollection
-    {
-        bool CreateStrategyInstance(string name, Guid strategyConstantID, string clientID, KeyValuePair<IVObject, long>[] ivObjectToInstrumentIDMap, StrategyParameterInfo[] parameters, out string error);
-        bool ChangeStrategyInstanceParameter(long strategyInstanceID, StrategyParameterInfo[] parameters, out string error);
-        StrategyInstanceInfo[] GetStrategyInstances();
-        int GetStrategyInstanceCount();
-        bool StartStrategyInstance(long strategyInstanceID, out string error);
-        bool StopStrategyInstance(long strategyInstanceID, out string error);
-        IStrategyInstanceRuntimePropertyInfo GetStrategyInstanceRuntimePropertyInfo(long strategyInstanceID);
-        /// <summary>The newer host version: the runtime info of the instance at this row index (0 .. count - 1).</summary>
-        IStrategyInstanceRuntimePropertyInfo GetStrategyInstanceRuntimePropertyInfo(int index);
-        bool ExecuteActionCommand(long strategyInstanceID, ActionCommandInfo actionCommandInfo);
     }
 }
 

@@ -68,11 +68,7 @@ namespace CYTEVIO.Blitz.Client.Core
             ApplicationLogger.WriteLine(logType, $"[{strategyInstanceInfo?.StrategyInstanceName}] {message}");
 
         // The newer host version's provider surface: instrument checks, the open order book, custom grid columns.
-        public System.Drawing.Color StaticParamBackColor { get; set; } = System.Drawing.Color.FromArgb(234, 242, 251);
-        public virtual bool ValidateAssignedInstruments(System.Collections.Generic.KeyValuePair<CYTEVIO.Base.Common.IVObject, QX.Base.Common.InstrumentInfo.Instrument>[] ivToInstrumentMap, out string errorString) { errorString = string.Empty; return true; }
         /// <summary>Whether the host's open order book lets the user cancel or modify this strategy's orders.</summary>
         public virtual bool AllowOperationOnOpenOrderBook => true;
-        public virtual CYTEVIO.Base.Common.SyncGridColumn[] StrategyPageCustomColumns => new CYTEVIO.Base.Common.SyncGridColumn[0];
-        public virtual void UpdateColumnValueAndStyle(string columnName, StrategyInstanceInfo strategyInstanceInfo, IStrategyInstanceRuntimePropertyInfo strategyInstanceRuntimePropertyInfo, CYTEVIO.Base.Common.CellInfo cellInfo) { }
     }
 }

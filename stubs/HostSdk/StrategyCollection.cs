@@ -13,13 +13,6 @@ namespace CYTEVIO.Blitz.ClientRepository
 
         /// <summary>Null when no strategy with this ConstantID is loaded.</summary>
         public IStrategyInstanceCollection GetStrategyInstanceCollection(Guid strategyConstantID) =>
-        private readonly ConcurrentDictionary<Guid, Core.IStrategyInstanceCollection> _collections = new ConcurrentDictionary<Guid, Core.IStrategyInstanceCollection>();
-
-        /// <summary>The host registers each loaded strategy's instance collection (PluginLoader does).</summary>
-        public void Register(Guid strategyConstantID, Core.IStrategyInstanceCollection collection) => _collections[strategyConstantID] = collection;
-
-        /// <summary>Null when no strategy with this ConstantID is loaded.</summary>
-        public Core.IStrategyInstanceCollection GetStrategyInstanceCollection(Guid strategyConstantID) =>
             _collections.TryGetValue(strategyConstantID, out var collection) ? collection : null;
     }
 }

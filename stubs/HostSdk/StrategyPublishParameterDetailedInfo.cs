@@ -10,7 +10,6 @@ namespace CYTEVIO.Blitz.Core
 
     /// <summary>The newer host version's name for a published value.</summary>
     public class StrategyPublishParameterDetailedInfo : StrategyPublishParameterInfo
-    public class StrategyPublishParameterDetailedInfo : StrategyParameterInfo
     {
         public StrategyPublishParameterDetailedInfo(string name, object value) : base(name, value) { }
     }

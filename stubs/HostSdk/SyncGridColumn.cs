@@ -1,6 +1,5 @@
 // Stand-in for the host platform: a column of the host's grid control, and a custom column a plugin adds
 // to the host's strategy instance grid.
-// Stand-in for the host platform: a custom column a plugin adds to the host's strategy instance grid.
 using System;
 
 namespace CYTEVIO.Base.Common
@@ -20,14 +19,6 @@ namespace CYTEVIO.Base.Common
         public SyncGridColumn(string name, int width, string headerText, Type dataType, string format)
         {
             Name = name; Width = width; HeaderText = headerText; DataType = dataType; Format = format;
-        public int Width { get; }
-        public string HeaderText { get; }
-        public Type DataType { get; }
-
-        public SyncGridColumn(string name, int width, string headerText) : this(name, width, headerText, typeof(string)) { }
-        public SyncGridColumn(string name, int width, string headerText, Type dataType)
-        {
-            Name = name; Width = width; HeaderText = headerText; DataType = dataType;
         }
     }
 }

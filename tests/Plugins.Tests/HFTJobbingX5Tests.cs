@@ -199,7 +199,7 @@ namespace Plugins.Tests
                 Ui.Field<Button>(form, "btnSave").PerformClick();
             }));
 
-            Assert.Equal(7L, HftPlugin.Param(plugin.Store.Find(info.StrategyInstanceID), "MaxOpenPosition"));
+            Assert.Equal(7, HftPlugin.Param(plugin.Store.Find(info.StrategyInstanceID), "MaxOpenPosition"));
         }
 
         [Fact]

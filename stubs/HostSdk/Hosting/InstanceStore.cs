@@ -88,7 +88,6 @@ namespace HostStandIn
                     StrategyInstanceInfo = info,
                     StrategyMode = StrategyMode.Stopped,
                     ActionCommandInfoArray = entry.ToActionCommands(),
-                    StrategyInstanceInfo = info,
                 };
                 foreach (var p in entry.Published) runtime.Published[p.Key] = CatalogueEntry.ToValue(p.Value);
                 TypedParameters.Apply(entry, info.StrategyParameters, runtime.Published);

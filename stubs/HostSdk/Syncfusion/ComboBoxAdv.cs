@@ -13,8 +13,5 @@ namespace Syncfusion.Windows.Forms.Tools
         public VisualStyle Style { get; set; }
         public void BeginInit() { }
         public void EndInit() { if (!AllowNewText) DropDownStyle = ComboBoxStyle.DropDownList; }
-        public Size BeforeTouchSize { get; set; }
-        public void BeginInit() { }
-        public void EndInit() { }
     }
 }
