@@ -16,7 +16,7 @@ using System.Drawing;
 using QX.Common.Lib;
 
 
-using ScaplingInstPluginN.Forms;
+using TTInstPluginN.Forms;
 
 
 namespace ScaplingInstPluginN
@@ -29,7 +29,7 @@ namespace ScaplingInstPluginN
 
 
         ScalpingInstPlugin otcUI = null;
-        ScaplingInstPlugin.Forms.ChangePara _strategyParameterFormObj = null;
+        TTInstPlugin.Forms.ChangePara _strategyParameterFormObj = null;
 
 
         public static string _clientID = "";
@@ -49,7 +49,7 @@ namespace ScaplingInstPluginN
             // disposed. Otherwise the existing form is returned without being shown again.
             if (otcUI == null || (otcUI != null && otcUI.IsDisposed))
             {
-                otcUI = new Forms.ScalpingInstPlugin();
+                otcUI = new TTInstPluginN.Forms.ScalpingInstPlugin();
                 otcUI.Init(strategyInfo, base.StrategyInstanceCollection, this);
                 // ShowDialog blocks here until the user closes the form, so the form returned
                 // below has already been shown modally.
@@ -68,7 +68,7 @@ namespace ScaplingInstPluginN
         public override Form GetStrategyParameterChangeDialog(StrategyInstanceInfo strategyInstanceInfo, IStrategyInstanceRuntimePropertyInfo strategyInstanceRuntimePropertyInfo)
         {
            // A fresh parameter form is created on every call, bound to the instance being edited.
-           _strategyParameterFormObj = new ScaplingInstPlugin.Forms.ChangePara(this,strategyInstanceInfo);
+           _strategyParameterFormObj = new TTInstPlugin.Forms.ChangePara(this,strategyInstanceInfo);
            _strategyParameterFormObj.Init(strategyInstanceInfo, base.StrategyInstanceCollection);
            return _strategyParameterFormObj;
         }

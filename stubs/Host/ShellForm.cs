@@ -43,6 +43,7 @@ namespace Host
             right.Controls.Add(_instruments);
             right.Controls.Add(quoteBar);
             right.Controls.Add(new Label { Text = "Instruments (right-click: touchline commands)", Dock = DockStyle.Top });
+            AddTouchlineCommands();
 
             Controls.Add(_grid);
             Controls.Add(right);
@@ -89,6 +90,7 @@ namespace Host
         {
             Form dialog = _plugin.Provider.GetStrategyCreationDialog(_plugin.Provider.StrategyInfo);
             if (dialog != null && !dialog.IsDisposed && !dialog.IsHandleCreated) dialog.ShowDialog(this);
+            Enabled = true; // Mono leaves the owner disabled when a modal dialog disposes itself (ChangePara, ChangeParameter)
             RefreshGrid();
         }
 
@@ -99,6 +101,7 @@ namespace Host
             if (info == null) { MessageBox.Show("Select an instance"); return; }
             Form dialog = _plugin.Provider.GetStrategyParameterChangeDialog(info, _plugin.Store.GetStrategyInstanceRuntimePropertyInfo(info.StrategyInstanceID));
             if (dialog != null && !dialog.IsDisposed && !dialog.IsHandleCreated) dialog.ShowDialog(this);
+            Enabled = true; // Mono leaves the owner disabled when a modal dialog disposes itself (ChangePara, ChangeParameter)
             RefreshGrid();
         }
 
@@ -117,6 +120,44 @@ namespace Host
             if (!(_instruments.SelectedItem is InstrumentItem item)) { MessageBox.Show("Select an instrument"); return; }
             if (!double.TryParse(_price.Text, out double price)) { MessageBox.Show("Enter a price"); return; }
             ClientRepositoryManager.Instance.MarketDataProcessor.SetQuote(item.Instrument.InstrumentID, price);
+        }
+
+        /// <summary>The plugin's touchline commands on the instrument list: a context menu (right-click selects
+        /// the instrument under the mouse) showing each command's key, and the keys themselves.</summary>
+        private void AddTouchlineCommands()
+        {
+            string[] commands = _plugin.Provider.TouchlineContextCommands ?? new string[0];
+            if (commands.Length == 0) return;
+            var menu = new ContextMenuStrip { Name = "touchlineMenu" };
+            foreach (string command in commands)
+            {
+                Keys keys = _plugin.Provider.GetKeysForTouchlineContextCommand(command);
+                menu.Items.Add(new ToolStripMenuItem(command, null, (s, e) => RunTouchlineCommand(command))
+                    { ShortcutKeyDisplayString = keys == Keys.None ? null : new KeysConverter().ConvertToString(keys) });
+            }
+            _instruments.ContextMenuStrip = menu;
+            _instruments.MouseDown += (s, e) =>
+            {
+                int index = e.Button == MouseButtons.Right ? _instruments.IndexFromPoint(e.Location) : -1;
+                if (index >= 0) _instruments.SelectedIndex = index;
+            };
+            _instruments.KeyDown += (s, e) =>
+            {
+                string command = e.KeyData == Keys.None ? null : commands.FirstOrDefault(c => _plugin.Provider.GetKeysForTouchlineContextCommand(c) == e.KeyData);
+                if (command == null) return;
+                e.Handled = true;
+                RunTouchlineCommand(command);
+            };
+        }
+
+        /// <summary>Runs a touchline command on the selected instrument, as the host's market watch does.</summary>
+        public void RunTouchlineCommand(string command)
+        {
+            if (!(_instruments.SelectedItem is InstrumentItem item)) { MessageBox.Show("Select an instrument"); return; }
+            if (!_plugin.Provider.ExecuteTouchlineContextCommand(command, item.Instrument))
+                HostEnvironment.Logger.Write("Host", "Touchline command " + command + " not handled");
+            Enabled = true;
+            RefreshGrid();
         }
     }
 }

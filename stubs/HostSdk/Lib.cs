@@ -119,6 +119,14 @@ namespace QX.Common.Lib
             timer.Change(due, Timeout.InfiniteTimeSpan);
             return id;
         }
+
+        /// <summary>Cancels a callback that has not fired yet; false when it has fired or is unknown.</summary>
+        public bool UnRegisterOneTimeCallback(long callbackID)
+        {
+            if (!_timers.TryRemove(callbackID, out Timer timer)) return false;
+            timer.Dispose();
+            return true;
+        }
     }
 }
 

@@ -29,5 +29,11 @@ namespace CYTEVIO.Blitz.Client.Core
         public virtual ToolStripItem[] StrategyToolbarItems => new ToolStripItem[0];
         public virtual Form GetStrategyCreationDialog(StrategyInfo strategyInfo) => null;
         public virtual Form GetStrategyParameterChangeDialog(StrategyInstanceInfo strategyInstanceInfo, IStrategyInstanceRuntimePropertyInfo strategyInstanceRuntimePropertyInfo) => null;
+        /// <summary>Commands the plugin offers on an instrument of the host's touchline (market watch).</summary>
+        public virtual string[] TouchlineContextCommands => new string[0];
+        /// <summary>The shortcut key of a touchline command (Keys.None: none).</summary>
+        public virtual Keys GetKeysForTouchlineContextCommand(string contextCommand) => Keys.None;
+        /// <summary>Runs a touchline command on the selected instrument; false when the plugin does not handle it.</summary>
+        public virtual bool ExecuteTouchlineContextCommand(string contextCommandName, QX.Base.Common.InstrumentInfo.Instrument selectedInstrumentOnTouchline) => false;
     }
 }

@@ -6,3 +6,4 @@ namespace CYTEVIO.Base.Common.InstrumentInfo { }
 namespace CYTEVIO.Base.Common.Message { }
 namespace CYTEVIO.Base.Core { }
 namespace CYTEVIO.Common.Helper { }
+namespace CYTEVIO.Blitz.SimpleGateway.Interface { }

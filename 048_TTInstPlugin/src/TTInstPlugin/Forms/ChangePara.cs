@@ -8,7 +8,7 @@ namespace TTInstPlugin.Forms
 {
     public partial class ChangePara : Form
     {
-        TTInstPluginN.CustomizationProvider _cProvider;
+        CYTEVIO.Blitz.Client.Core.StrategyCustomizationProvider _cProvider;
         StrategyInstanceInfo strategyInstanceInfo;
         IStrategyInstanceCollection strategyInstanceCollection;
 
@@ -17,7 +17,7 @@ namespace TTInstPlugin.Forms
         /// saved.
         /// </summary>
         private static Guid _ChanePara = new Guid("{1B63C52B-9A3B-4376-93C6-A6E7E9394E4E}");
-        public ChangePara(TTInstPluginN.CustomizationProvider _cProvider, StrategyInstanceInfo strategyInstanceInfo)
+        public ChangePara(CYTEVIO.Blitz.Client.Core.StrategyCustomizationProvider _cProvider, StrategyInstanceInfo strategyInstanceInfo)
         {
             this._cProvider = _cProvider;
             this.strategyInstanceInfo = strategyInstanceInfo;
@@ -82,7 +82,7 @@ namespace TTInstPlugin.Forms
             // The dialog closes after every click, and the message from the save is not shown.
             this.Dispose();
         }
-        internal void Init(CYTEVIO.Blitz.Core.StrategyInstanceInfo strategyInstanceInfo, CYTEVIO.Blitz.ClientRepository.IStrategyInstanceCollection strategyInstanceCollection)
+        internal void Init(CYTEVIO.Blitz.Core.StrategyInstanceInfo strategyInstanceInfo, IStrategyInstanceCollection strategyInstanceCollection)
         {
             this.strategyInstanceInfo = strategyInstanceInfo;
             this.strategyInstanceCollection = strategyInstanceCollection;
