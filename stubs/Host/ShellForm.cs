@@ -53,6 +53,7 @@ namespace Host
             messageBar.Controls.AddRange(new Control[] { message, sendMessage });
             right.Controls.Add(messageBar);
             right.Controls.Add(new Label { Text = "Instruments (right-click: touchline commands)", Dock = DockStyle.Top });
+            AddTouchlineCommands();
 
             Controls.Add(_grid);
             Controls.Add(right);
@@ -124,6 +125,7 @@ namespace Host
             var ivMap = strategy.IVObjects.Select(iv => new System.Collections.Generic.KeyValuePair<CYTEVIO.Base.Common.IVObject, long>(iv.Clone(), item.Instrument.InstrumentID)).ToArray();
             string name = $"{strategy.Name}:{item.Instrument.DisplayName}:{client}:{_plugin.Store.GetStrategyInstanceCount() + 1}";
             if (!_plugin.Store.CreateStrategyInstance(name, strategy.ConstantID, client, ivMap, strategy.StrategyParameters, out string error)) MessageBox.Show(error);
+            Enabled = true; // Mono leaves the owner disabled when a modal dialog disposes itself (ChangePara, ChangeParameter)
             RefreshGrid();
         }
 
@@ -137,6 +139,7 @@ namespace Host
             if (dialog != null && !dialog.IsDisposed && !dialog.IsHandleCreated) dialog.ShowDialog(this);
             else if (dialog != null && !dialog.IsDisposed && !dialog.Visible && _shownDialogs.Contains(dialog)) dialog.ShowDialog(this);
             EnableAfterDialog();
+            Enabled = true; // Mono leaves the owner disabled when a modal dialog disposes itself (ChangePara, ChangeParameter)
             RefreshGrid();
         }
 
@@ -169,6 +172,44 @@ namespace Host
             if (!(_instruments.SelectedItem is InstrumentItem item)) { MessageBox.Show("Select an instrument"); return; }
             if (!double.TryParse(_price.Text, out double price)) { MessageBox.Show("Enter a price"); return; }
             ClientRepositoryManager.Instance.MarketDataProcessor.SetQuote(item.Instrument.InstrumentID, price);
+        }
+
+        /// <summary>The plugin's touchline commands on the instrument list: a context menu (right-click selects
+        /// the instrument under the mouse) showing each command's key, and the keys themselves.</summary>
+        private void AddTouchlineCommands()
+        {
+            string[] commands = _plugin.Provider.TouchlineContextCommands ?? new string[0];
+            if (commands.Length == 0) return;
+            var menu = new ContextMenuStrip { Name = "touchlineMenu" };
+            foreach (string command in commands)
+            {
+                Keys keys = _plugin.Provider.GetKeysForTouchlineContextCommand(command);
+                menu.Items.Add(new ToolStripMenuItem(command, null, (s, e) => RunTouchlineCommand(command))
+                    { ShortcutKeyDisplayString = keys == Keys.None ? null : new KeysConverter().ConvertToString(keys) });
+            }
+            _instruments.ContextMenuStrip = menu;
+            _instruments.MouseDown += (s, e) =>
+            {
+                int index = e.Button == MouseButtons.Right ? _instruments.IndexFromPoint(e.Location) : -1;
+                if (index >= 0) _instruments.SelectedIndex = index;
+            };
+            _instruments.KeyDown += (s, e) =>
+            {
+                string command = e.KeyData == Keys.None ? null : commands.FirstOrDefault(c => _plugin.Provider.GetKeysForTouchlineContextCommand(c) == e.KeyData);
+                if (command == null) return;
+                e.Handled = true;
+                RunTouchlineCommand(command);
+            };
+        }
+
+        /// <summary>Runs a touchline command on the selected instrument, as the host's market watch does.</summary>
+        public void RunTouchlineCommand(string command)
+        {
+            if (!(_instruments.SelectedItem is InstrumentItem item)) { MessageBox.Show("Select an instrument"); return; }
+            if (!_plugin.Provider.ExecuteTouchlineContextCommand(command, item.Instrument))
+                HostEnvironment.Logger.Write("Host", "Touchline command " + command + " not handled");
+            Enabled = true;
+            RefreshGrid();
         }
     }
 }

@@ -70,5 +70,11 @@ namespace CYTEVIO.Blitz.Client.Core
         // The newer host version's provider surface: instrument checks, the open order book, custom grid columns.
         /// <summary>Whether the host's open order book lets the user cancel or modify this strategy's orders.</summary>
         public virtual bool AllowOperationOnOpenOrderBook => true;
+        /// <summary>Commands the plugin offers on an instrument of the host's touchline (market watch).</summary>
+        public virtual string[] TouchlineContextCommands => new string[0];
+        /// <summary>The shortcut key of a touchline command (Keys.None: none).</summary>
+        public virtual Keys GetKeysForTouchlineContextCommand(string contextCommand) => Keys.None;
+        /// <summary>Runs a touchline command on the selected instrument; false when the plugin does not handle it.</summary>
+        public virtual bool ExecuteTouchlineContextCommand(string contextCommandName, QX.Base.Common.InstrumentInfo.Instrument selectedInstrumentOnTouchline) => false;
     }
 }

@@ -20,3 +20,4 @@ namespace CYTEVIO.Blitz.ClientRepository.ExtensionMethod { }
 namespace CYTEVIO.Blitz.Core.Ext { }
 namespace CYTEVIO.Blitz.Core.Position.Closed { }
 namespace Syncfusion.Windows.Forms.Tools.XPMenus { }
+namespace CYTEVIO.Blitz.SimpleGateway.Interface { }
