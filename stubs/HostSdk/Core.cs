@@ -75,7 +75,6 @@ namespace CYTEVIO.Blitz.Core
         public string ClientID { get; set; }
         public KeyValuePair<IVObject, long>[] IVObjectToInstrumentIDMap { get; set; }
         public StrategyParameterInfo[] StrategyParameters { get; set; }
-        public string InstanceName => StrategyInstanceName;
         public override string ToString() => StrategyInstanceName;
     }
 
