@@ -68,6 +68,7 @@ namespace CYTEVIO.Blitz.Core
     {
         public long StrategyInstanceID { get; set; }
         public string StrategyInstanceName { get; set; }
+        public string InstanceName { get => StrategyInstanceName; set => StrategyInstanceName = value; }
         public Guid StrategyConstantID { get; set; }
         public string ClientID { get; set; }
         public KeyValuePair<IVObject, long>[] IVObjectToInstrumentIDMap { get; set; }
@@ -96,6 +97,7 @@ namespace CYTEVIO.Blitz.Core
         StrategyMode StrategyMode { get; }
         ActionCommandInfo[] ActionCommandInfoArray { get; }
         StrategyParameterInfo[] PublishedParameters { get; }
+        StrategyParameterInfo[] StrategyPublishParameters { get; }
     }
 
     public interface IStrategyInstanceCollection

@@ -4,6 +4,7 @@ using System;
 using System.Windows.Forms;
 using CYTEVIO.Blitz.Core;
 using QX.Common.Lib;
+using IStrategyInstanceCollection = CYTEVIO.Blitz.ClientRepository.IStrategyInstanceCollection;
 
 namespace CYTEVIO.Blitz.Client.Core
 {
@@ -24,6 +25,7 @@ namespace CYTEVIO.Blitz.Client.Core
         public IStrategyInstanceCollection StrategyInstanceCollection { get; set; }
         public Logger ApplicationLogger { get; set; }
         public string StrategyPluginsConfigDirectory { get; set; }
+        public CYTEVIO.Blitz.ClientRepository.OrderBookProvider OrderBookProvider => CYTEVIO.Blitz.ClientRepository.OrderBookProvider.Instance;
 
         public virtual void Initialize() { }
         public virtual ToolStripItem[] StrategyToolbarItems => new ToolStripItem[0];

@@ -194,7 +194,7 @@ namespace Strategy
                     // listed among the error rows.
                     if (symbolFileToken[4].Length <= 1)
                         continue;
-                    InstrumentInfo.Instrument[] instruments = null;
+                    QX.Base.Common.InstrumentInfo.Instrument[] instruments = null;
 
                     // An expiry of NA selects cash. Otherwise an option type of NA selects
                     // futures, and anything else selects options.

@@ -5,6 +5,7 @@ using System.Linq;
 using CYTEVIO.Base.Common;
 using CYTEVIO.Blitz.Core;
 using QX.Base.Core;
+using IStrategyInstanceCollection = CYTEVIO.Blitz.ClientRepository.IStrategyInstanceCollection;
 
 namespace HostStandIn
 {
@@ -28,6 +29,8 @@ namespace HostStandIn
 
         public StrategyParameterInfo[] PublishedParameters =>
             Runner?.PublishedParameters ?? Published.Select(p => new StrategyParameterInfo(p.Key, p.Value)).ToArray();
+
+        public StrategyParameterInfo[] StrategyPublishParameters => PublishedParameters;
     }
 
     public class ExecutedAction
