@@ -54,6 +54,9 @@ namespace Host
             _grid.Columns.Add("Parameters", "Parameters");
             _grid.Columns.Add("Published", "Published");
             _refresh.Tick += (s, e) => RefreshGrid();
+            // Mono leaves the shell disabled when a plugin disposes its modal dialog instead of closing it
+            // (Windows enables the owner again): the shell enables itself once no modal window is open.
+            _refresh.Tick += (s, e) => { if (!Enabled && !Application.OpenForms.Cast<Form>().Any(f => f != this && f.Modal && f.Visible)) Enabled = true; };
             _refresh.Start();
             RefreshGrid();
         }
