@@ -69,6 +69,9 @@ namespace Host
             CustomColumns.Add(plugin, _grid);
             if (plugin.Provider.StrategyInstancePageAccesor is InstancePage page) page.SelectedInstanceIDs = () => CustomColumns.SelectedIDs(_grid);
             _refresh.Tick += (s, e) => RefreshGrid();
+            // Mono leaves the shell disabled when a plugin disposes its modal dialog instead of closing it
+            // (Windows enables the owner again): the shell enables itself once no modal window is open.
+            _refresh.Tick += (s, e) => { if (!Enabled && !Application.OpenForms.Cast<Form>().Any(f => f != this && f.Modal && f.Visible)) Enabled = true; };
             _refresh.Start();
             RefreshGrid();
         }
