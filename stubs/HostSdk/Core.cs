@@ -70,7 +70,6 @@ namespace CYTEVIO.Blitz.Core
     {
         public long StrategyInstanceID { get; set; }
         public string StrategyInstanceName { get; set; }
-        public string InstanceName => StrategyInstanceName;
         public string InstanceName { get => StrategyInstanceName; set => StrategyInstanceName = value; }
         public Guid StrategyConstantID { get; set; }
         public string ClientID { get; set; }
@@ -104,19 +103,6 @@ namespace CYTEVIO.Blitz.Core
         StrategyPublishParameterDetailedInfo[] StrategyPublishParameters { get; }
         /// <summary>The instrument assigned to the instance's IV object of this name (null when it has none).</summary>
         QX.Base.Common.InstrumentInfo.Instrument GetInstrument(string ivObjectName);
-        StrategyParameterInfo[] StrategyPublishParameters { get; }
-    }
-
-    public interface IStrategyInstanceCollection
-    {
-        bool CreateStrategyInstance(string name, Guid strategyConstantID, string clientID, KeyValuePair<IVObject, long>[] ivObjectToInstrumentIDMap, StrategyParameterInfo[] parameters, out string error);
-        bool ChangeStrategyInstanceParameter(long strategyInstanceID, StrategyParameterInfo[] parameters, out string error);
-        StrategyInstanceInfo[] GetStrategyInstances();
-        int GetStrategyInstanceCount();
-        bool StartStrategyInstance(long strategyInstanceID, out string error);
-        bool StopStrategyInstance(long strategyInstanceID, out string error);
-        IStrategyInstanceRuntimePropertyInfo GetStrategyInstanceRuntimePropertyInfo(long strategyInstanceID);
-        bool ExecuteActionCommand(long strategyInstanceID, ActionCommandInfo actionCommandInfo);
     }
 }
 

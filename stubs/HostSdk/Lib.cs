@@ -79,7 +79,6 @@ namespace QX.Common.Lib
         public void WriteLine(CYTEVIO.Common.Lib.LogType logType, string message) => Write(logType.ToString(), message);
 
         public void WriteLine(Exception exception) => Write("Exception", exception.ToString());
-        public void WriteLine(Exception exception) => Write(LogType.Exception.ToString(), exception.ToString());
 
         public void Write(string level, string message)
         {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using CYTEVIO.Blitz.ClientRepository;
 using CYTEVIO.Blitz.Core;
 using QX.Common.Lib;
-using IStrategyInstanceCollection = CYTEVIO.Blitz.ClientRepository.IStrategyInstanceCollection;
 
 namespace CYTEVIO.Blitz.Client.Core
 {
@@ -30,8 +29,6 @@ namespace CYTEVIO.Blitz.Client.Core
         public System.IO.DirectoryInfo StrategyPluginsConfigDirectory { get; set; }
         public OrderBookProvider OrderBookProvider { get; set; } = new OrderBookProvider();
         public IStrategyInstancePageAccesor StrategyInstancePageAccesor { get; set; }
-        public string StrategyPluginsConfigDirectory { get; set; }
-        public CYTEVIO.Blitz.ClientRepository.OrderBookProvider OrderBookProvider => CYTEVIO.Blitz.ClientRepository.OrderBookProvider.Instance;
 
         public virtual void Initialize() { }
         public virtual ToolStripItem[] StrategyToolbarItems => new ToolStripItem[0];

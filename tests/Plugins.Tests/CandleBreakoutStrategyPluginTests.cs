@@ -48,7 +48,7 @@ namespace Plugins.Tests
             StrategyInstanceInfo info = Assert.Single(plugin.Store.GetStrategyInstances());
             Assert.Equal("CandleBreakout_1", info.InstanceName);
             Assert.Equal("CLIENT2", info.ClientID);
-            Assert.Equal(25L, Param(info, "Quantity"));
+            Assert.Equal(25, Param(info, "Quantity"));
             Assert.Equal(StrategyMode.Stopped, Mode(plugin, info));
             Assert.True(CustomizationProvider.instanceStartTimes.ContainsKey(info.StrategyInstanceID));
 
@@ -95,7 +95,7 @@ namespace Plugins.Tests
 
             Assert.Equal(2.5, Param(info, "Target%"));
             Assert.Equal(true, Param(info, "Order Routing Enabled"));
-            Assert.Equal(5L, Param(info, "CandleMinutes"));
+            Assert.Equal(5, Param(info, "CandleMinutes"));
         }
 
         [Fact]

@@ -6,7 +6,6 @@ using CYTEVIO.Base.Common;
 using CYTEVIO.Blitz.ClientRepository;
 using CYTEVIO.Blitz.Core;
 using QX.Base.Core;
-using IStrategyInstanceCollection = CYTEVIO.Blitz.ClientRepository.IStrategyInstanceCollection;
 
 namespace HostStandIn
 {
@@ -41,7 +40,6 @@ namespace HostStandIn
             var pair = StrategyInstanceInfo.IVObjectToInstrumentIDMap.FirstOrDefault(p => p.Key?.Name == ivObjectName);
             return pair.Key == null ? null : CYTEVIO.Blitz.ClientRepository.ClientRepositoryManager.Instance.InstrumentContainer.GetInstrumentFromID(pair.Value);
         }
-        public StrategyParameterInfo[] StrategyPublishParameters => PublishedParameters;
     }
 
     public class ExecutedAction
