@@ -21,3 +21,4 @@ namespace CYTEVIO.Blitz.Core.Ext { }
 namespace CYTEVIO.Blitz.Core.Position.Closed { }
 namespace Syncfusion.Windows.Forms.Tools.XPMenus { }
 namespace CYTEVIO.Blitz.SimpleGateway.Interface { }
+namespace CYTEVIO.Base.Common.CommonUtilities { }

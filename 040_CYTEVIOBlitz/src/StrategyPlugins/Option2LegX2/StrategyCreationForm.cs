@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using CYTEVIO.Base.Common.CommonUtilities;
+using CYTEVIO.Base.Common;
 using CYTEVIO.Base.Common.InstrumentInfo;
 using CYTEVIO.Blitz.ClientRepository;
 using CYTEVIO.Blitz.Core;
