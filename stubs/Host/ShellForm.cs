@@ -14,10 +14,12 @@ namespace Host
     public class ShellForm : Form
     {
         private readonly LoadedPlugin _plugin;
-        private readonly DataGridView _grid = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells };
+        private readonly DataGridView _grid = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect };
         private readonly ListBox _instruments = new ListBox { Dock = DockStyle.Fill };
         private readonly TextBox _price = new TextBox { Width = 80 };
         private readonly Timer _refresh = new Timer { Interval = 1000 };
+        /// <summary>Dialogs the shell showed: a plugin that keeps its dialog and hands it again gets it shown again.</summary>
+        private readonly System.Collections.Generic.HashSet<Form> _shownDialogs = new System.Collections.Generic.HashSet<Form>();
 
         public ShellForm(LoadedPlugin plugin)
         {
@@ -27,8 +29,10 @@ namespace Host
 
             var toolbar = new ToolStrip { Name = "pluginToolbar" };
             toolbar.Items.AddRange(plugin.Provider.StrategyToolbarItems.Where(i => i != null).ToArray());
+            foreach (ToolStripItem item in toolbar.Items) item.Click += (s, e) => EnableAfterDialog();
             toolbar.Items.Add(new ToolStripSeparator());
             toolbar.Items.Add(new ToolStripButton("New", null, (s, e) => NewInstance()) { Name = "hostNew" });
+            toolbar.Items.Add(new ToolStripButton("New (host)", null, (s, e) => HostNewInstance()) { Name = "hostDefaultNew" });
             toolbar.Items.Add(new ToolStripButton("Change", null, (s, e) => ChangeInstance()) { Name = "hostChange" });
             toolbar.Items.Add(new ToolStripButton("Start", null, (s, e) => SetMode(true)) { Name = "hostStart" });
             toolbar.Items.Add(new ToolStripButton("Stop", null, (s, e) => SetMode(false)) { Name = "hostStop" });
@@ -42,7 +46,14 @@ namespace Host
             var right = new Panel { Dock = DockStyle.Right, Width = 330 };
             right.Controls.Add(_instruments);
             right.Controls.Add(quoteBar);
+            var message = new TextBox { Width = 200 };
+            var sendMessage = new Button { Text = "Send message", AutoSize = true };
+            sendMessage.Click += (s, e) => _plugin.Provider.OnHostMessage(message.Text);
+            var messageBar = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 32 };
+            messageBar.Controls.AddRange(new Control[] { message, sendMessage });
+            right.Controls.Add(messageBar);
             right.Controls.Add(new Label { Text = "Instruments (right-click: touchline commands)", Dock = DockStyle.Top });
+            AddTouchlineCommands();
 
             Controls.Add(_grid);
             Controls.Add(right);
@@ -53,7 +64,14 @@ namespace Host
             _grid.Columns.Add("Mode", "Mode");
             _grid.Columns.Add("Parameters", "Parameters");
             _grid.Columns.Add("Published", "Published");
+            foreach (var (column, width) in new[] { ("ID", 40), ("Name", 230), ("Client", 70), ("Mode", 60), ("Parameters", 420), ("Published", 300) })
+                _grid.Columns[column].Width = width;
+            CustomColumns.Add(plugin, _grid);
+            if (plugin.Provider.StrategyInstancePageAccesor is InstancePage page) page.SelectedInstanceIDs = () => CustomColumns.SelectedIDs(_grid);
             _refresh.Tick += (s, e) => RefreshGrid();
+            // Mono leaves the shell disabled when a plugin disposes its modal dialog instead of closing it
+            // (Windows enables the owner again): the shell enables itself once no modal window is open.
+            _refresh.Tick += (s, e) => { if (!Enabled && !Application.OpenForms.Cast<Form>().Any(f => f != this && f.Modal && f.Visible)) Enabled = true; };
             _refresh.Start();
             RefreshGrid();
         }
@@ -71,6 +89,7 @@ namespace Host
         public void RefreshGrid()
         {
             long? selected = Selected?.StrategyInstanceID;
+            var selectedIDs = new System.Collections.Generic.HashSet<long>(CustomColumns.SelectedIDs(_grid));
             var instances = _plugin.Store.GetStrategyInstances();
             _grid.Rows.Clear();
             foreach (StrategyInstanceInfo i in instances)
@@ -80,15 +99,36 @@ namespace Host
                     runtime.StrategyMode == StrategyMode.Stopped ? "Stopped" : "Started",
                     string.Join("; ", i.StrategyParameters.Select(p => p.ToString())),
                     string.Join("; ", runtime.PublishedParameters.Select(p => p.ToString())));
+                CustomColumns.Fill(_plugin, _grid.Rows[row], i, runtime);
                 if (i.StrategyInstanceID == selected) _grid.CurrentCell = _grid.Rows[row].Cells[0];
             }
+            if (selectedIDs.Count > 1)
+                foreach (DataGridViewRow gridRow in _grid.Rows) gridRow.Selected = selectedIDs.Contains(Convert.ToInt64(gridRow.Cells[0].Value));
         }
 
         /// <summary>New: the creation dialog, shown unless the plugin already showed, disposed or returned none.</summary>
         public void NewInstance()
         {
             Form dialog = _plugin.Provider.GetStrategyCreationDialog(_plugin.Provider.StrategyInfo);
+            if (dialog != null && !dialog.IsDisposed && !dialog.IsHandleCreated) _shownDialogs.Add(dialog);
             if (dialog != null && !dialog.IsDisposed && !dialog.IsHandleCreated) dialog.ShowDialog(this);
+            else if (dialog != null && !dialog.IsDisposed && !dialog.Visible && _shownDialogs.Contains(dialog)) dialog.ShowDialog(this);
+            EnableAfterDialog();
+            RefreshGrid();
+        }
+
+        /// <summary>New (host): the host's own creation, for strategies whose plugin has no creation dialog: an
+        /// instance with the catalogue's default parameters, the first assigned client, and the selected
+        /// instrument for every IV object.</summary>
+        public void HostNewInstance()
+        {
+            if (!(_instruments.SelectedItem is InstrumentItem item)) { MessageBox.Show("Select an instrument"); return; }
+            StrategyInfo strategy = _plugin.Provider.StrategyInfo;
+            string client = ClientRepositoryManager.Instance.ConnectedUserInfo.AssignedClients.FirstOrDefault();
+            var ivMap = strategy.IVObjects.Select(iv => new System.Collections.Generic.KeyValuePair<CYTEVIO.Base.Common.IVObject, long>(iv.Clone(), item.Instrument.InstrumentID)).ToArray();
+            string name = $"{strategy.Name}:{item.Instrument.DisplayName}:{client}:{_plugin.Store.GetStrategyInstanceCount() + 1}";
+            if (!_plugin.Store.CreateStrategyInstance(name, strategy.ConstantID, client, ivMap, strategy.StrategyParameters, out string error)) MessageBox.Show(error);
+            Enabled = true; // Mono leaves the owner disabled when a modal dialog disposes itself (ChangePara, ChangeParameter)
             RefreshGrid();
         }
 
@@ -98,8 +138,26 @@ namespace Host
             StrategyInstanceInfo info = Selected;
             if (info == null) { MessageBox.Show("Select an instance"); return; }
             Form dialog = _plugin.Provider.GetStrategyParameterChangeDialog(info, _plugin.Store.GetStrategyInstanceRuntimePropertyInfo(info.StrategyInstanceID));
+            if (dialog != null && !dialog.IsDisposed && !dialog.IsHandleCreated) _shownDialogs.Add(dialog);
             if (dialog != null && !dialog.IsDisposed && !dialog.IsHandleCreated) dialog.ShowDialog(this);
+            else if (dialog != null && !dialog.IsDisposed && !dialog.Visible && _shownDialogs.Contains(dialog)) dialog.ShowDialog(this);
+            EnableAfterDialog();
+            Enabled = true; // Mono leaves the owner disabled when a modal dialog disposes itself (ChangePara, ChangeParameter)
             RefreshGrid();
+        }
+
+        /// <summary>When a plugin disposes its modal dialog from inside it, or ends it by hiding it, Mono leaves the
+        /// shell disabled and the dialog on its stack of modal windows (which blocks the shell's input): drop such
+        /// entries, enable the shell.</summary>
+        private void EnableAfterDialog()
+        {
+            var modal = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11")?.GetField("ModalWindows", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)?.GetValue(null) as System.Collections.Stack;
+            if (modal == null) return;
+            object[] live = modal.ToArray().Where(handle => Control.FromHandle((IntPtr)handle) != null).Reverse().ToArray();
+            modal.Clear();
+            foreach (object handle in live) modal.Push(handle);
+            Enabled = true;
+            Activate();
         }
 
         private void SetMode(bool start)
@@ -117,6 +175,44 @@ namespace Host
             if (!(_instruments.SelectedItem is InstrumentItem item)) { MessageBox.Show("Select an instrument"); return; }
             if (!double.TryParse(_price.Text, out double price)) { MessageBox.Show("Enter a price"); return; }
             ClientRepositoryManager.Instance.MarketDataProcessor.SetQuote(item.Instrument.InstrumentID, price);
+        }
+
+        /// <summary>The plugin's touchline commands on the instrument list: a context menu (right-click selects
+        /// the instrument under the mouse) showing each command's key, and the keys themselves.</summary>
+        private void AddTouchlineCommands()
+        {
+            string[] commands = _plugin.Provider.TouchlineContextCommands ?? new string[0];
+            if (commands.Length == 0) return;
+            var menu = new ContextMenuStrip { Name = "touchlineMenu" };
+            foreach (string command in commands)
+            {
+                Keys keys = _plugin.Provider.GetKeysForTouchlineContextCommand(command);
+                menu.Items.Add(new ToolStripMenuItem(command, null, (s, e) => RunTouchlineCommand(command))
+                    { ShortcutKeyDisplayString = keys == Keys.None ? null : new KeysConverter().ConvertToString(keys) });
+            }
+            _instruments.ContextMenuStrip = menu;
+            _instruments.MouseDown += (s, e) =>
+            {
+                int index = e.Button == MouseButtons.Right ? _instruments.IndexFromPoint(e.Location) : -1;
+                if (index >= 0) _instruments.SelectedIndex = index;
+            };
+            _instruments.KeyDown += (s, e) =>
+            {
+                string command = e.KeyData == Keys.None ? null : commands.FirstOrDefault(c => _plugin.Provider.GetKeysForTouchlineContextCommand(c) == e.KeyData);
+                if (command == null) return;
+                e.Handled = true;
+                RunTouchlineCommand(command);
+            };
+        }
+
+        /// <summary>Runs a touchline command on the selected instrument, as the host's market watch does.</summary>
+        public void RunTouchlineCommand(string command)
+        {
+            if (!(_instruments.SelectedItem is InstrumentItem item)) { MessageBox.Show("Select an instrument"); return; }
+            if (!_plugin.Provider.ExecuteTouchlineContextCommand(command, item.Instrument))
+                HostEnvironment.Logger.Write("Host", "Touchline command " + command + " not handled");
+            Enabled = true;
+            RefreshGrid();
         }
     }
 }

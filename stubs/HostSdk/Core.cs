@@ -26,6 +26,7 @@ namespace QX.Base.Core
         public object Value { get; set; }
         public ActionCommandFieldInfo(string name, object value) { Name = name; Value = value; }
         public ActionCommandFieldInfo Clone() => (ActionCommandFieldInfo)MemberwiseClone();
+        public void SetValue(object value) { Value = value; }
     }
 
     /// <summary>A command a strategy offers; StaticID is its fixed id across instances.</summary>
@@ -34,6 +35,7 @@ namespace QX.Base.Core
         public Guid StaticID { get; set; }
         public string Name { get; set; }
         public ActionCommandFieldInfo[] Fields { get; set; } = new ActionCommandFieldInfo[0];
+        public ActionCommandFieldInfo[] InputFields => Fields;
         public ActionCommandInfo Clone()
         {
             var copy = (ActionCommandInfo)MemberwiseClone();
@@ -69,7 +71,7 @@ namespace CYTEVIO.Blitz.Core
     {
         public long StrategyInstanceID { get; set; }
         public string StrategyInstanceName { get; set; }
-        public string InstanceName => StrategyInstanceName;
+        public string InstanceName { get => StrategyInstanceName; set => StrategyInstanceName = value; }
         public Guid StrategyConstantID { get; set; }
         public string ClientID { get; set; }
         public KeyValuePair<IVObject, long>[] IVObjectToInstrumentIDMap { get; set; }
@@ -98,19 +100,10 @@ namespace CYTEVIO.Blitz.Core
         StrategyMode StrategyMode { get; }
         ActionCommandInfo[] ActionCommandInfoArray { get; }
         StrategyParameterInfo[] PublishedParameters { get; }
-        StrategyPublishParameterInfo[] StrategyPublishParameters { get; }
-    }
-
-    public interface IStrategyInstanceCollection
-    {
-        bool CreateStrategyInstance(string name, Guid strategyConstantID, string clientID, KeyValuePair<IVObject, long>[] ivObjectToInstrumentIDMap, StrategyParameterInfo[] parameters, out string error);
-        bool ChangeStrategyInstanceParameter(long strategyInstanceID, StrategyParameterInfo[] parameters, out string error);
-        StrategyInstanceInfo[] GetStrategyInstances();
-        int GetStrategyInstanceCount();
-        bool StartStrategyInstance(long strategyInstanceID, out string error);
-        bool StopStrategyInstance(long strategyInstanceID, out string error);
-        IStrategyInstanceRuntimePropertyInfo GetStrategyInstanceRuntimePropertyInfo(long strategyInstanceID);
-        bool ExecuteActionCommand(long strategyInstanceID, ActionCommandInfo actionCommandInfo);
+        StrategyInstanceInfo StrategyInstanceInfo { get; }
+        StrategyPublishParameterDetailedInfo[] StrategyPublishParameters { get; }
+        /// <summary>The instrument assigned to the instance's IV object of this name (null when it has none).</summary>
+        QX.Base.Common.InstrumentInfo.Instrument GetInstrument(string ivObjectName);
     }
 }
 
@@ -121,16 +114,16 @@ namespace CYTEVIO.Blitz.Core
     /// <summary>Some plugins pass the error text with ref, others with out: the ref forms (CS0663 forbids overloading on that alone).</summary>
     public static class StrategyInstanceCollectionRefExtensions
     {
-        public static bool CreateStrategyInstance(this IStrategyInstanceCollection collection, string name, Guid strategyConstantID, string clientID, KeyValuePair<IVObject, long>[] ivObjectToInstrumentIDMap, StrategyParameterInfo[] parameters, ref string error) =>
+        public static bool CreateStrategyInstance(this CYTEVIO.Blitz.ClientRepository.IStrategyInstanceCollection collection, string name, Guid strategyConstantID, string clientID, KeyValuePair<IVObject, long>[] ivObjectToInstrumentIDMap, StrategyParameterInfo[] parameters, ref string error) =>
             collection.CreateStrategyInstance(name, strategyConstantID, clientID, ivObjectToInstrumentIDMap, parameters, out error);
 
-        public static bool ChangeStrategyInstanceParameter(this IStrategyInstanceCollection collection, long strategyInstanceID, StrategyParameterInfo[] parameters, ref string error) =>
+        public static bool ChangeStrategyInstanceParameter(this CYTEVIO.Blitz.ClientRepository.IStrategyInstanceCollection collection, long strategyInstanceID, StrategyParameterInfo[] parameters, ref string error) =>
             collection.ChangeStrategyInstanceParameter(strategyInstanceID, parameters, out error);
 
-        public static bool StartStrategyInstance(this IStrategyInstanceCollection collection, long strategyInstanceID, ref string error) =>
+        public static bool StartStrategyInstance(this CYTEVIO.Blitz.ClientRepository.IStrategyInstanceCollection collection, long strategyInstanceID, ref string error) =>
             collection.StartStrategyInstance(strategyInstanceID, out error);
 
-        public static bool StopStrategyInstance(this IStrategyInstanceCollection collection, long strategyInstanceID, ref string error) =>
+        public static bool StopStrategyInstance(this CYTEVIO.Blitz.ClientRepository.IStrategyInstanceCollection collection, long strategyInstanceID, ref string error) =>
             collection.StopStrategyInstance(strategyInstanceID, out error);
     }
 }

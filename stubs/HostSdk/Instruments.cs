@@ -10,6 +10,8 @@ namespace QX.Base.Common.InstrumentInfo
     public class Instrument
     {
         public long InstrumentID { get; set; }
+        /// <summary>The exchange's id of the instrument: the stand-in's instrument master uses one id for both.</summary>
+        public long ExchangeInstrumentID => InstrumentID;
         public string Name { get; set; }
         public string DisplayName { get; set; }
         public string Description => DisplayName;
@@ -17,6 +19,8 @@ namespace QX.Base.Common.InstrumentInfo
         public InstrumentType InstrumentType { get; set; }
         public int LotSize { get; set; } = 1;
         public double TickSize { get; set; } = 0.05;
+        /// <summary>The decimals of a price of this instrument (those of its tick size).</summary>
+        public int DecimalDisplace => Math.Max(0, TickSize.ToString("0.########", CultureInfo.InvariantCulture).SkipWhile(c => c != '.').Count() - 1);
 
         public override string ToString() => DisplayName;
     }

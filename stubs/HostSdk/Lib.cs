@@ -78,13 +78,21 @@ namespace QX.Common.Lib
 
         public void WriteLine(CYTEVIO.Common.Lib.LogType logType, string message) => Write(logType.ToString(), message);
 
+        public void WriteLine(Exception exception) => Write("Exception", exception.ToString());
+
         public void Write(string level, string message)
         {
             string line = $"{DateTime.Now:HH:mm:ss.fff} [{level}] {message}";
             lock (_sync)
             {
                 Console.WriteLine(line);
-                File.AppendAllText(LogFile, line + Environment.NewLine);
+                try
+                {
+                    // Shared with other processes writing the same log (the shell, parallel test runs).
+                    using (var stream = new FileStream(LogFile, FileMode.Append, FileAccess.Write, FileShare.ReadWrite | FileShare.Delete))
+                    using (var writer = new StreamWriter(stream)) writer.WriteLine(line);
+                }
+                catch (IOException) { }
             }
         }
     }
@@ -119,6 +127,14 @@ namespace QX.Common.Lib
             timer.Change(due, Timeout.InfiniteTimeSpan);
             return id;
         }
+
+        /// <summary>Cancels a callback that has not fired yet; false when it has fired or is unknown.</summary>
+        public bool UnRegisterOneTimeCallback(long callbackID)
+        {
+            if (!_timers.TryRemove(callbackID, out Timer timer)) return false;
+            timer.Dispose();
+            return true;
+        }
     }
 }
 
@@ -137,5 +153,6 @@ namespace CYTEVIO.Common.Lib
     public interface ILogger
     {
         void WriteLine(LogType logType, string message);
+        void WriteLine(System.Exception exception);
     }
 }

@@ -19,6 +19,11 @@ namespace CYTEVIO.Blitz.ClientRepository
         public InstrumentContainer InstrumentContainer { get; }
         public ConnectedUserInfo ConnectedUserInfo { get; }
         public MarketDataProcessor MarketDataProcessor { get; }
+        public ClientCollection Clients { get; } = new ClientCollection(Path.Combine(HostStandIn.HostEnvironment.DataDirectory, "clients.csv"));
+        public StrategyCollection Strategies { get; } = new StrategyCollection();
+        /// <summary>The server's settings: the exchange segments it loads are those of the instrument master.</summary>
+        public ServerApplicationSettings SeverApplicationSettings => _serverApplicationSettings ?? (_serverApplicationSettings = new ServerApplicationSettings(InstrumentContainer.AvailableInstrument.Select(i => i.ExchangeSegment).Distinct()));
+        private ServerApplicationSettings _serverApplicationSettings;
 
         private ClientRepositoryManager(string dataDirectory)
         {
@@ -32,6 +37,10 @@ namespace CYTEVIO.Blitz.ClientRepository
     {
         public string UserID { get; set; } = "user1";
         public string[] AssignedClients { get; set; } = new string[0];
+        /// <summary>The segments the user may trade; null: every segment.</summary>
+        public ExchangeSegment[] AllowedExchangeSegments { get; set; }
+
+        public bool IsExchangeSegmentAllowed(ExchangeSegment exchangeSegment) => AllowedExchangeSegments == null || AllowedExchangeSegments.Contains(exchangeSegment);
 
         internal static ConnectedUserInfo Load(string file)
         {
@@ -66,6 +75,7 @@ namespace CYTEVIO.Blitz.ClientRepository
                 Instrument instrument;
                 if (type == InstrumentType.Equity) instrument = new Equity();
                 else if (type == InstrumentType.Futures) instrument = new Futures();
+                else if (type == InstrumentType.FUTURECURRENCY) instrument = new Futures();
                 else instrument = new Options { OptionType = (OptionType)Enum.Parse(typeof(OptionType), f[5]), StrikePrice = double.Parse(f[6], CultureInfo.InvariantCulture) };
                 if (instrument is Futures future) future.ContractExpiration = DateTime.ParseExact(f[4], "yyyy-MM-dd", CultureInfo.InvariantCulture);
                 instrument.InstrumentID = long.Parse(f[0]);
@@ -88,11 +98,15 @@ namespace CYTEVIO.Blitz.ClientRepository
 
     /// <summary>The latest quote of one instrument.</summary>
     public class MarketDataContainer
+        : IClientMarketDataContainer
     {
         public long InstrumentID { get; internal set; }
         public double LastPrice { get; internal set; }
         public double BestBidPrice { get; internal set; }
         public double BestAskPrice { get; internal set; }
+        /// <summary>Price at a depth of the book; the stand-in quotes only the touch (depth 0).</summary>
+        public double GetBidPriceAt(int depth) => depth == 0 ? BestBidPrice : 0;
+        public double GetAskPriceAt(int depth) => depth == 0 ? BestAskPrice : 0;
     }
 
     /// <summary>Quotes of the instruments: they start at the instrument master's price (0 = no tick yet), are set by the shell or a test, and reach every subscriber.</summary>

@@ -82,11 +82,11 @@ namespace Plugins.Tests
         {
             LoadedPlugin plugin = Load();
             StrategyInstanceInfo info = CreateInstance(plugin, "NIFTY 31Dec2026", "CLIENT1");
-            Assert.IsType<StrategyParameterForm1>(plugin.Provider.GetStrategyParameterChangeDialog(info, plugin.Store.GetStrategyInstanceRuntimePropertyInfo(1)));
+            Assert.IsType<StrategyParameterForm1>(plugin.Provider.GetStrategyParameterChangeDialog(info, plugin.Store.GetStrategyInstanceRuntimePropertyInfo(1L)));
 
             plugin.Store.SetPublishedParameter(1, "EntryOrderTraded", true);
             var messages = new List<string>();
-            Form dialog = plugin.Provider.GetStrategyParameterChangeDialog(info, plugin.Store.GetStrategyInstanceRuntimePropertyInfo(1));
+            Form dialog = plugin.Provider.GetStrategyParameterChangeDialog(info, plugin.Store.GetStrategyInstanceRuntimePropertyInfo(1L));
             Ui.Run(() => dialog.ShowDialog(), messages, null, Ui.On<StrategyParameterForm2>(form =>
             {
                 Ui.Field<TextBox>(form, "textBoxStopLoss").Text = "12.5";

@@ -110,14 +110,14 @@ namespace Plugins.Tests
             LoadedPlugin plugin = Load(Now, Now, true, Nifty);
             Assert.True(Ui.WaitFor(() => plugin.Store.ExecutedActions.Count == 3, 6000));
             Assert.Equal(new[] { PlaceEntryOrder, CutOff, SquareOff }, plugin.Store.ExecutedActions.Select(a => a.Command.StaticID));
-            Assert.Equal(StrategyMode.Live, plugin.Store.GetStrategyInstanceRuntimePropertyInfo(1).StrategyMode);
+            Assert.Equal(StrategyMode.Live, plugin.Store.GetStrategyInstanceRuntimePropertyInfo(1L).StrategyMode);
         }
 
         [Fact]
         public void Start_WithoutSquareOff_StopsTheInstancesAtTheEndTime()
         {
             LoadedPlugin plugin = Load(Now, Now, false, Nifty);
-            Assert.True(Ui.WaitFor(() => plugin.Store.GetStrategyInstanceRuntimePropertyInfo(1).StrategyMode == StrategyMode.Stopped, 6000));
+            Assert.True(Ui.WaitFor(() => plugin.Store.GetStrategyInstanceRuntimePropertyInfo(1L).StrategyMode == StrategyMode.Stopped, 6000));
             Assert.Equal(new[] { PlaceEntryOrder, CutOff }, plugin.Store.ExecutedActions.Select(a => a.Command.StaticID));
         }
 
@@ -125,13 +125,13 @@ namespace Plugins.Tests
         public void Toolbar_ReEntryThenReinitialize_StopsTheRunningAndCreatesAgainWithReEntry()
         {
             LoadedPlugin plugin = Load(Later, Later, false, Nifty);
-            Assert.Equal(StrategyMode.Live, plugin.Store.GetStrategyInstanceRuntimePropertyInfo(1).StrategyMode);
+            Assert.Equal(StrategyMode.Live, plugin.Store.GetStrategyInstanceRuntimePropertyInfo(1L).StrategyMode);
 
             ((ToolStripComboBox)Ui.ToolbarItem(plugin, "FALSE")).SelectedItem = "TRUE";
             Ui.Run(() => Ui.ToolbarItem(plugin, "Reinitialize").PerformClick(), null, new[] { "Yes" }, Setup(Later, Later, false, new[] { Nifty }));
-            Assert.True(Ui.WaitFor(() => plugin.Store.GetStrategyInstanceRuntimePropertyInfo(2)?.StrategyMode == StrategyMode.Live, 3000));
+            Assert.True(Ui.WaitFor(() => plugin.Store.GetStrategyInstanceRuntimePropertyInfo(2L)?.StrategyMode == StrategyMode.Live, 3000));
 
-            Assert.Equal(StrategyMode.Stopped, plugin.Store.GetStrategyInstanceRuntimePropertyInfo(1).StrategyMode);
+            Assert.Equal(StrategyMode.Stopped, plugin.Store.GetStrategyInstanceRuntimePropertyInfo(1L).StrategyMode);
             Assert.Equal(true, Param(plugin.Store.Find(2), "ReEntry"));
             Assert.Matches(":Inst2_", plugin.Store.Find(2).StrategyInstanceName);
         }
@@ -175,7 +175,7 @@ namespace Plugins.Tests
             LoadedPlugin plugin = Load(Later, Later, false, Nifty);
             StrategyInstanceInfo info = plugin.Store.Find(1);
             var messages = new List<string>();
-            Form dialog = plugin.Provider.GetStrategyParameterChangeDialog(info, plugin.Store.GetStrategyInstanceRuntimePropertyInfo(1));
+            Form dialog = plugin.Provider.GetStrategyParameterChangeDialog(info, plugin.Store.GetStrategyInstanceRuntimePropertyInfo(1L));
             Ui.Run(() => dialog.ShowDialog(), messages, null, Ui.On<StrategyParameterForm>(form =>
             {
                 ComboBox quantity = Ui.All<ComboBox>(form).First(b => b.Name == "Quantity");

@@ -31,6 +31,11 @@ namespace HostStandIn
         public CatalogueAction[] Actions { get; set; } = new CatalogueAction[0];
         /// <summary>Optional: a StrategyBase class of Plugins.dll that runs the instances.</summary>
         public string StrategyClass { get; set; }
+        /// <summary>Optional: the declared type of parameters and published parameters by name (Int32, Double, Boolean, String, ...);
+        /// the host keeps such a value in its declared type, as a strategy's typed fields do.</summary>
+        public Dictionary<string, string> ParameterTypes { get; set; } = new Dictionary<string, string>();
+        /// <summary>Optional: the strategy's own plugin config folder, under the plugins' config folder (for plugins that read files of the same name).</summary>
+        public string ConfigFolder { get; set; }
 
         public StrategyInfo ToStrategyInfo() => new StrategyInfo
         {
@@ -47,7 +52,13 @@ namespace HostStandIn
             Fields = a.Inputs.Select(i => new ActionCommandFieldInfo(i, null)).ToArray(),
         }).ToArray();
 
-        internal static object ToValue(JToken token) => token is JValue v ? v.Value : token?.ToString();
+        /// <summary>JSON numbers become int where they are whole and fit, else double (the plugins unbox them as such).</summary>
+        internal static object ToValue(JToken token) =>
+            token is JValue v ? (v.Value is long l && l >= int.MinValue && l <= int.MaxValue ? (int)l : v.Value) : token?.ToString();
+
+        /// <summary>An entry naming a StrategyClass takes that class's parameters, published parameters and action commands (the engine reads them).</summary>
+        [System.Runtime.Serialization.OnDeserialized]
+        internal void OnDeserialized(System.Runtime.Serialization.StreamingContext context) => StrategyEngine.CompleteEntry(this);
     }
 
     public static class Catalogue

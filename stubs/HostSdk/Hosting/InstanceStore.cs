@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CYTEVIO.Base.Common;
+using CYTEVIO.Blitz.ClientRepository;
 using CYTEVIO.Blitz.Core;
 using QX.Base.Core;
 
@@ -29,8 +30,16 @@ namespace HostStandIn
         public StrategyParameterInfo[] PublishedParameters =>
             Runner?.PublishedParameters ?? Published.Select(p => new StrategyParameterInfo(p.Key, p.Value)).ToArray();
 
-        public StrategyPublishParameterInfo[] StrategyPublishParameters =>
-            PublishedParameters.Select(p => new StrategyPublishParameterInfo(p.Name, p.Value)).ToArray();
+        public StrategyInstanceInfo StrategyInstanceInfo { get; internal set; }
+
+        public StrategyPublishParameterDetailedInfo[] StrategyPublishParameters =>
+            PublishedParameters.Select(p => new StrategyPublishParameterDetailedInfo(p.Name, p.Value)).ToArray();
+
+        public QX.Base.Common.InstrumentInfo.Instrument GetInstrument(string ivObjectName)
+        {
+            var pair = StrategyInstanceInfo.IVObjectToInstrumentIDMap.FirstOrDefault(p => p.Key?.Name == ivObjectName);
+            return pair.Key == null ? null : CYTEVIO.Blitz.ClientRepository.ClientRepositoryManager.Instance.InstrumentContainer.GetInstrumentFromID(pair.Value);
+        }
     }
 
     public class ExecutedAction
@@ -76,11 +85,14 @@ namespace HostStandIn
                 var runtime = new InstanceRuntimeInfo
                 {
                     StrategyInstanceID = info.StrategyInstanceID,
+                    StrategyInstanceInfo = info,
                     StrategyMode = StrategyMode.Stopped,
                     ActionCommandInfoArray = entry.ToActionCommands(),
                 };
                 foreach (var p in entry.Published) runtime.Published[p.Key] = CatalogueEntry.ToValue(p.Value);
+                TypedParameters.Apply(entry, info.StrategyParameters, runtime.Published);
                 if (entry.StrategyClass != null && RunnerFactory != null) runtime.Runner = RunnerFactory(info, entry);
+                (runtime.Runner as StrategyRunner)?.Attach(this);
                 _instances.Add(info);
                 _runtime[info.StrategyInstanceID] = runtime;
             }
@@ -99,6 +111,7 @@ namespace HostStandIn
                 StrategyParameterInfo own = info.StrategyParameters.FirstOrDefault(x => x.Name == p.Name);
                 if (own == null) { error = "Unknown parameter " + p.Name; return false; }
                 own.Value = p.Value;
+                own.Value = TypedParameters.Convert(entryOf(info), p.Name, p.Value);
             }
             _runtime[strategyInstanceID].Runner?.ParametersChanged(info.StrategyParameters);
             HostEnvironment.Logger.Write("Host", $"Changed parameters of instance {strategyInstanceID}");
@@ -128,6 +141,14 @@ namespace HostStandIn
 
         public IStrategyInstanceRuntimePropertyInfo GetStrategyInstanceRuntimePropertyInfo(long strategyInstanceID) =>
             _runtime.TryGetValue(strategyInstanceID, out InstanceRuntimeInfo r) ? r : null;
+
+        public IStrategyInstanceRuntimePropertyInfo GetStrategyInstanceRuntimePropertyInfo(int index)
+        {
+            StrategyInstanceInfo[] instances = GetStrategyInstances();
+            return index >= 0 && index < instances.Length ? GetStrategyInstanceRuntimePropertyInfo(instances[index].StrategyInstanceID) : null;
+        }
+
+        private static CatalogueEntry entryOf(StrategyInstanceInfo info) => Catalogue.ForStrategy(info.StrategyConstantID);
 
         public bool ExecuteActionCommand(long strategyInstanceID, ActionCommandInfo actionCommandInfo)
         {

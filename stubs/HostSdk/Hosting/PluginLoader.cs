@@ -19,6 +19,9 @@ namespace HostStandIn
 
     public static class PluginLoader
     {
+        /// <summary>Instances of strategies with a StrategyBase class run on the stand-in engine.</summary>
+        static PluginLoader() { StrategyEngine.Install(); }
+
         public static string PluginAssemblyPath => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Plugins.dll");
 
         /// <summary>The public [StrategyPlugin] provider classes of Plugins.dll.</summary>
@@ -50,8 +53,11 @@ namespace HostStandIn
             var provider = (StrategyCustomizationProvider)Activator.CreateInstance(providerType);
             provider.StrategyInfo = entry.ToStrategyInfo();
             provider.StrategyInstanceCollection = store;
+            CYTEVIO.Blitz.ClientRepository.ClientRepositoryManager.Instance.Strategies.Register(entry.ConstantID, store);
             provider.ApplicationLogger = HostEnvironment.Logger;
-            provider.StrategyPluginsConfigDirectory = ConfigDirectory;
+            provider.StrategyPluginsConfigDirectory = new DirectoryInfo(ConfigDirectory);
+            provider.StrategyInstancePageAccesor = new InstancePage(store);
+            if (entry.ConfigFolder != null) provider.StrategyPluginsConfigDirectory = new DirectoryInfo(Path.Combine(ConfigDirectory, entry.ConfigFolder));
             provider.Initialize();
             return new LoadedPlugin { ProviderType = providerType, PluginID = id, Entry = entry, Provider = provider, Store = store };
         }

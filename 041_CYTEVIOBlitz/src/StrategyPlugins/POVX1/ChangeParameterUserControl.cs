@@ -7,6 +7,7 @@ using CYTEVIO.Blitz.ClientRepository;
 using CYTEVIO.Blitz.Core;
 
 using CYTEVIO.Blitz.Strategy.POVX1;
+using CYTEVIO.Blitz.Strategy.TWAPX1;
 using CYTEVIO.Common.Helper;
 
 

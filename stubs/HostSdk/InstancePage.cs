@@ -1,0 +1,10 @@
+// Stand-in for the host platform's instance page: which instances the user has selected in the grid.
+using CYTEVIO.Blitz.Core;
+
+namespace CYTEVIO.Blitz.Client.Core
+{
+    public interface IStrategyInstancePageAccesor
+    {
+        IStrategyInstanceRuntimePropertyInfo[] GetMultipleSelectedStrategyInstances();
+    }
+}
