@@ -94,7 +94,7 @@ namespace CallExecutorStrategyPlugin
             return _instanceFormObj;
         }
 
-        public override Form GetStrategyParameterChangeDialog(CYTEVIO.Blitz.Core.StrategyInstanceInfo strategyInstanceInfo, CYTEVIO.Blitz.Core.IStrategyInstanceRuntimePropertyInfo strategyInstanceRuntimePropertyInfo)
+        public override Form GetStrategyParameterChangeDialog(CYTEVIO.Blitz.Core.StrategyInstanceInfo strategyInstanceInfo, CYTEVIO.Blitz.ClientRepository.IStrategyInstanceRuntimePropertyInfo strategyInstanceRuntimePropertyInfo)
         {
             if (_strategyParameterFormObj != null && !_strategyParameterFormObj.IsDisposed)
                 _strategyParameterFormObj.Dispose();

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using CYTEVIO.Base.Common;
+using CYTEVIO.Blitz.ClientRepository;
 using CYTEVIO.Blitz.Core;
 using HostStandIn;
 

@@ -93,18 +93,6 @@ namespace CYTEVIO.Blitz.Core
         Real = Live,
         AutoMode = Live,
     }
-
-    public interface IStrategyInstanceRuntimePropertyInfo
-    {
-        long StrategyInstanceID { get; }
-        StrategyMode StrategyMode { get; }
-        ActionCommandInfo[] ActionCommandInfoArray { get; }
-        StrategyParameterInfo[] PublishedParameters { get; }
-        StrategyInstanceInfo StrategyInstanceInfo { get; }
-        StrategyPublishParameterDetailedInfo[] StrategyPublishParameters { get; }
-        /// <summary>The instrument assigned to the instance's IV object of this name (null when it has none).</summary>
-        QX.Base.Common.InstrumentInfo.Instrument GetInstrument(string ivObjectName);
-    }
 }
 
 namespace CYTEVIO.Blitz.Core
@@ -125,5 +113,24 @@ namespace CYTEVIO.Blitz.Core
 
         public static bool StopStrategyInstance(this CYTEVIO.Blitz.ClientRepository.IStrategyInstanceCollection collection, long strategyInstanceID, ref string error) =>
             collection.StopStrategyInstance(strategyInstanceID, out error);
+    }
+}
+
+namespace CYTEVIO.Blitz.ClientRepository
+{
+    using CYTEVIO.Blitz.Core;
+
+    /// <summary>The runtime view of one instance (the files name it under CYTEVIO.Blitz.ClientRepository; those
+    /// importing only CYTEVIO.Blitz.Core reach it by the global alias).</summary>
+    public interface IStrategyInstanceRuntimePropertyInfo
+    {
+        long StrategyInstanceID { get; }
+        StrategyMode StrategyMode { get; }
+        ActionCommandInfo[] ActionCommandInfoArray { get; }
+        StrategyParameterInfo[] PublishedParameters { get; }
+        StrategyInstanceInfo StrategyInstanceInfo { get; }
+        StrategyPublishParameterDetailedInfo[] StrategyPublishParameters { get; }
+        /// <summary>The instrument assigned to the instance's IV object of this name (null when it has none).</summary>
+        QX.Base.Common.InstrumentInfo.Instrument GetInstrument(string ivObjectName);
     }
 }

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CYTEVIO.Blitz.Client.Core;
+using CYTEVIO.Blitz.ClientRepository;
 using CYTEVIO.Blitz.Core;
 
 namespace HostStandIn
