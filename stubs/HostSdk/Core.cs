@@ -73,6 +73,7 @@ namespace CYTEVIO.Blitz.Core
         public KeyValuePair<IVObject, long>[] IVObjectToInstrumentIDMap { get; set; }
         public StrategyParameterInfo[] StrategyParameters { get; set; }
         public override string ToString() => StrategyInstanceName;
+        public string InstanceName { get => StrategyInstanceName; set => StrategyInstanceName = value; }
     }
 
     /// <summary>Every name a plugin uses for a started instance has the one value Live (declared so that
@@ -96,6 +97,7 @@ namespace CYTEVIO.Blitz.Core
         StrategyMode StrategyMode { get; }
         ActionCommandInfo[] ActionCommandInfoArray { get; }
         StrategyParameterInfo[] PublishedParameters { get; }
+        StrategyPublishParameterDetailedInfo[] StrategyPublishParameters { get; }
     }
 
     public interface IStrategyInstanceCollection

@@ -16,6 +16,8 @@ namespace QX.Base.Common.InstrumentInfo
         public InstrumentType InstrumentType { get; set; }
         public int LotSize { get; set; } = 1;
         public double TickSize { get; set; } = 0.05;
+        /// <summary>The exchange's own code of the instrument: the instrument master has one id per instrument.</summary>
+        public long ExchangeInstrumentID => InstrumentID;
 
         public override string ToString() => DisplayName;
     }

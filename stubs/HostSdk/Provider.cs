@@ -24,6 +24,7 @@ namespace CYTEVIO.Blitz.Client.Core
         public IStrategyInstanceCollection StrategyInstanceCollection { get; set; }
         public Logger ApplicationLogger { get; set; }
         public string StrategyPluginsConfigDirectory { get; set; }
+        public CYTEVIO.Blitz.ClientRepository.OrderBookProvider OrderBookProvider { get; } = new CYTEVIO.Blitz.ClientRepository.OrderBookProvider();
 
         public virtual void Initialize() { }
         public virtual ToolStripItem[] StrategyToolbarItems => new ToolStripItem[0];

@@ -90,7 +90,6 @@ namespace SmartExecutorUI
 
                     //Printing parsed values in console
                     Console.WriteLine(node.InnerText);
-                    Console.ReadLine();
                     port = node.InnerText;
 
                 }

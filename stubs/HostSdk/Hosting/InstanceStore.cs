@@ -28,6 +28,8 @@ namespace HostStandIn
 
         public StrategyParameterInfo[] PublishedParameters =>
             Runner?.PublishedParameters ?? Published.Select(p => new StrategyParameterInfo(p.Key, p.Value)).ToArray();
+
+        public StrategyPublishParameterDetailedInfo[] StrategyPublishParameters => PublishedParameters.Select(StrategyPublishParameterDetailedInfo.From).ToArray();
     }
 
     public class ExecutedAction

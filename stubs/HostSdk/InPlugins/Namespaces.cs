@@ -6,3 +6,6 @@ namespace CYTEVIO.Base.Common.InstrumentInfo { }
 namespace CYTEVIO.Base.Common.Message { }
 namespace CYTEVIO.Base.Core { }
 namespace CYTEVIO.Common.Helper { }
+namespace CYTEVIO.Blitz.Client.ClientCore { }
+namespace CYTEVIO.Blitz.Client.Interface { }
+namespace CYTEVIO.Blitz.Common { }
