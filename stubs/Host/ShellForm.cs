@@ -54,6 +54,9 @@ namespace Host
             _grid.Columns.Add("Parameters", "Parameters");
             _grid.Columns.Add("Published", "Published");
             _refresh.Tick += (s, e) => RefreshGrid();
+            // Under Mono a modal dialog that disposes itself (rather than closing) leaves its owner disabled, which
+            // Windows does not: the shell enables itself again once no modal window is open.
+            _refresh.Tick += (s, e) => { if (!Enabled && !Application.OpenForms.Cast<Form>().Any(f => f != this && f.Modal && f.Visible)) Enabled = true; };
             _refresh.Start();
             RefreshGrid();
         }
