@@ -23,3 +23,6 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus { }
 namespace CYTEVIO.Blitz.SimpleGateway.Interface { }
 namespace CYTEVIO.Base.Common.CommonUtilities { }
 namespace CYTEVIO.Blitz.Client.Core.Plugin { }
+namespace CYTEVIO.Blitz.Client.ClientCore { }
+namespace CYTEVIO.Blitz.Client.Interface { }
+namespace CYTEVIO.Blitz.Common { }
