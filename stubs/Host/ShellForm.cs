@@ -71,8 +71,6 @@ namespace Host
             _refresh.Tick += (s, e) => RefreshGrid();
             // Mono leaves the shell disabled when a plugin disposes its modal dialog instead of closing it
             // (Windows enables the owner again): the shell enables itself once no modal window is open.
-            // Under Mono a modal dialog that disposes itself (rather than closing) leaves its owner disabled, which
-            // Windows does not: the shell enables itself again once no modal window is open.
             _refresh.Tick += (s, e) => { if (!Enabled && !Application.OpenForms.Cast<Form>().Any(f => f != this && f.Modal && f.Visible)) Enabled = true; };
             _refresh.Start();
             RefreshGrid();

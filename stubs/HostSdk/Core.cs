@@ -77,7 +77,6 @@ namespace CYTEVIO.Blitz.Core
         public KeyValuePair<IVObject, long>[] IVObjectToInstrumentIDMap { get; set; }
         public StrategyParameterInfo[] StrategyParameters { get; set; }
         public override string ToString() => StrategyInstanceName;
-        public string InstanceName { get => StrategyInstanceName; set => StrategyInstanceName = value; }
     }
 
     /// <summary>Every name a plugin uses for a started instance has the one value Live (declared so that
@@ -93,27 +92,6 @@ namespace CYTEVIO.Blitz.Core
         Passive = Live,
         Real = Live,
         AutoMode = Live,
-    }
-
-    public interface IStrategyInstanceRuntimePropertyInfo
-    {
-        long StrategyInstanceID { get; }
-        StrategyMode StrategyMode { get; }
-        ActionCommandInfo[] ActionCommandInfoArray { get; }
-        StrategyParameterInfo[] PublishedParameters { get; }
-        StrategyPublishParameterDetailedInfo[] StrategyPublishParameters { get; }
-    }
-
-    public interface IStrategyInstanceCollection
-    {
-        bool CreateStrategyInstance(string name, Guid strategyConstantID, string clientID, KeyValuePair<IVObject, long>[] ivObjectToInstrumentIDMap, StrategyParameterInfo[] parameters, out string error);
-        bool ChangeStrategyInstanceParameter(long strategyInstanceID, StrategyParameterInfo[] parameters, out string error);
-        StrategyInstanceInfo[] GetStrategyInstances();
-        int GetStrategyInstanceCount();
-        bool StartStrategyInstance(long strategyInstanceID, out string error);
-        bool StopStrategyInstance(long strategyInstanceID, out string error);
-        IStrategyInstanceRuntimePropertyInfo GetStrategyInstanceRuntimePropertyInfo(long strategyInstanceID);
-        bool ExecuteActionCommand(long strategyInstanceID, ActionCommandInfo actionCommandInfo);
     }
 }
 

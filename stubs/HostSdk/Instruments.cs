@@ -21,8 +21,6 @@ namespace QX.Base.Common.InstrumentInfo
         public double TickSize { get; set; } = 0.05;
         /// <summary>The decimals of a price of this instrument (those of its tick size).</summary>
         public int DecimalDisplace => Math.Max(0, TickSize.ToString("0.########", CultureInfo.InvariantCulture).SkipWhile(c => c != '.').Count() - 1);
-        /// <summary>The exchange's own code of the instrument: the instrument master has one id per instrument.</summary>
-        public long ExchangeInstrumentID => InstrumentID;
 
         public override string ToString() => DisplayName;
     }

@@ -29,8 +29,6 @@ namespace CYTEVIO.Blitz.Client.Core
         public System.IO.DirectoryInfo StrategyPluginsConfigDirectory { get; set; }
         public OrderBookProvider OrderBookProvider { get; set; } = new OrderBookProvider();
         public IStrategyInstancePageAccesor StrategyInstancePageAccesor { get; set; }
-        public string StrategyPluginsConfigDirectory { get; set; }
-        public CYTEVIO.Blitz.ClientRepository.OrderBookProvider OrderBookProvider { get; } = new CYTEVIO.Blitz.ClientRepository.OrderBookProvider();
 
         public virtual void Initialize() { }
         public virtual ToolStripItem[] StrategyToolbarItems => new ToolStripItem[0];

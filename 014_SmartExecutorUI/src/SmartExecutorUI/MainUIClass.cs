@@ -67,7 +67,7 @@ namespace SmartExecutorUI
         /// <summary>Gateway host and port from the plugins' config folder (StaticValues, shown by MessagePopUp).</summary>
         private void ReadEsbSetting()
         {
-            string path = Path.Combine(StrategyPluginsConfigDirectory, _configFileName);
+            string path = Path.Combine(StrategyPluginsConfigDirectory.FullName, _configFileName);
             if (!File.Exists(path))
             {
                 ApplicationLogger.WriteLine(LogType.Error, "SmartExecutor: " + path + " not found, the gateway is not set");

@@ -40,7 +40,6 @@ namespace HostStandIn
             var pair = StrategyInstanceInfo.IVObjectToInstrumentIDMap.FirstOrDefault(p => p.Key?.Name == ivObjectName);
             return pair.Key == null ? null : CYTEVIO.Blitz.ClientRepository.ClientRepositoryManager.Instance.InstrumentContainer.GetInstrumentFromID(pair.Value);
         }
-        public StrategyPublishParameterDetailedInfo[] StrategyPublishParameters => PublishedParameters.Select(StrategyPublishParameterDetailedInfo.From).ToArray();
     }
 
     public class ExecutedAction
