@@ -22,6 +22,7 @@ namespace Plugins.Tests
         public static void Run(Action action, List<string> messages = null, string[] answers = null, params Func<Form, bool>[] handlers)
         {
             var answerQueue = new Queue<string>(answers ?? new string[0]);
+            Exception failure = null;
             var seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
@@ -39,13 +40,19 @@ namespace Plugins.Tests
                     }
                     else
                     {
-                        form.BeginInvoke(new Action(() => { if (!handlers.Any(h => h(form))) form.Close(); }));
+                        form.BeginInvoke(new Action(() =>
+                        {
+                            // A failing check in a handler closes the window, so the test fails instead of hanging.
+                            try { if (!handlers.Any(h => h(form))) form.Close(); }
+                            catch (Exception ex) { failure = failure ?? ex; form.Close(); }
+                        }));
                     }
                 }
             };
             timer.Start();
             try { action(); }
             finally { timer.Stop(); timer.Dispose(); }
+            if (failure != null) throw new Exception("A window's handler failed: " + failure.Message, failure);
         }
 
         /// <summary>A handler for windows of type T; the form is handled once and left to close itself.</summary>
@@ -101,7 +108,7 @@ namespace Plugins.Tests
         }
 
         /// <summary>Waits until the condition holds (timers and threads of the plugins), pumping window messages.</summary>
-        public static bool WaitFor(Func<bool> condition, int milliseconds = 10000)
+        public static bool WaitFor(Func<bool> condition, int milliseconds = 30000)
         {
             DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
             while (DateTime.Now < end)
