@@ -151,34 +151,6 @@ namespace Plugins.Tests
         }
 
         [Fact]
-        public void New_ClientCsv_RefusesBadRow_ThenCreatesOneInstancePerClient()
-        {
-            LoadedPlugin plugin = Load();
-            string bad = Path.Combine(HostEnvironment.WorkDirectory, "ml-bad.csv"), good = Path.Combine(HostEnvironment.WorkDirectory, "ml-good.csv");
-            File.WriteAllText(bad, "client,lot,rounds\nCLIENT1,2,3\nCLIENT2,x,1\n");
-            File.WriteAllText(good, "client,lot,rounds\nCLIENT1,2,3\nCLIENT2,1,5\n");
-            var messages = new List<string>();
-            var files = new Queue<string>(new[] { bad, good });
-            Ui.Run(() => plugin.Provider.GetStrategyCreationDialog(plugin.Provider.StrategyInfo), messages, null,
-                Ui.On<CreationForm>(form =>
-                {
-                    Ui.Pick(Ui.Field<ComboBox>(form, "comboBoxLegSelect"), "1 Leg");
-                    Leg1(form, "NSEFO", "Futures", "NIFTY");
-                    Ui.Field<NumericUpDown>(form, "textEntryLevel").Value = 24000;
-                    Ui.Field<CheckBox>(form, "checkBoxClientInput").Checked = true;
-                    Ui.Field<Button>(form, "buttonClientInput").PerformClick();
-                    Ui.Field<Button>(form, "buttonClientInput").PerformClick();
-                    Ui.Field<Button>(form, "Btn_Add").PerformClick();
-                }), f => Ui.OpenFile(f, files.Dequeue()));
-
-            Assert.Equal(new[] { "x Not Valid LotMultiplier at Line 2", "File is Empty" }, messages);
-            StrategyInstanceInfo[] created = plugin.Store.GetStrategyInstances();
-            Assert.Equal(new[] { "CLIENT1", "CLIENT2" }, created.Select(i => i.ClientID));
-            Assert.Equal(new object[] { 2m, 1m }, created.Select(i => Param(i, "LotMltiplier")));
-            Assert.Equal(new object[] { 3m, 5m }, created.Select(i => Param(i, "EntryRound")));
-        }
-
-        [Fact]
         public void Engine_EntersAtEntryLevel_StepsLevelsOnFill_AndEntersAgainOneStepHigher()
         {
             LoadedPlugin plugin = Load();

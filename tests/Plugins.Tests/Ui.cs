@@ -131,15 +131,5 @@ namespace Plugins.Tests
             Pick(combo, text);
             typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(combo, new object[] { EventArgs.Empty });
         }
-
-        /// <summary>Answers an open-file dialog with <paramref name="path"/> (a handler for Run); false for other windows.</summary>
-        public static bool OpenFile(Form form, string path)
-        {
-            if (form.GetType().FullName != "System.Windows.Forms.CommonDialog+DialogForm") return false;
-            object dialog = form.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Select(f => f.GetValue(form)).OfType<FileDialog>().First();
-            Field<ComboBox>(dialog, "fileNameComboBox").Text = path;
-            Click(form, "Open");
-            return true;
-        }
     }
 }
