@@ -110,10 +110,7 @@ namespace Host
         public void NewInstance()
         {
             Form dialog = _plugin.Provider.GetStrategyCreationDialog(_plugin.Provider.StrategyInfo);
-            if (dialog != null && !dialog.IsDisposed && !dialog.IsHandleCreated) _shownDialogs.Add(dialog);
-            if (dialog != null && !dialog.IsDisposed && !dialog.IsHandleCreated) dialog.ShowDialog(this);
-            else if (dialog != null && !dialog.IsDisposed && !dialog.Visible && _shownDialogs.Contains(dialog)) dialog.ShowDialog(this);
-            EnableAfterDialog();
+            ShowDialog(dialog);
             RefreshGrid();
         }
 
@@ -138,12 +135,21 @@ namespace Host
             StrategyInstanceInfo info = Selected;
             if (info == null) { MessageBox.Show("Select an instance"); return; }
             Form dialog = _plugin.Provider.GetStrategyParameterChangeDialog(info, _plugin.Store.GetStrategyInstanceRuntimePropertyInfo(info.StrategyInstanceID));
-            if (dialog != null && !dialog.IsDisposed && !dialog.IsHandleCreated) _shownDialogs.Add(dialog);
-            if (dialog != null && !dialog.IsDisposed && !dialog.IsHandleCreated) dialog.ShowDialog(this);
-            else if (dialog != null && !dialog.IsDisposed && !dialog.Visible && _shownDialogs.Contains(dialog)) dialog.ShowDialog(this);
-            EnableAfterDialog();
+            ShowDialog(dialog);
             Enabled = true; // Mono leaves the owner disabled when a modal dialog disposes itself (ChangePara, ChangeParameter)
             RefreshGrid();
+        }
+
+        /// <summary>Shows a plugin's dialog unless it already showed or disposed it; a dialog the shell showed
+        /// before and the plugin kept and hands again is shown again.</summary>
+        private void ShowDialog(Form dialog)
+        {
+            if (dialog != null && !dialog.IsDisposed)
+            {
+                if (!dialog.IsHandleCreated) _shownDialogs.Add(dialog);
+                if (_shownDialogs.Contains(dialog) && !dialog.Visible) dialog.ShowDialog(this);
+            }
+            EnableAfterDialog();
         }
 
         /// <summary>When a plugin disposes its modal dialog from inside it, or ends it by hiding it, Mono leaves the

@@ -61,8 +61,6 @@ namespace HostStandIn
         /// <summary>Makes the runner of a new instance where its strategy has a StrategyBase class (the engine sets it).</summary>
         public static Func<StrategyInstanceInfo, CatalogueEntry, IStrategyRunner> RunnerFactory { get; set; }
 
-        public event Action Changed;
-
         public bool CreateStrategyInstance(string name, Guid strategyConstantID, string clientID, KeyValuePair<IVObject, long>[] ivObjectToInstrumentIDMap, StrategyParameterInfo[] parameters, out string error)
         {
             error = string.Empty;
@@ -97,7 +95,6 @@ namespace HostStandIn
                 _runtime[info.StrategyInstanceID] = runtime;
             }
             HostEnvironment.Logger.Write("Host", $"Created instance {info.StrategyInstanceID} '{name}' client {clientID}");
-            Changed?.Invoke();
             return true;
         }
 
@@ -115,7 +112,6 @@ namespace HostStandIn
             }
             _runtime[strategyInstanceID].Runner?.ParametersChanged(info.StrategyParameters);
             HostEnvironment.Logger.Write("Host", $"Changed parameters of instance {strategyInstanceID}");
-            Changed?.Invoke();
             return true;
         }
 
@@ -131,7 +127,6 @@ namespace HostStandIn
             runtime.StrategyMode = mode;
             if (mode == StrategyMode.Stopped) runtime.Runner?.Stop(); else runtime.Runner?.Start();
             HostEnvironment.Logger.Write("Host", $"Instance {strategyInstanceID} {(mode == StrategyMode.Stopped ? "stopped" : "started")}");
-            Changed?.Invoke();
             return true;
         }
 
@@ -160,11 +155,8 @@ namespace HostStandIn
         }
 
         /// <summary>Sets a published parameter of an instance (the stand-in's strategies and the tests write them).</summary>
-        public void SetPublishedParameter(long strategyInstanceID, string name, object value)
-        {
+        public void SetPublishedParameter(long strategyInstanceID, string name, object value) =>
             _runtime[strategyInstanceID].Published[name] = value;
-            Changed?.Invoke();
-        }
 
         public StrategyInstanceInfo Find(long strategyInstanceID) { lock (_sync) return _instances.FirstOrDefault(i => i.StrategyInstanceID == strategyInstanceID); }
     }
