@@ -261,6 +261,12 @@ namespace CallExecutorStrategyPlugin
             StartTime = DateTime.ParseExact(EndTime, "HH:mm", System.Globalization.CultureInfo.InvariantCulture);
 
             _endTimeDateTime = new DateTime(now.Year, now.Month, now.Day, StartTime.Hour, StartTime.Minute, StartTime.Second);
+
+            _timer = new System.Timers.Timer(INTERVAL_IN_MILLIS);
+            _timer.Elapsed += new ElapsedEventHandler(StartStrategyInstancesTimerElapsed);
+            _timer.Enabled = true;
+            _timer.AutoReset = true;
+            _timer.Start();
         }
 
         /// <summary>
@@ -804,7 +810,7 @@ namespace CallExecutorStrategyPlugin
             instrumentToIVObjectMap = new KeyValuePair<IVObject, Instrument>(null, null);
             // Find is assumed to return a container; Count != 1 rejects both no match and an
             // ambiguous symbol.
-            List<Equity> equityInstrument = ClientRepositoryManager.Instance.InstrumentContainer.EquityInstrumentContainer.Find(iterator => iterator.Name.Equals(tokens[4], StringComparison.InvariantCultureIgnoreCase)).AvailableInstrument.ToList();
+            List<Equity> equityInstrument = ClientRepositoryManager.Instance.InstrumentContainer.EquityInstrumentContainer.Find(iterator => iterator.Name.Equals(tokens[4], StringComparison.InvariantCultureIgnoreCase) && iterator.ExchangeSegment.ToString().Equals(tokens[TOKEN_INDEX_EXCHANGE], StringComparison.InvariantCultureIgnoreCase)).AvailableInstrument.ToList();
 
             if (equityInstrument.Count != 1)
                 return false;

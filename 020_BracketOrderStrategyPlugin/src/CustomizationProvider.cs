@@ -97,7 +97,7 @@ namespace BracketOrderStrategyPlugin
 
         /// <summary>
         /// Built from fields created in CreateToolStripItems, so Initialize must run first or the
-        /// array holds nulls. The Reinitialize button is created but not listed here.
+        /// array holds nulls.
         /// </summary>
         public override System.Windows.Forms.ToolStripItem[] StrategyToolbarItems
         {
@@ -107,6 +107,7 @@ namespace BracketOrderStrategyPlugin
                 ItemToolStrip.Add(_ChangeParaButton);
                 ItemToolStrip.Add(_toolStripButtonSquareOffAll);
                 ItemToolStrip.Add(_StrategyEndTime);
+                ItemToolStrip.Add(_toolStripButtonInitialize);
                 return ItemToolStrip.ToArray();
             }
         }

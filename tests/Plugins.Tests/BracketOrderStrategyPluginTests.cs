@@ -141,5 +141,23 @@ namespace Plugins.Tests
             Assert.Equal(2, action.StrategyInstanceID);
             Assert.Equal(new Guid("698DDE9C-87D2-4907-AAD7-51E05130AFCD"), action.Command.StaticID);
         }
+
+        [Fact]
+        public void Reinitialize_NoLeavesTheInstances_YesStopsThemAndRunsSetupAgain()
+        {
+            LoadedPlugin plugin = Load();
+            CreateInstance(plugin, "NIFTY 31Dec2026", "CLIENT1");
+            plugin.Store.StartStrategyInstance(1, out _);
+            var messages = new List<string>();
+
+            Ui.Run(() => Ui.ToolbarItem(plugin, "Reinitialize").PerformClick(), messages, new[] { "No" });
+            Assert.Equal(StrategyMode.Live, plugin.Store.GetStrategyInstanceRuntimePropertyInfo(1L).StrategyMode);
+            Assert.Empty(BracketOrderStrategyPlugin.CustomizationProvider._startedStrategyInstanceIDList);
+
+            Ui.Run(() => Ui.ToolbarItem(plugin, "Reinitialize").PerformClick(), messages, new[] { "Yes" });
+            Assert.Equal(new[] { "All strategies will be stopped! Continue?", "All strategies will be stopped! Continue?" }, messages);
+            Assert.Equal(StrategyMode.Stopped, plugin.Store.GetStrategyInstanceRuntimePropertyInfo(1L).StrategyMode);
+            Assert.Equal(new long[] { 1 }, BracketOrderStrategyPlugin.CustomizationProvider._startedStrategyInstanceIDList);
+        }
     }
 }

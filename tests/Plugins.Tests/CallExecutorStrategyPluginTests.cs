@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -19,6 +20,9 @@ namespace Plugins.Tests
 
         private static string Later => DateTime.Now.AddMinutes(2).ToString("HH:mm");
         private static string Now => DateTime.Now.ToString("HH:mm");
+        private static string Earlier => DateTime.Now.AddMinutes(-2).ToString("HH:mm");
+        /// <summary>The first minute at least 3 s away: the start comes before it, the cut-off at it.</summary>
+        private static string NextMinute => DateTime.Now.AddSeconds(63).ToString("HH:mm");
 
         private static object Param(StrategyInstanceInfo info, string name) => info.StrategyParameters.First(p => p.Name == name).Value;
 
@@ -52,6 +56,13 @@ namespace Plugins.Tests
             foreach (string name in new[] { "_cutOffTime", "_endTime" }) type.GetField(name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             ((System.Timers.Timer)type.GetField("_timer", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))?.Stop();
             CustomizationProvider._instanceNum = 1;
+        }
+
+        /// <summary>The dialog as it opens on screen holds its field panel and, below it, its button.</summary>
+        private static void AssertFullSize(Form form)
+        {
+            Size fields = form.Controls.OfType<TableLayoutPanel>().Single().PreferredSize;
+            Assert.True(form.ClientSize.Width >= fields.Width && form.ClientSize.Height >= fields.Height + Ui.All<Button>(form).Single().Height, $"{form.ClientSize} holds no {fields} and a button");
         }
 
         private static string LogAfter(long position)
@@ -105,10 +116,28 @@ namespace Plugins.Tests
         }
 
         [Fact]
+        public void Initialize_EquityCallsCreateOnTheirExchange()
+        {
+            LoadedPlugin plugin = Load(Later, Later, false, "CLIENT1,CNC,NSECM,EQ,INFY,,,,BUY,LIMIT,10,1500,0,1510,1490,1,i1", "CLIENT1,CNC,BSECM,EQ,INFY,,,,BUY,LIMIT,10,1500,0,1510,1490,1,i2");
+            Assert.Equal(new[] { 1002L, 1005L }, plugin.Store.GetStrategyInstances().Select(i => i.IVObjectToInstrumentIDMap.Single().Value));
+        }
+
+        [Fact]
+        public void Initialize_StartsTheInstancesBeforeTheCutOff_AndNoneOnceItHasPassed()
+        {
+            LoadedPlugin plugin = Load(Later, Later, false, Nifty);
+            Assert.Equal(StrategyMode.Live, plugin.Store.GetStrategyInstanceRuntimePropertyInfo(1L).StrategyMode);
+
+            plugin = Load(Earlier, Later, false, Nifty);
+            Assert.Empty(plugin.Store.ExecutedActions);
+            Assert.Equal(StrategyMode.Stopped, plugin.Store.GetStrategyInstanceRuntimePropertyInfo(1L).StrategyMode);
+        }
+
+        [Fact]
         public void Start_SendsEntryOrders_ThenCutOffAndSquareOffAtTheirTimes()
         {
-            LoadedPlugin plugin = Load(Now, Now, true, Nifty);
-            Assert.True(Ui.WaitFor(() => plugin.Store.ExecutedActions.Count == 3, 6000));
+            LoadedPlugin plugin = Load(NextMinute, Now, true, Nifty);
+            Assert.True(Ui.WaitFor(() => plugin.Store.ExecutedActions.Count == 3, 70000));
             Assert.Equal(new[] { PlaceEntryOrder, CutOff, SquareOff }, plugin.Store.ExecutedActions.Select(a => a.Command.StaticID));
             Assert.Equal(StrategyMode.Live, plugin.Store.GetStrategyInstanceRuntimePropertyInfo(1L).StrategyMode);
         }
@@ -116,8 +145,8 @@ namespace Plugins.Tests
         [Fact]
         public void Start_WithoutSquareOff_StopsTheInstancesAtTheEndTime()
         {
-            LoadedPlugin plugin = Load(Now, Now, false, Nifty);
-            Assert.True(Ui.WaitFor(() => plugin.Store.GetStrategyInstanceRuntimePropertyInfo(1L).StrategyMode == StrategyMode.Stopped, 6000));
+            LoadedPlugin plugin = Load(NextMinute, Now, false, Nifty);
+            Assert.True(Ui.WaitFor(() => plugin.Store.GetStrategyInstanceRuntimePropertyInfo(1L).StrategyMode == StrategyMode.Stopped, 70000));
             Assert.Equal(new[] { PlaceEntryOrder, CutOff }, plugin.Store.ExecutedActions.Select(a => a.Command.StaticID));
         }
 
@@ -156,6 +185,7 @@ namespace Plugins.Tests
             var messages = new List<string>();
             Ui.Run(() => plugin.Provider.GetStrategyCreationDialog(plugin.Provider.StrategyInfo).ShowDialog(), messages, null, Ui.On<InstanceForm>(form =>
             {
+                AssertFullSize(form);
                 string[] values = { "CLIENT2", "NRML", "NSEFO", "OPT", "NIFTY", "2026-12-31", "PE", "24000", "SELL", "MARKET", "10", "90", "0", "70", "110", "1", "manual" };
                 foreach (var box in Ui.All<ComboBox>(form).Select((box, i) => new { box, i })) box.box.Text = values[box.i];
                 Ui.All<Button>(form).Single().PerformClick();
@@ -178,6 +208,7 @@ namespace Plugins.Tests
             Form dialog = plugin.Provider.GetStrategyParameterChangeDialog(info, plugin.Store.GetStrategyInstanceRuntimePropertyInfo(1L));
             Ui.Run(() => dialog.ShowDialog(), messages, null, Ui.On<StrategyParameterForm>(form =>
             {
+                AssertFullSize(form);
                 ComboBox quantity = Ui.All<ComboBox>(form).First(b => b.Name == "Quantity");
                 Assert.Equal("113", quantity.Text);
                 quantity.Text = "7.5";

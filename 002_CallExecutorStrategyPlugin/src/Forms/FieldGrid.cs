@@ -23,8 +23,8 @@ namespace CallExecutorStrategyPlugin.Forms
             form.Controls.Add(panel);
             form.Controls.Add(button);
             form.AcceptButton = button;
-            form.AutoSize = true;
-            form.AutoSizeMode = AutoSizeMode.GrowAndShrink;
+            // Sized from the panel's preferred size: an AutoSize form collapses under Mono.
+            form.ClientSize = new System.Drawing.Size(panel.PreferredSize.Width, panel.PreferredSize.Height + button.Height);
             form.FormBorderStyle = FormBorderStyle.FixedDialog;
             form.MaximizeBox = false;
             form.StartPosition = FormStartPosition.CenterScreen;

@@ -14,12 +14,9 @@ namespace CallExecutorStrategyPlugin.Forms
     /// </summary>
     public partial class InitializeForm : Form
     {
-        private readonly CustomizationProvider _customizationProvider;
-
         public InitializeForm(CustomizationProvider customizationProvider)
         {
             InitializeComponent();
-            _customizationProvider = customizationProvider;
             StartPosition = FormStartPosition.CenterScreen;
             chkSquareOff.Checked = CustomizationProvider.SquareOff;
         }
@@ -39,8 +36,7 @@ namespace CallExecutorStrategyPlugin.Forms
 
         /// <summary>
         /// Hands the values to the provider and closes. Initialize creates the instances once this
-        /// dialog returns; the start timer's first tick comes after that on the UI thread and starts
-        /// them, which sends the entry orders and arms the cut-off timer.
+        /// dialog returns and arms the timer that starts them before the cut-off time.
         /// </summary>
         private void btnStart_Click(object sender, EventArgs e)
         {
@@ -67,18 +63,6 @@ namespace CallExecutorStrategyPlugin.Forms
                     if (fields.Length >= 2 && double.TryParse(fields[1].Trim(), out double multiplier))
                         CustomizationProvider._clientLot[fields[0].Trim()] = fields[1].Trim();
                 }
-            }
-
-            if (CustomizationProvider.CutOffTime != null && CustomizationProvider.EndTime != null)
-            {
-                Timer startTimer = new Timer { Interval = 1000 };
-                startTimer.Tick += (s, a) =>
-                {
-                    startTimer.Dispose();
-                    if (_customizationProvider.StrategyInstanceCollection.GetStrategyInstanceCount() > 0)
-                        _customizationProvider.StartStrategyInstances();
-                };
-                startTimer.Start();
             }
 
             DialogResult = DialogResult.OK;
