@@ -147,7 +147,13 @@ namespace Host
             if (dialog != null && !dialog.IsDisposed)
             {
                 if (!dialog.IsHandleCreated) _shownDialogs.Add(dialog);
-                if (_shownDialogs.Contains(dialog) && !dialog.Visible) dialog.ShowDialog(this);
+                if (_shownDialogs.Contains(dialog) && !dialog.Visible)
+                {
+                    // Mono shows a dialog disabled when the plugin showed it modeless before (InstExecutionX1's
+                    // signal double-click): once it is up, the shell enables it, as the host shows it.
+                    BeginInvoke(new Action(() => dialog.Enabled = true));
+                    dialog.ShowDialog(this);
+                }
             }
             EnableAfterDialog();
         }

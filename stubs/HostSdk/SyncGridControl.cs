@@ -66,10 +66,9 @@ namespace CYTEVIO.Blitz.Controls.SyncGrid
             RowHeadersVisible = false;
             SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             CellValueNeeded += OnCellValueNeeded;
+            // Mono reports e.Location relative to the grid already, as the owner's PointToRowCol takes it.
             CellMouseDoubleClick += (s, e) =>
-                CellDoubleClick?.Invoke(this, new GridCellClickEventArgs(e.RowIndex + 1, e.ColumnIndex + 1,
-                    new MouseEventArgs(e.Button, e.Clicks, e.Location.X + GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false).X,
-                        e.Location.Y + GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false).Y, e.Delta)));
+                CellDoubleClick?.Invoke(this, new GridCellClickEventArgs(e.RowIndex + 1, e.ColumnIndex + 1, new MouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta)));
         }
 
         public void Init(QX.Common.Lib.ILogger logger, DirectoryInfo settingsDirectory, bool a, bool b, bool c) { }

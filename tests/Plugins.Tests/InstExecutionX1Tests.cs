@@ -93,7 +93,7 @@ namespace Plugins.Tests
             StrategyInstanceInfo info = CreateInstance(plugin, 1003);
             Form dialog = ChangeDialog(plugin, info);
             plugin.Provider.OnHostMessage(Signal);
-            plugin.Provider.OnHostMessage(Signal.Replace("35=D", "35=G").Replace("11=ORD7", "11=ORD8"));
+            plugin.Provider.OnHostMessage(Signal.Replace("35=D", "35=G").Replace("11=ORD7", "11=ORD8").Replace("44=1525.5", "44=1530").Replace("MaxOpenSlice=4", "MaxOpenSlice=3"));
             plugin.Provider.OnHostMessage("not a signal");
 
             Ui.ToolbarItem(plugin, "Signal Watch").PerformClick();
@@ -104,15 +104,16 @@ namespace Plugins.Tests
             Assert.Equal(Color.LightPink, grid.Rows[1].Cells["ClientOrderID"].Style.BackColor);
             Assert.Equal("New", grid.Rows[2].Cells["Execution Type"].FormattedValue);
 
-            Rectangle cell = grid.GetCellDisplayRectangle(2, 2, false);
-            typeof(DataGridView).GetMethod("OnCellMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[]
+            // A double-click on the second signal (ORD8) goes through the grid's own mouse handling.
+            Rectangle cell = grid.GetCellDisplayRectangle(2, 1, false);
+            typeof(DataGridView).GetMethod("OnMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[]
             {
-                new DataGridViewCellMouseEventArgs(2, 2, 3, 3, new MouseEventArgs(MouseButtons.Left, 2, cell.X + 3, cell.Y + 3, 0)),
+                new MouseEventArgs(MouseButtons.Left, 2, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0),
             });
 
             Assert.True(dialog.Visible);
-            Assert.Equal(1525.5m, Ui.Field<NumericUpDown>(dialog, "nudCeilingPrice").Value);
-            Assert.Equal(4m, Ui.Field<NumericUpDown>(dialog, "nudMaxOpenSliced").Value);
+            Assert.Equal(1530m, Ui.Field<NumericUpDown>(dialog, "nudCeilingPrice").Value);
+            Assert.Equal(3m, Ui.Field<NumericUpDown>(dialog, "nudMaxOpenSliced").Value);
             dialog.Hide();
             watch.Close();
         }
@@ -161,6 +162,7 @@ namespace Plugins.Tests
                 Assert.Equal(Color.DeepSkyBlue, form.BackColor);
                 Ui.Field<NumericUpDown>(form, "nudPOV").Value = 15;
                 Ui.Field<NumericUpDown>(form, "nudThresholdQty").Value = 80;
+                Ui.Field<NumericUpDown>(form, "nudCeilingPrice").Value = 1550;
                 Ui.Field<Button>(form, "btnSave").PerformClick();
             }));
 
@@ -169,6 +171,8 @@ namespace Plugins.Tests
             Assert.Equal(100m, qty);
             Assert.Equal(15.0, Param(plugin, info, "Percentage Of Volume"));
             Assert.Equal(80, Param(plugin, info, "MaxPerOrderQuantity"));
+            // Change again after the save: the host keeps the saved ceiling price in its declared type.
+            Assert.Equal(1550m, Ui.Field<NumericUpDown>(ChangeDialog(plugin, info), "nudCeilingPrice").Value);
         }
     }
 }
