@@ -27,9 +27,13 @@ namespace Host
             Text = "Host - " + plugin.Entry.Name + " (" + plugin.ProviderType.FullName + ")";
             Size = new Size(1100, 650);
 
-            var toolbar = new ToolStrip { Name = "pluginToolbar" };
+            var toolbar = new ToolStrip { Name = "pluginToolbar", LayoutStyle = ToolStripLayoutStyle.Flow };
             toolbar.Items.AddRange(plugin.Provider.StrategyToolbarItems.Where(i => i != null).ToArray());
             foreach (ToolStripItem item in toolbar.Items) item.Click += (s, e) => EnableAfterDialog();
+            // Mono lays out a ToolStripTextBox as wide as its text (0 px while empty): the shell keeps such a box at least
+            // as wide as a ToolStripTextBox is by default (100 px). Items that then do not fit wrap to a second row (Flow),
+            // as Mono draws overflowed items out of reach.
+            foreach (ToolStripTextBox box in toolbar.Items.OfType<ToolStripTextBox>()) box.TextBox.MinimumSize = new Size(100, 0);
             toolbar.Items.Add(new ToolStripSeparator());
             toolbar.Items.Add(new ToolStripButton("New", null, (s, e) => NewInstance()) { Name = "hostNew" });
             toolbar.Items.Add(new ToolStripButton("New (host)", null, (s, e) => HostNewInstance()) { Name = "hostDefaultNew" });

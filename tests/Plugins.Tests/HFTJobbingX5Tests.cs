@@ -172,6 +172,31 @@ namespace Plugins.Tests
         }
 
         [Fact]
+        public void New_TypedNumbersLeftByFocusChangeArriveInTheInstance()
+        {
+            LoadedPlugin plugin = Load();
+            Form dialog = plugin.Provider.GetStrategyCreationDialog(plugin.Provider.StrategyInfo);
+            Ui.Run(() => dialog.ShowDialog(), null, null, Ui.On<Form>(form =>
+            {
+                ChooseNiftyPut(form);
+                // Typed into the box's edit part, one change a keystroke. Mono's NumericUpDown drops the first change
+                // after it wrote its own text, so a one-key entry ("7") is lost there; it is not typed here.
+                foreach (var (box, typed) in new[] { ("nudMaxOpenPosition", "12"), ("nudScalpingEntryPer", "0.25") })
+                {
+                    TextBox edit = Ui.All<TextBox>(Ui.Field<NumericUpDown>(form, box)).Single();
+                    edit.Focus();
+                    for (int i = 1; i <= typed.Length; i++) edit.Text = typed.Substring(0, i);
+                    Ui.Field<TextBox>(form, "txtInstanceName").Focus();
+                }
+                Ui.Field<Button>(form, "btnCreate").PerformClick();
+            }));
+
+            StrategyInstanceInfo info = Assert.Single(plugin.Store.GetStrategyInstances());
+            Assert.Equal(12, HftPlugin.Param(info, "MaxOpenPosition"));
+            Assert.Equal(0.25, HftPlugin.Param(info, "ScalpEntryDiffPercentage"));
+        }
+
+        [Fact]
         public void New_CreatesTheInstrumentSetForTheLegNotALaterPick()
         {
             LoadedPlugin plugin = Load();

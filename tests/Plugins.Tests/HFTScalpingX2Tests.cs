@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Windows.Forms;
 using CYTEVIO.Blitz.Core;
 using HostStandIn;
 using Xunit;
@@ -59,6 +60,25 @@ namespace Plugins.Tests
             string log = HftPlugin.Upload(plugin, "InstanceID,Segment,SymbolName,ClientID", "6,NSECM,INFY,CLIENT2");
             Assert.Contains("Has Invalid Columns!", log);
             Assert.Empty(plugin.Store.GetStrategyInstances());
+        }
+
+        [Fact]
+        public void Change_AfterUploadShowsTheSelectedInstancesParameters()
+        {
+            LoadedPlugin plugin = Load();
+            HftPlugin.Upload(plugin);
+            StrategyInstanceInfo info = plugin.Store.GetStrategyInstances()[1];
+            Form dialog = plugin.Provider.GetStrategyParameterChangeDialog(info, plugin.Store.GetStrategyInstanceRuntimePropertyInfo(info.StrategyInstanceID));
+            string title = null, triggerDecision = null;
+            Ui.Run(() => dialog.ShowDialog(), null, null, Ui.On<Form>(form =>
+            {
+                title = form.Text;
+                triggerDecision = (string)Ui.Field<DataGridView>(form, "dgvParameters").Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "TriggerDecision").Cells[1].Value;
+                Ui.Field<Button>(form, "btnCancel").PerformClick();
+            }));
+
+            Assert.Equal("Change Parameters of [NIFTY_2_CLIENT2_8]", title);
+            Assert.Equal("1", triggerDecision);
         }
 
         [Fact]

@@ -107,6 +107,7 @@ namespace Plugins.Tests
             Assert.Equal(6, Param(plugin, id, "MaxPosition"));
             Assert.Equal(2.5, Param(plugin, id, "BenchMarkSpread"));
             Assert.Equal((int)ExitTypeLogic.Bidding, Param(plugin, id, "ExitTypeLogic"));
+            Assert.Equal(75.0, Param(plugin, id, "ConvertEntryOrderToMarketAfterPercentageFill"));
             Assert.False(form.Visible);
         }
 

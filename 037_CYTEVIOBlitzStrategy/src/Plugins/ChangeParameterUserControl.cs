@@ -102,7 +102,7 @@ namespace CYTEVIO.Blitz.Strategy.Plugins
 
             if (parameter.Value is int || parameter.Value is long || parameter.Value is double || parameter.Value is decimal)
             {
-                NumericUpDown numericUpDown = new NumericUpDown { Minimum = -10000000, Maximum = 10000000, Width = 140, TextAlign = HorizontalAlignment.Right };
+                NumericUpDown numericUpDown = new NumericUpDown { Minimum = -10000000, Maximum = 10000000, Width = 140 };
                 numericUpDown.DecimalPlaces = parameter.Value is double || parameter.Value is decimal ? 2 : 0;
                 numericUpDown.Value = Math.Max(numericUpDown.Minimum, Math.Min(numericUpDown.Maximum, Convert.ToDecimal(parameter.Value)));
                 return numericUpDown;

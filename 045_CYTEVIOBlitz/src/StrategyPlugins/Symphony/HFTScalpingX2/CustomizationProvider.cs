@@ -50,6 +50,18 @@ namespace CYTEVIO.Blitz.StrategyPlugins.Symphony.HFTScalpingX2
         #endregion
 
         #region CustomizationProvider Overrrides
+
+        public override Form GetStrategyParameterChangeDialog(StrategyInstanceInfo strategyInstanceInfo, IStrategyInstanceRuntimePropertyInfo strategyInstanceRuntimePropertyInfo)
+        {
+            // One parameter form is reused until disposed (the form keeps no use of its handler).
+            if (_changeParameterUserControl == null || _changeParameterUserControl.IsDisposed)
+            {
+                _changeParameterUserControl = new ChangeParameterForm();
+                _changeParameterUserControl.Init(null, StrategyInstanceCollection);
+            }
+            _changeParameterUserControl.ResetUI(strategyInstanceRuntimePropertyInfo);
+            return _changeParameterUserControl;
+        }
        
         /// <summary>
         /// In derived class do the necessary validations of the assigned instruments
