@@ -184,12 +184,12 @@ namespace MultiLegStrategy
                                                 
             _strategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "StartTime").Value = textStartTime.Text.ToString();
             _strategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "EndTime").Value = textEndTime.Text.ToString();
-            // Entry, Profit and StopLoss are sent as the controls' values even when the matching
+            // StartPrice, MaxProfit and MaxLoss are sent as the controls' values even when the matching
             // checkbox is off. The two *Required flags tell whether profit and stop loss apply.
-            _strategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "Entry").Value = textEntryLevel.Value;
-            _strategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "Profit").Value =  textProfitLevel.Value;
+            _strategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "StartPrice").Value = textEntryLevel.Value;
+            _strategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "MaxProfit").Value =  textProfitLevel.Value;
             _strategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "ProfitRequired").Value =  checkBoxProfit.Checked;
-            _strategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "StopLoss").Value = textSLlevel.Value;
+            _strategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "MaxLoss").Value = textSLlevel.Value;
             _strategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "StopLossRequired").Value = checkBoxLoss.Checked;
             _strategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "ReEntry").Value = comboBoxReEntry.Text;
             _strategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "EntryRound").Value = numericUpDownRounds.Value;

@@ -132,10 +132,10 @@ namespace MultiLegStrategy
                         _strategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "Activate Profiling").Value = false;
                         _strategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "StartTime").Value = textStartTime.Text;
                         _strategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "EndTime").Value = textEndTime.Text;
-                        _strategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "Entry").Value = textEntryLevel.Value;
-                        _strategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "Profit").Value = textProfitLevel.Value;
+                        _strategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "StartPrice").Value = textEntryLevel.Value;
+                        _strategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "MaxProfit").Value = textProfitLevel.Value;
                         _strategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "ProfitRequired").Value = checkBoxProfit.Checked;
-                        _strategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "StopLoss").Value = textSLlevel.Value;
+                        _strategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "MaxLoss").Value = textSLlevel.Value;
                         _strategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "StopLossRequired").Value = checkBoxLoss.Checked;
                         _strategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "ReEntry").Value = comboBoxReEntry.Text;
                         // Convert.ToDecimal parses with the current culture and throws

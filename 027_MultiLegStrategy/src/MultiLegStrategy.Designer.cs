@@ -7,7 +7,7 @@ namespace MultiLegStrategy
     /// <summary>
     /// The creation form's controls: four leg rows (exchange, segment, symbol, expiry, CE/PE, strike,
     /// side, lot) and the strategy parameters below them. Leg 1's cascade is wired by Init; legs 2 to 4
-    /// are wired here.
+    /// are wired here, to SelectionChangeCommitted as leg 1's, so one pick fills each list once.
     /// </summary>
     partial class MultiLegStrategy
     {
@@ -193,11 +193,11 @@ namespace MultiLegStrategy
         private Label LegLabel(string name, int leg) =>
             AddTo(this.groupBoxSymbolParameter, new Label { AutoSize = true, Text = "Leg " + leg }, name, 10, 16 + leg * 34, 55);
 
-        private ComboBox LegCombo(string name, int leg, int column, object[] items, EventHandler selectedIndexChanged)
+        private ComboBox LegCombo(string name, int leg, int column, object[] items, EventHandler committed)
         {
             var combo = AddTo(this.groupBoxSymbolParameter, new ComboBox(), name, 70 + column * 112, 12 + leg * 34, 105);
             if (items != null) combo.Items.AddRange(items);
-            if (selectedIndexChanged != null) combo.SelectedIndexChanged += selectedIndexChanged;
+            if (committed != null) combo.SelectionChangeCommitted += committed;
             return combo;
         }
 

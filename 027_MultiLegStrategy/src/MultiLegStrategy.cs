@@ -204,11 +204,11 @@ namespace MultiLegStrategy
                                 {
                                     if (instrument.ExchangeSegment.Equals(ExchangeSegment.NSECURRENCY))
                                     {
-                                        if (comboBoxSegment.SelectedItem.ToString().ToUpper().Equals("OPTION"))
+                                        if (inputcomboBoxSegment.SelectedItem.ToString().ToUpper().Equals("OPTION"))
                                         {
                                             if (instrument.InstrumentType.Equals(InstrumentType.OPTIONCURRENCY)) { instrumentNameList.Add(instrument.Name); }
                                         }
-                                        else if (comboBoxSegment.SelectedItem.ToString().ToUpper().Equals("FUTURES"))
+                                        else if (inputcomboBoxSegment.SelectedItem.ToString().ToUpper().Equals("FUTURES"))
                                         {
                                             if (instrument.InstrumentType.Equals(InstrumentType.FUTURECURRENCY)) { instrumentNameList.Add(instrument.Name); }
                                         }
@@ -230,11 +230,11 @@ namespace MultiLegStrategy
                                     // between the two exchanges.
                                     instrumentNameList.Add(instrument.Name);
                                 }
-                                else if (comboBoxExchange.Text.Equals("BSEFO"))
+                                else if (inputcomboBoxExchange.Text.Equals("BSEFO"))
                                 {
                                     if (instrument.ExchangeSegment.Equals(ExchangeSegment.BSEFO)) { instrumentNameList.Add(instrument.Name); }
                                 }
-                                else if (comboBoxExchange.Text.Equals("BSECM"))
+                                else if (inputcomboBoxExchange.Text.Equals("BSECM"))
                                 {
                                     instrumentNameList.Add(instrument.Name);
                                 }
@@ -426,41 +426,40 @@ namespace MultiLegStrategy
                                 // than once.
                                 if (!InstrumentExpiryList.Contains(instrument.Name))
                                 {
-                                    // The exchange filter reads the primary exchange combo
-                                    // directly rather than the passed-in one.
-                                    if (comboBoxExchange.Text.Equals("NSECD"))
+                                    // The exchange filter reads the leg's own exchange combo.
+                                    if (inputcomboBoxExchange.Text.Equals("NSECD"))
                                     {
                                         if (instrument.ExchangeSegment.Equals(ExchangeSegment.NSECURRENCY))
                                         {
                                             InstrumentExpiryList.Add(instrument.ContractExpirationString);
                                         }
                                     }
-                                    else if (comboBoxExchange.Text.Equals("MCXFO"))
+                                    else if (inputcomboBoxExchange.Text.Equals("MCXFO"))
                                     {
                                         if (instrument.ExchangeSegment.Equals(ExchangeSegment.MCXFO))
                                         {
                                             InstrumentExpiryList.Add(instrument.ContractExpirationString);
                                         }
                                     }
-                                    else if (comboBoxExchange.Text.Equals("NSEFO"))
+                                    else if (inputcomboBoxExchange.Text.Equals("NSEFO"))
                                     {
                                         if (instrument.ExchangeSegment.Equals(ExchangeSegment.NSEFO))
                                         {
                                             InstrumentExpiryList.Add(instrument.ContractExpirationString);
                                         }
                                     }
-                                    else if (comboBoxExchange.Text.Equals("NSECM"))
+                                    else if (inputcomboBoxExchange.Text.Equals("NSECM"))
                                     {
                                         InstrumentExpiryList.Add(instrument.ContractExpirationString);
                                     }
-                                    else if (comboBoxExchange.Text.Equals("BSEFO"))
+                                    else if (inputcomboBoxExchange.Text.Equals("BSEFO"))
                                     {
                                         if (instrument.ExchangeSegment.Equals(ExchangeSegment.BSEFO))
                                         {
                                             InstrumentExpiryList.Add(instrument.ContractExpirationString);
                                         }
                                     }
-                                    else if (comboBoxExchange.Text.Equals("BSECM"))
+                                    else if (inputcomboBoxExchange.Text.Equals("BSECM"))
                                     {
                                         InstrumentExpiryList.Add(instrument.ContractExpirationString);
                                     }

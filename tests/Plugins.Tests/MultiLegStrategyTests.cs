@@ -79,14 +79,16 @@ namespace Plugins.Tests
         /// <summary>Leg 2 (wired by the designer): NIFTY 31Dec2026 CE 24000, sell.</summary>
         private static void Leg2Option(CreationForm form)
         {
-            Ui.Pick(Ui.Field<ComboBox>(form, "comboBoxExchange2"), "NSEFO");
-            Ui.Pick(Ui.Field<ComboBox>(form, "comboBoxSegment2"), "Option");
-            Ui.Pick(Ui.Field<ComboBox>(form, "comboBoxSymbol2"), "NIFTY");
-            Ui.Pick(Ui.Field<ComboBox>(form, "comboBoxExpiry2"), "31Dec2026");
-            Ui.Pick(Ui.Field<ComboBox>(form, "comboBoxOptionType2"), "CE");
-            Ui.Pick(Ui.Field<ComboBox>(form, "comboBoxStrikePrice2"), "24000");
+            Ui.Commit(Ui.Field<ComboBox>(form, "comboBoxExchange2"), "NSEFO");
+            Ui.Commit(Ui.Field<ComboBox>(form, "comboBoxSegment2"), "Option");
+            Ui.Commit(Ui.Field<ComboBox>(form, "comboBoxSymbol2"), "NIFTY");
+            Ui.Commit(Ui.Field<ComboBox>(form, "comboBoxExpiry2"), "31Dec2026");
+            Ui.Commit(Ui.Field<ComboBox>(form, "comboBoxOptionType2"), "CE");
+            Ui.Commit(Ui.Field<ComboBox>(form, "comboBoxStrikePrice2"), "24000");
             Ui.Pick(Ui.Field<ComboBox>(form, "comboBoxSide2"), "Sell");
         }
+
+        private static string[] Items(CreationForm form, string combo) => Ui.Field<ComboBox>(form, combo).Items.Cast<object>().Select(i => i.ToString()).ToArray();
 
         private static void Client(CreationForm form, decimal entry)
         {
@@ -111,6 +113,10 @@ namespace Plugins.Tests
                 Ui.Field<Button>(form, "buttonGetCurrentValue").PerformClick();
                 value = Ui.Field<TextBox>(form, "textBoxCurrentValue").Text;
                 Client(form, 23800);
+                Ui.Field<CheckBox>(form, "checkBoxProfit").Checked = true;
+                Ui.Field<NumericUpDown>(form, "textProfitLevel").Value = 23900;
+                Ui.Field<CheckBox>(form, "checkBoxLoss").Checked = true;
+                Ui.Field<NumericUpDown>(form, "textSLlevel").Value = 23700;
                 Ui.Field<Button>(form, "Btn_Add").PerformClick();
             }));
 
@@ -120,34 +126,63 @@ namespace Plugins.Tests
             Assert.Equal("NIFTY 31Dec2026&Buy&2&35010", Param(info, "Leg1Symbol"));
             Assert.Equal("NIFTY 31Dec2026 CE 24000&Sell&4&35020", Param(info, "Leg2Symbol"));
             Assert.Equal("0", Param(info, "Leg3Symbol"));
-            Assert.Equal(23800m, Param(info, "Entry"));
+            Assert.Equal(23800m, Param(info, "StartPrice"));
+            Assert.Equal(23900m, Param(info, "MaxProfit"));
+            Assert.Equal(23700m, Param(info, "MaxLoss"));
             Assert.Equal(true, Param(info, "Order Routing Enabled"));
         }
 
         [Fact]
-        public void New_SameInstrumentTwice_IsRefused_AndCurrencyLegResolves()
+        public void New_SameInstrumentTwice_IsRefused_AndLeg2OnAnotherExchangeListsItsOwnNamesAndExpiries()
         {
             LoadedPlugin plugin = Load();
             var messages = new List<string>();
             Ui.Run(() => plugin.Provider.GetStrategyCreationDialog(plugin.Provider.StrategyInfo), messages, null, Ui.On<CreationForm>(form =>
             {
                 Ui.Pick(Ui.Field<ComboBox>(form, "comboBoxLegSelect"), "2 Leg");
-                Leg1(form, "NSECD", "Futures", "USDINR");
-                Ui.Pick(Ui.Field<ComboBox>(form, "comboBoxExchange2"), "NSECD");
-                Ui.Pick(Ui.Field<ComboBox>(form, "comboBoxSymbol2"), "USDINR");
-                Ui.Pick(Ui.Field<ComboBox>(form, "comboBoxExpiry2"), "29Dec2026");
+                Leg1(form, "NSEFO", "Futures", "NIFTY");
+                Ui.Commit(Ui.Field<ComboBox>(form, "comboBoxExchange2"), "NSEFO");
+                Ui.Commit(Ui.Field<ComboBox>(form, "comboBoxSegment2"), "Futures");
+                Assert.Equal(Items(form, "comboBoxSymbol2").Distinct(), Items(form, "comboBoxSymbol2"));
+                Ui.Commit(Ui.Field<ComboBox>(form, "comboBoxSymbol2"), "NIFTY");
+                Ui.Commit(Ui.Field<ComboBox>(form, "comboBoxExpiry2"), "31Dec2026");
                 Ui.Pick(Ui.Field<ComboBox>(form, "comboBoxSide2"), "Sell");
                 Client(form, 1);
                 Ui.Field<Button>(form, "Btn_Add").PerformClick();
                 Assert.Empty(plugin.Store.GetStrategyInstances());
-                Ui.Pick(Ui.Field<ComboBox>(form, "comboBoxExpiry2"), "27Jan2027");
+                Ui.Commit(Ui.Field<ComboBox>(form, "comboBoxExchange2"), "NSECD");
+                Ui.Commit(Ui.Field<ComboBox>(form, "comboBoxSegment2"), "Futures");
+                Assert.Equal(new[] { "USDINR" }, Items(form, "comboBoxSymbol2"));
+                Ui.Commit(Ui.Field<ComboBox>(form, "comboBoxSymbol2"), "USDINR");
+                Assert.Equal(new[] { "29Dec2026", "27Jan2027" }, Items(form, "comboBoxExpiry2"));
+                Ui.Commit(Ui.Field<ComboBox>(form, "comboBoxExpiry2"), "29Dec2026");
                 Ui.Field<Button>(form, "Btn_Add").PerformClick();
             }));
 
             Assert.Equal(new[] { "Same symbol not allowed for more than 1 time" }, messages);
             StrategyInstanceInfo info = Assert.Single(plugin.Store.GetStrategyInstances());
-            Assert.Equal("USDINR 29Dec2026&Buy&1&71001", Param(info, "Leg1Symbol"));
-            Assert.Equal("USDINR 27Jan2027&Sell&1&71002", Param(info, "Leg2Symbol"));
+            Assert.Equal("NIFTY 31Dec2026&Buy&1&35010", Param(info, "Leg1Symbol"));
+            Assert.Equal("USDINR 29Dec2026&Sell&1&71001", Param(info, "Leg2Symbol"));
+        }
+
+        [Fact]
+        public void New_ToEngine_EntersAtTheTypedEntryLevel()
+        {
+            LoadedPlugin plugin = Load();
+            Ui.Run(() => plugin.Provider.GetStrategyCreationDialog(plugin.Provider.StrategyInfo), null, null, Ui.On<CreationForm>(form =>
+            {
+                Leg1(form, "NSEFO", "Futures", "NIFTY");
+                Client(form, 24100);
+                Ui.Field<TextBox>(form, "textStartTime").Text = Clock(-1);
+                Ui.Field<TextBox>(form, "textEndTime").Text = Clock(30);
+                Ui.Field<Button>(form, "Btn_Add").PerformClick();
+            }));
+            StrategyInstanceInfo info = Assert.Single(plugin.Store.GetStrategyInstances());
+            Assert.True(plugin.Store.StartStrategyInstance(info.StrategyInstanceID, out _));
+
+            Assert.True(Ui.WaitFor(() => { Ui.Quotes.SetQuote(NiftyFut, 24045, 24040, 24050); return Published(plugin, info, "NextEntryAt") == 24100; }));
+            Assert.Equal(0, Published(plugin, info, "CompletedCycle"));
+            Assert.True(Ui.WaitFor(() => { Ui.Quotes.SetQuote(NiftyFut, 24095, 24090, 24100); return Published(plugin, info, "CompletedCycle") == 1; }));
         }
 
         [Fact]
