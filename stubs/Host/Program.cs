@@ -25,6 +25,8 @@ namespace Host
                 Console.Error.WriteLine(args.Length > 0 ? "No plugin " + args[0] : "No plugin chosen");
                 return 1;
             }
+            // As the host does: an exception in a plugin's handler is logged and its message shown, and the shell stays open.
+            Application.ThreadException += (s, e) => { HostEnvironment.Logger.WriteLine(e.Exception); MessageBox.Show(e.Exception.Message); };
             LoadedPlugin plugin = PluginLoader.Load(chosen);
             Application.Run(new ShellForm(plugin));
             return 0;

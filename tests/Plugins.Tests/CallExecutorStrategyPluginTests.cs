@@ -54,15 +54,6 @@ namespace Plugins.Tests
             CustomizationProvider._instanceNum = 1;
         }
 
-        private static string LogAfter(long position)
-        {
-            using (var stream = new FileStream(HostEnvironment.Logger.LogFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
-            {
-                stream.Position = position;
-                return new StreamReader(stream).ReadToEnd();
-            }
-        }
-
         [Fact]
         public void Initialize_CreatesAnInstancePerCallAndClient_AndSkipsBadLines()
         {
@@ -79,7 +70,7 @@ namespace Plugins.Tests
             Assert.Equal(new object[] { "BUY", "SELL", "SELL" }, instances.Select(i => Param(i, "OrderSideObj")));
             Assert.Equal(false, Param(instances[0], "ReEntry"));
             Assert.Equal(true, Param(instances[0], "Order Routing Enabled"));
-            string log = LogAfter(logStart);
+            string log = Ui.LogAfter(logStart);
             Assert.Contains("Client Not Found in Clint Matrix File CLIENT3", log);
             Assert.Contains("Client ID Not Found in Client Matrix FileCLIENT9 at Line No.4", log);
             Assert.Contains("Invalid Symbol Details for NIFTY at File Line Number 5", log);

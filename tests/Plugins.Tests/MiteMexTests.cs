@@ -85,10 +85,11 @@ namespace Plugins.Tests
         }
 
         [Fact]
-        public void Listener_CreatesStartsAndSizesInstances_AndWritesPositions()
+        public void Listener_CreatesStartsAndSizesInstances_RefusesAnUnknownSecurityId_AndWritesPositions()
         {
             Assert.Equal("127.0.0.1", File.ReadAllLines("properties.txt").First(l => l.StartsWith("Serverip=")).Substring(9));
             Send("u1,35010,50,CLT1,B#u1,1003,20,CLT2,S#u1,99999,5,CLT3,B#");
+            Assert.Null(Instance("CLT3_99999"));
             StrategyInstanceInfo future = Instance("CLT1_35010"), equity = Instance("CLT2_1003");
             Assert.Equal(35010, future.IVObjectToInstrumentIDMap[0].Value);
             Assert.Equal("u1", future.ClientID);

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using BlitzCSVExecutorStrategyPlugin;
 using CYTEVIO.Base.Common;
@@ -34,7 +33,8 @@ namespace Plugins.Tests
             return gateway;
         }
 
-        /// <summary>LoadFromCSV with a file of these rows (after a header): symbol,expiry,optionType,strike,client,product,AFL.</summary>
+        /// <summary>LoadFromCSV with a file of these rows (after a header): symbol,expiry,optionType,strike,client,product,AFL;
+        /// its path is typed into the dialog of the Browse button the user sees.</summary>
         private static List<string> LoadCsv(LoadedPlugin plugin, string extension, params string[] rows)
         {
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + extension);
@@ -42,10 +42,12 @@ namespace Plugins.Tests
             var messages = new List<string>();
             Ui.Run(() => Ui.ToolbarItem(plugin, "LoadFromCSV").PerformClick(), messages, null, Ui.On<FileBrowser>(form =>
             {
-                form.fileName = file;
-                Ui.Field<Button>(form, "startBtn").PerformClick();
+                Button browse = Ui.All<Button>(form).First(b => b.Text == "BrowseFile");
+                browse.PerformClick();
+                Assert.Equal("File Browsed", browse.Text);
+                Ui.Click(form, "LOAD");
                 if (!form.IsDisposed) form.Close();
-            }));
+            }), f => Ui.OpenFile(f, file));
             return messages;
         }
 
@@ -103,11 +105,11 @@ namespace Plugins.Tests
         }
 
         [Fact]
-        public void LoadFromCsv_RefusesAFileNotNamedCsv()
+        public void LoadFromCsv_RefusesAFileNotNamedCsv_AlsoAfterAGoodLoad()
         {
-            typeof(FileBrowser).GetField("_symbolListFromFile", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            LoadCsv(Load(), ".csv", "INFY,NA,NA,0,CLIENT1,MIS,AFL1");
             LoadedPlugin plugin = Load();
-            Assert.Equal(new[] { "File Not Loaded" }, LoadCsv(plugin, ".CSV", "INFY,NA,NA,0,CLIENT1,MIS,AFL1"));
+            Assert.Equal(new[] { "File Not Loaded" }, LoadCsv(plugin, ".txt", "INFY,NA,NA,0,CLIENT1,MIS,AFL1"));
             Assert.Empty(plugin.Store.GetStrategyInstances());
         }
 

@@ -41,25 +41,30 @@ namespace Plugins.Tests
 
         private static T OpenForm<T>() where T : Form => Application.OpenForms.OfType<T>().Last();
 
+        /// <summary>LoadFromCSV with a file of these rows after a header, its path typed into the one box the user sees.</summary>
+        private static List<string> LoadFile(LoadedPlugin plugin, string extension, params string[] rows)
+        {
+            string file = Path.Combine(Path.GetTempPath(), "solvidex-" + Guid.NewGuid() + extension);
+            File.WriteAllLines(file, new[] { "Symbol,Segment,Expiry,OptionType,Strike,ClientID,ProductType,AFLName,Lot,Coeff,Coverage,P1L,P1P,P2L,P2P,P3L,P3P,P4L,P4P,StopLoss,TrailingB,TrailingS,AFLSymbolName" }.Concat(rows));
+            var messages = new List<string>();
+            Ui.Run(() => Ui.ToolbarItem(plugin, "LoadFromCSV").PerformClick(), messages, null, Ui.On<FileBrowser>(form =>
+            {
+                Ui.All<TextBox>(form).Single().Text = file;
+                Ui.Click(form, "LOAD");
+                if (!form.IsDisposed) form.Close();
+            }));
+            return messages;
+        }
+
         [Fact]
         public void LoadFromCsv_CreatesOneInstancePerMatchedRow_AndListsUnmatchedRows()
         {
             LoadedPlugin plugin = Load();
-            string file = Path.Combine(Path.GetTempPath(), "solvidex-" + Guid.NewGuid() + ".csv");
-            File.WriteAllLines(file, new[]
-            {
-                "Symbol,Segment,Expiry,OptionType,Strike,ClientID,ProductType,AFLName,Lot,Coeff,Coverage,P1L,P1P,P2L,P2P,P3L,P3P,P4L,P4P,StopLoss,TrailingB,TrailingS,AFLSymbolName",
+            List<string> messages = LoadFile(plugin, ".csv",
                 "NIFTY,NSEFO,20261231,NA,0,CLIENT1,NRML,AFL1,2,1,0,1,10,1,20,0,0,0,0,5,1,1,NIFTY-I",
                 "NIFTY,NSEFO,20261231,CE,24000,CLIENT2,NRML,AFL2,1,1,0,1,10,0,0,0,0,0,0,5,1,1,NIFTYCE",
                 "", "SBIN,NSECM,NA,NA,0,CLIENT1,CNC,AFL1,3,1,0,1,10,0,0,0,0,0,0,5,1,1,SBIN",
-                "XYZ,NSECM,NA,NA,0,CLIENT1,CNC,AFL1,3,1,0,1,10,0,0,0,0,0,0,5,1,1,XYZ",
-            });
-            var messages = new List<string>();
-            Ui.Run(() => Ui.ToolbarItem(plugin, "LoadFromCSV").PerformClick(), messages, null, Ui.On<FileBrowser>(form =>
-            {
-                Ui.Field<TextBox>(form, "SelectFileText").Text = file;
-                Ui.Field<Button>(form, "startBtn").PerformClick();
-            }));
+                "XYZ,NSECM,NA,NA,0,CLIENT1,CNC,AFL1,3,1,0,1,10,0,0,0,0,0,0,5,1,1,XYZ");
 
             Assert.Equal(new[] { "Error occure While reading rows 4_XYZ , " }, messages);
             StrategyInstanceInfo[] instances = plugin.Store.GetStrategyInstances();
@@ -71,6 +76,16 @@ namespace Plugins.Tests
             Assert.Equal("15:15:00", Param(instances[2], "CutTime"));
             Assert.Equal(true, Param(instances[0], "Order Routing Enabled"));
             Assert.Equal(new[] { "AFL1", "AFL2" }, ((MainUIClass)plugin.Provider)._AFLNameList);
+        }
+
+        [Fact]
+        public void LoadFromCsv_RefusesAFileNotNamedCsv_AlsoAfterAGoodLoad()
+        {
+            string row = "SBIN,NSECM,NA,NA,0,CLIENT1,CNC,AFL1,3,1,0,1,10,0,0,0,0,0,0,5,1,1,SBIN";
+            LoadFile(Load(), ".csv", row);
+            LoadedPlugin plugin = Load();
+            Assert.Equal(new[] { "File Not Loaded" }, LoadFile(plugin, ".txt", row));
+            Assert.Empty(plugin.Store.GetStrategyInstances());
         }
 
         [Fact]

@@ -3,8 +3,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using CYTEVIO.Base.Common;
 using CYTEVIO.Blitz.Core;
 using HostStandIn;
+using QX.Common.Lib;
 using Strategy;
 using Xunit;
 
@@ -33,7 +35,8 @@ namespace Plugins.Tests
         private static StrategyInstanceInfo Create(LoadedPlugin plugin, string name, bool start)
         {
             StrategyInfo strategy = plugin.Provider.StrategyInfo;
-            Assert.True(plugin.Store.CreateStrategyInstance(name, strategy.ConstantID, "CLIENT1", null, strategy.StrategyParameters, out string error), error);
+            Assert.True(plugin.Store.CreateStrategyInstance(name, strategy.ConstantID, "CLIENT1",
+                new[] { new KeyValuePair<IVObject, long>(strategy.IVObjects[0].Clone(), 1002) }, strategy.StrategyParameters, out string error), error);
             StrategyInstanceInfo info = plugin.Store.GetStrategyInstances().Last();
             if (start) plugin.Store.StartStrategyInstance(info.StrategyInstanceID, out error);
             return info;
@@ -54,7 +57,7 @@ namespace Plugins.Tests
             return messages;
         }
 
-        private static string SymbolFile() => Path.Combine(Path.GetTempPath(), "SymbolInput_" + Guid.NewGuid().ToString("N") + ".csv");
+        private static string SymbolFile(string extension = ".csv") => Path.Combine(Path.GetTempPath(), "SymbolInput_" + Guid.NewGuid().ToString("N") + extension);
 
         [Fact]
         public void Toolbar_ShowsTimeBoxesWithDefaults()
@@ -96,6 +99,17 @@ namespace Plugins.Tests
         }
 
         [Fact]
+        public void LoadInstances_RefusesAFileNotNamedCsv_AlsoAfterAGoodLoad()
+        {
+            string row = "INFY,NA,NSECM,NA,CLIENT1,10,1.5,0.5,2,3";
+            LoadedPlugin good = Load(), plugin = Load();
+            foreach (LoadedPlugin p in new[] { good, plugin }) { SetText(p, "Candle_EndTime", At(60)); SetText(p, "EndTime", At(120)); }
+            LoadFile(good, SymbolFile(), "MIS", row);
+            Assert.Equal(new[] { "File Not Loaded" }, LoadFile(plugin, SymbolFile(".txt"), "MIS", row));
+            Assert.Empty(plugin.Store.GetStrategyInstances());
+        }
+
+        [Fact]
         public void LoadInstances_RefusesBadFileNameAndTimeOrder()
         {
             LoadedPlugin plugin = Load();
@@ -111,16 +125,20 @@ namespace Plugins.Tests
         }
 
         [Fact]
-        public void StartStrategy_StartsAtStartTime_SquaresOffAndStopsAtEndTime_ThenStopPass()
+        public void StartStrategy_StartsAtStartTime_WithItsPlMonitor_SquaresOffAndStopsAtEndTime_ThenStopPass()
         {
             LoadedPlugin plugin = Load();
             StrategyInstanceInfo first = Create(plugin, "one", false), second = Create(plugin, "two", false);
+            plugin.Provider.OrderBookProvider.StatisticsContainer.AddTrade(first.StrategyInstanceID, first.IVObjectToInstrumentIDMap[0].Key, OrderSide.BUY, 10, 100);
+            plugin.Store.SetPublishedParameter(first.StrategyInstanceID, "LTP", 105.0);
+            long logStart = new FileInfo(HostEnvironment.Logger.LogFile).Length;
             SetText(plugin, "StartTime", At(2));
             SetText(plugin, "EndTime", At(5));
 
             Ui.Run(() => Ui.ToolbarItem(plugin, "StartStrategy").PerformClick(), null, new[] { "Yes" });
             Assert.False(Running(plugin, first));
             Assert.True(Ui.WaitFor(() => Running(plugin, first) && Running(plugin, second), 5000));
+            Assert.True(Ui.WaitFor(() => Ui.LogAfter(logStart).Contains("one buyValue:1000    sellValue:0   -->50"), 3000));
 
             Assert.True(Ui.WaitFor(() => !Running(plugin, first) && !Running(plugin, second), 6000));
             Assert.True(Sent(plugin, first, SquareOff) && Sent(plugin, second, SquareOff));

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -120,6 +121,16 @@ namespace Plugins.Tests
             return condition();
         }
 
+        /// <summary>The host log written since <paramref name="position"/>, read beside its writers.</summary>
+        public static string LogAfter(long position)
+        {
+            using (var stream = new FileStream(HostEnvironment.Logger.LogFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            {
+                stream.Position = position;
+                return new StreamReader(stream).ReadToEnd();
+            }
+        }
+
         public static MarketDataProcessor Quotes => ClientRepositoryManager.Instance.MarketDataProcessor;
 
         /// <summary>Raises Activated as a window manager does when the window comes to the front (Xvfb has none).</summary>
@@ -130,6 +141,16 @@ namespace Plugins.Tests
         {
             Pick(combo, text);
             typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(combo, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>Types <paramref name="path"/> into an open-file dialog's file name box and presses Open (a handler for Run); false for other windows.</summary>
+        public static bool OpenFile(Form form, string path)
+        {
+            if (form.GetType().FullName != "System.Windows.Forms.CommonDialog+DialogForm") return false;
+            object dialog = form.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Select(f => f.GetValue(form)).OfType<FileDialog>().First();
+            Field<ComboBox>(dialog, "fileNameComboBox").Text = path;
+            Click(form, "Open");
+            return true;
         }
     }
 }

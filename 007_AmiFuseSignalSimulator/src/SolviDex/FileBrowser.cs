@@ -302,13 +302,13 @@ namespace SolviDex
                 if (SelectFileText.Text.Substring(SelectFileText.Text.Length - 4) == ".csv")
                 {
                     List<string> tmplst = ParseFile();
-                    // The static list is replaced only by a non-empty parse. If the load fails, a
-                    // list from an earlier load stays in place and is processed again.
+                    // The static list is replaced only by a non-empty parse. If the file is empty or
+                    // unreadable, a list from an earlier load stays in place and is processed again.
                     if (tmplst.Count > 0) _symbolListFromFile = tmplst;
                 }
-                else MessageBox.Show(@"File Not Loaded");
+                else { MessageBox.Show(@"File Not Loaded"); return; }
             }
-            else MessageBox.Show(@"File Not Loaded");
+            else { MessageBox.Show(@"File Not Loaded"); return; }
 
             if (_symbolListFromFile == null) return;
 
@@ -429,7 +429,6 @@ namespace SolviDex
 
             this.ShowIcon = false;
             this.StartPosition = FormStartPosition.CenterScreen;
-            InitializeComponent();
         }
         #endregion
         #region Auto-Generated

@@ -19,8 +19,8 @@ namespace SmartExecutorUI
 
 
         /// <summary>
-        /// Static, so rows outlive this form. If a later load fails or the file is empty, the
-        /// previous file's rows are processed again.
+        /// Static, so rows outlive this form. If a later file is empty or unreadable, the previous
+        /// file's rows are processed again.
         /// </summary>
         private static List<string> _symbolListFromFile = null;
 
@@ -155,10 +155,16 @@ namespace SmartExecutorUI
                     }
                 }
                 else
+                {
                      MessageBox.Show("File Not Loaded");
+                     return;
+                }
             }
             else
+            {
                 MessageBox.Show("File Not Loaded");
+                return;
+            }
 
             // Stays null only when no file has loaded successfully in this process.
             if (_symbolListFromFile == null)
@@ -289,7 +295,6 @@ namespace SmartExecutorUI
 
             this.ShowIcon = false;
             this.StartPosition = FormStartPosition.CenterScreen;
-            InitializeComponent();
         }
     }
 }

@@ -358,6 +358,7 @@ namespace Strategy
                     {
                         ApplicationLogger.WriteLine (LogType.INFORMATIVE,"Strategy End after "+StratTime);
                         _cTimer.Change(StratTime,-1);
+                        new Thread(symbolWisePositionNlossMonitor).Start();
                     }
                 }
                 else if(((string)obj).Equals("EndTime",StringComparison.CurrentCultureIgnoreCase))

@@ -172,10 +172,16 @@ namespace Strategy
                     _symbolListFromFile = ParseFile();
                 }
                 else
+                {
                     MessageBox.Show("File Not Loaded");
+                    return;
+                }
             }
             else
+            {
                 MessageBox.Show("File Not Loaded");
+                return;
+            }
           
             if (validate())
             {

@@ -67,6 +67,8 @@ namespace HostStandIn
             CatalogueEntry entry = Catalogue.ForStrategy(strategyConstantID);
             if (entry == null) { error = "Unknown strategy " + strategyConstantID; return false; }
             if (string.IsNullOrEmpty(name)) { error = "Instance name is empty"; return false; }
+            if (ivObjectToInstrumentIDMap?.Any(p => p.Key == null || ClientRepositoryManager.Instance.InstrumentContainer.GetInstrumentFromID(p.Value) == null) == true)
+            { error = "Each IV object must be assigned a known instrument"; return false; }
             StrategyInstanceInfo info;
             lock (_sync)
             {
@@ -150,7 +152,7 @@ namespace HostStandIn
             if (!_runtime.TryGetValue(strategyInstanceID, out InstanceRuntimeInfo runtime)) return false;
             lock (_sync) ExecutedActions.Add(new ExecutedAction { StrategyInstanceID = strategyInstanceID, Command = actionCommandInfo });
             if (runtime.Runner != null && runtime.StrategyMode != StrategyMode.Stopped) runtime.Runner.ExecuteAction(actionCommandInfo);
-            else HostEnvironment.Logger.Write("Host", $"Action {actionCommandInfo?.Name} ({actionCommandInfo?.StaticID}) on instance {strategyInstanceID}");
+            else HostEnvironment.Logger.Write("Host", $"Action {actionCommandInfo?.Name} ({actionCommandInfo?.StaticID}) on instance {strategyInstanceID}: {string.Join(", ", (actionCommandInfo?.Fields ?? new ActionCommandFieldInfo[0]).Select(f => f.Name + "=" + f.Value))}");
             return true;
         }
 
