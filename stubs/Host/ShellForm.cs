@@ -156,7 +156,10 @@ namespace Host
                     // Mono shows a dialog disabled when the plugin showed it modeless before (InstExecutionX1's
                     // signal double-click): once it is up, the shell enables it, as the host shows it.
                     BeginInvoke(new Action(() => dialog.Enabled = true));
+                    // The plugin's other windows (a signal watch) are usable again once the dialog ends by hiding itself.
+                    Form[] others = Application.OpenForms.Cast<Form>().Where(f => f != this && f != dialog && f.Enabled).ToArray();
                     dialog.ShowDialog(this);
+                    foreach (Form other in others) other.Enabled = true;
                 }
             }
             EnableAfterDialog();

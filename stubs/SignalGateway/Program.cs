@@ -21,7 +21,7 @@ namespace SignalGatewayStandIn
             {
                 gateway.Start();
                 Console.WriteLine($"Signal gateway stand-in on http://{host}:{port}/gateway - Enter stops it.");
-                Console.ReadLine();
+                if (Console.ReadLine() == null) System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite); // no console: runs until killed
             }
             return 0;
         }
