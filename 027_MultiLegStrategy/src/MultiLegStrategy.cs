@@ -163,6 +163,7 @@ namespace MultiLegStrategy
                 inputcomboBoxExpiry.Enabled = false;
                 inputcomboBoxOptionType.Enabled = false;
                 inputcomboBoxStrikePrice.Enabled = false;
+                inputcomboBoxSymbol.Items.Clear();
                 inputcomboBoxExpiry.Items.Clear();
                 inputcomboBoxOptionType.Items.Clear();
                 inputcomboBoxStrikePrice.Items.Clear();

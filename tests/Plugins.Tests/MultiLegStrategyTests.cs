@@ -142,6 +142,7 @@ namespace Plugins.Tests
                 Ui.Pick(Ui.Field<ComboBox>(form, "comboBoxLegSelect"), "2 Leg");
                 Leg1(form, "NSEFO", "Futures", "NIFTY");
                 Ui.Commit(Ui.Field<ComboBox>(form, "comboBoxExchange2"), "NSEFO");
+                Ui.Commit(Ui.Field<ComboBox>(form, "comboBoxSegment2"), "Option");
                 Ui.Commit(Ui.Field<ComboBox>(form, "comboBoxSegment2"), "Futures");
                 Assert.Equal(Items(form, "comboBoxSymbol2").Distinct(), Items(form, "comboBoxSymbol2"));
                 Ui.Commit(Ui.Field<ComboBox>(form, "comboBoxSymbol2"), "NIFTY");
