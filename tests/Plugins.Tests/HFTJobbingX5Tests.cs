@@ -31,11 +31,7 @@ namespace Plugins.Tests
             var worker = Ui.Field<BackgroundWorker>(plugin.Provider, "_backGroundWorker");
             Ui.ToolbarItem(plugin, "Upload Scripts").PerformClick();
             Assert.True(Ui.WaitFor(() => !worker.IsBusy, 30000));
-            using (var log = new FileStream(HostEnvironment.Logger.LogFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
-            {
-                log.Seek(logStart, SeekOrigin.Begin);
-                return new StreamReader(log).ReadToEnd();
-            }
+            return Ui.LogAfter(logStart);
         }
 
         /// <summary>Instances made straight in the store from the catalogue's parameters.</summary>

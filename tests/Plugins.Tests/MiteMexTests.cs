@@ -79,16 +79,9 @@ namespace Plugins.Tests
             {
                 byte[] bytes = Encoding.UTF8.GetBytes(records);
                 peer.GetStream().Write(bytes, 0, bytes.Length);
-                Assert.True(Ui.WaitFor(() => Read(positions).Length > 0));
+                Assert.True(Ui.WaitFor(() => Ui.ReadShared(positions).Length > 0));
             }
-            return Read(positions).Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
-        }
-
-        /// <summary>Reads the file beside the plugin's writer (Mono refuses a writer while a plain reader has it open).</summary>
-        private static string Read(string path)
-        {
-            using (var stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
-                return new StreamReader(stream).ReadToEnd();
+            return Ui.ReadShared(positions).Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
         }
 
         [Fact]

@@ -121,15 +121,19 @@ namespace Plugins.Tests
             return condition();
         }
 
-        /// <summary>The host log written since <paramref name="position"/>, read beside its writers.</summary>
-        public static string LogAfter(long position)
+        /// <summary>A file's text from <paramref name="position"/> on, read beside its writers (Mono refuses a writer
+        /// while a plain reader has the file open).</summary>
+        public static string ReadShared(string path, long position = 0)
         {
-            using (var stream = new FileStream(HostEnvironment.Logger.LogFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (var stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 stream.Position = position;
                 return new StreamReader(stream).ReadToEnd();
             }
         }
+
+        /// <summary>The host log written since <paramref name="position"/>.</summary>
+        public static string LogAfter(long position) => ReadShared(HostEnvironment.Logger.LogFile, position);
 
         public static MarketDataProcessor Quotes => ClientRepositoryManager.Instance.MarketDataProcessor;
 
