@@ -105,11 +105,12 @@ namespace Plugins.Tests
         }
 
         [Fact]
-        public void LoadFromCsv_RefusesAFileNotNamedCsv_AlsoAfterAGoodLoad()
+        public void LoadFromCsv_RefusesAFileNotNamedCsvOrEmpty_AlsoAfterAGoodLoad()
         {
             LoadCsv(Load(), ".csv", "INFY,NA,NA,0,CLIENT1,MIS,AFL1");
             LoadedPlugin plugin = Load();
             Assert.Equal(new[] { "File Not Loaded" }, LoadCsv(plugin, ".txt", "INFY,NA,NA,0,CLIENT1,MIS,AFL1"));
+            Assert.Equal(new[] { "Empty File" }, LoadCsv(plugin, ".csv"));
             Assert.Empty(plugin.Store.GetStrategyInstances());
         }
 

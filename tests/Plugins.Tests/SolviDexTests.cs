@@ -79,12 +79,13 @@ namespace Plugins.Tests
         }
 
         [Fact]
-        public void LoadFromCsv_RefusesAFileNotNamedCsv_AlsoAfterAGoodLoad()
+        public void LoadFromCsv_RefusesAFileNotNamedCsvOrEmpty_AlsoAfterAGoodLoad()
         {
             string row = "SBIN,NSECM,NA,NA,0,CLIENT1,CNC,AFL1,3,1,0,1,10,0,0,0,0,0,0,5,1,1,SBIN";
             LoadFile(Load(), ".csv", row);
             LoadedPlugin plugin = Load();
             Assert.Equal(new[] { "File Not Loaded" }, LoadFile(plugin, ".txt", row));
+            Assert.Equal(new[] { "Empty File" }, LoadFile(plugin, ".csv"));
             Assert.Empty(plugin.Store.GetStrategyInstances());
         }
 

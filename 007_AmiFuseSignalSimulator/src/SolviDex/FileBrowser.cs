@@ -302,9 +302,9 @@ namespace SolviDex
                 if (SelectFileText.Text.Substring(SelectFileText.Text.Length - 4) == ".csv")
                 {
                     List<string> tmplst = ParseFile();
-                    // The static list is replaced only by a non-empty parse. If the file is empty or
-                    // unreadable, a list from an earlier load stays in place and is processed again.
-                    if (tmplst.Count > 0) _symbolListFromFile = tmplst;
+                    // An empty or unreadable file has shown its message and stops the load.
+                    if (tmplst.Count == 0) return;
+                    _symbolListFromFile = tmplst;
                 }
                 else { MessageBox.Show(@"File Not Loaded"); return; }
             }

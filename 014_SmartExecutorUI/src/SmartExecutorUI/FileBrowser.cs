@@ -149,10 +149,10 @@ namespace SmartExecutorUI
                 if (fileName.Substring(fileName.Length - 4) == ".csv")
                 {
                     var txtData = ParseFile();
-                    if (txtData.Count > 0)
-                    {
-                            _symbolListFromFile = txtData;
-                    }
+                    // An empty or unreadable file has shown its message and stops the load.
+                    if (txtData.Count == 0)
+                        return;
+                    _symbolListFromFile = txtData;
                 }
                 else
                 {
