@@ -14,12 +14,14 @@ namespace Host
     public class ShellForm : Form
     {
         private readonly LoadedPlugin _plugin;
-        private readonly DataGridView _grid = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect };
+        private readonly InstanceGrid _grid = new InstanceGrid { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect };
         private readonly ListBox _instruments = new ListBox { Dock = DockStyle.Fill };
         private readonly TextBox _price = new TextBox { Width = 80 };
         private readonly Timer _refresh = new Timer { Interval = 1000 };
         /// <summary>Dialogs the shell showed: a plugin that keeps its dialog and hands it again gets it shown again.</summary>
         private readonly System.Collections.Generic.HashSet<Form> _shownDialogs = new System.Collections.Generic.HashSet<Form>();
+        /// <summary>The number boxes of the plugin's windows that take the number they show when left.</summary>
+        private readonly System.Collections.Generic.HashSet<NumericUpDown> _numberBoxes = new System.Collections.Generic.HashSet<NumericUpDown>();
 
         public ShellForm(LoadedPlugin plugin)
         {
@@ -77,7 +79,31 @@ namespace Host
             // (Windows enables the owner again): the shell enables itself once no modal window is open.
             _refresh.Tick += (s, e) => { if (!Enabled && !Application.OpenForms.Cast<Form>().Any(f => f != this && f.Modal && f.Visible)) Enabled = true; };
             _refresh.Start();
+            Application.Idle += (s, e) => TakeTypedNumbers();
             RefreshGrid();
+        }
+
+        /// <summary>Mono's NumericUpDown ignores the first edit after it wrote its own text, so a number typed with one
+        /// key is lost: each number box of an open window (each hooked once) takes the number it shows when it is
+        /// left, within its Minimum..Maximum, as .NET does.</summary>
+        private void TakeTypedNumbers()
+        {
+            System.Collections.Generic.IEnumerable<Control> All(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+            foreach (NumericUpDown box in Application.OpenForms.Cast<Form>().ToArray().SelectMany(All).OfType<NumericUpDown>())
+                if (_numberBoxes.Add(box))
+                    box.Validating += (s, e) => { if (decimal.TryParse(box.Text, out decimal typed)) box.Value = Math.Max(box.Minimum, Math.Min(box.Maximum, typed)); };
+        }
+
+        /// <summary>The instance grid, scrolled back to where the user left it after a refresh.</summary>
+        private class InstanceGrid : DataGridView
+        {
+            public void ScrollTo(int offset)
+            {
+                HorizontalScrollingOffset = offset;
+                // Mono's setter only stores the number; on a resize Mono scrolls the cells to the scroll bar's value.
+                HorizontalScrollBar.Value = Math.Min(offset, HorizontalScrollBar.Maximum);
+                OnResize(EventArgs.Empty);
+            }
         }
 
         private class InstrumentItem
@@ -93,6 +119,7 @@ namespace Host
         public void RefreshGrid()
         {
             long? selected = Selected?.StrategyInstanceID;
+            int column = _grid.CurrentCell?.ColumnIndex ?? 0, offset = _grid.HorizontalScrollingOffset;
             var selectedIDs = new System.Collections.Generic.HashSet<long>(CustomColumns.SelectedIDs(_grid));
             var instances = _plugin.Store.GetStrategyInstances();
             _grid.Rows.Clear();
@@ -104,10 +131,11 @@ namespace Host
                     string.Join("; ", i.StrategyParameters.Select(p => p.ToString())),
                     string.Join("; ", runtime.PublishedParameters.Select(p => p.ToString())));
                 CustomColumns.Fill(_plugin, _grid.Rows[row], i, runtime);
-                if (i.StrategyInstanceID == selected) _grid.CurrentCell = _grid.Rows[row].Cells[0];
+                if (i.StrategyInstanceID == selected) _grid.CurrentCell = _grid.Rows[row].Cells[column];
             }
             if (selectedIDs.Count > 1)
                 foreach (DataGridViewRow gridRow in _grid.Rows) gridRow.Selected = selectedIDs.Contains(Convert.ToInt64(gridRow.Cells[0].Value));
+            _grid.ScrollTo(offset); // the refresh scrolled to the current cell
         }
 
         /// <summary>New: the creation dialog, shown unless the plugin already showed, disposed or returned none.</summary>
