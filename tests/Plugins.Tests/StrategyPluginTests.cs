@@ -114,6 +114,7 @@ namespace Plugins.Tests
         {
             LoadedPlugin plugin = Load();
             string row = "INFY,NA,NSECM,NA,CLIENT1,10,1,1,1,1";
+            SetText(plugin, "EndTime", At(180)); // after the candle end whatever the time of day
             SetText(plugin, "Candle_EndTime", At(-60));
             Assert.Contains("CandleEnd Time Should be greater than Current time", LoadFile(plugin, SymbolFile(), "NRML", row));
             SetText(plugin, "Candle_EndTime", At(120));
