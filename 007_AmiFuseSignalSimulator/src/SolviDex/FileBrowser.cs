@@ -310,8 +310,6 @@ namespace SolviDex
             }
             else { MessageBox.Show(@"File Not Loaded"); return; }
 
-            if (_symbolListFromFile == null) return;
-
             bool tmp = true;
             int row_cnt = 0;
             string row_read_Error = "";

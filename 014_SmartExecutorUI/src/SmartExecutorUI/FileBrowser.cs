@@ -19,8 +19,7 @@ namespace SmartExecutorUI
 
 
         /// <summary>
-        /// Static, so rows outlive this form. If a later file is empty or unreadable, the previous
-        /// file's rows are processed again.
+        /// Static, so rows outlive this form. A load replaces them only with the rows of a file that has some.
         /// </summary>
         private static List<string> _symbolListFromFile = null;
 
@@ -165,10 +164,6 @@ namespace SmartExecutorUI
                 MessageBox.Show("File Not Loaded");
                 return;
             }
-
-            // Stays null only when no file has loaded successfully in this process.
-            if (_symbolListFromFile == null)
-                return;
 
             int rowNum = 0;
             string errorOcuuredRowNumberStr = "";
