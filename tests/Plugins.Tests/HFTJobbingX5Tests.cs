@@ -135,29 +135,31 @@ namespace Plugins.Tests
         [Fact]
         public void SquareOffAllAndStop_SendsTheCommandToEveryInstance() => HftPlugin.SquaresOffAndStopsEveryInstance(Load());
 
-        /// <summary>Picks NIFTY 24000 PE of the first expiry and sets it as the leg's instrument.</summary>
-        private static void ChooseNiftyPut(Form form)
+        /// <summary>New: picks NIFTY 24000 PE of the first expiry, sets it as the leg's instrument, runs the test's own
+        /// steps and clicks Create; returns the creation dialog.</summary>
+        private static Form NewWithNiftyPut(LoadedPlugin plugin, Action<Form> then)
         {
-            Ui.Pick(Ui.Field<ComboBox>(form, "cbxExchangeSegment"), "NSEFO");
-            Ui.Pick(Ui.Field<ComboBox>(form, "cbxInstrumentType"), "Option");
-            Ui.Pick(Ui.Field<ComboBox>(form, "cbxInstrument"), "NIFTY");
-            Ui.Field<RadioButton>(form, "rdbPut").Checked = true;
-            Ui.Pick(Ui.Field<ComboBox>(form, "cbxStrike"), "24000");
-            Ui.Field<Button>(form, "btnSetSelectedInstrumentLeg1").PerformClick();
+            Form dialog = plugin.Provider.GetStrategyCreationDialog(plugin.Provider.StrategyInfo);
+            Ui.Run(() => dialog.ShowDialog(), null, null, Ui.On<Form>(form =>
+            {
+                Ui.Pick(Ui.Field<ComboBox>(form, "cbxExchangeSegment"), "NSEFO");
+                Ui.Pick(Ui.Field<ComboBox>(form, "cbxInstrumentType"), "Option");
+                Ui.Pick(Ui.Field<ComboBox>(form, "cbxInstrument"), "NIFTY");
+                Ui.Field<RadioButton>(form, "rdbPut").Checked = true;
+                Ui.Pick(Ui.Field<ComboBox>(form, "cbxStrike"), "24000");
+                Ui.Field<Button>(form, "btnSetSelectedInstrumentLeg1").PerformClick();
+                then(form);
+                Ui.Field<Button>(form, "btnCreate").PerformClick();
+            }));
+            return dialog;
         }
 
         [Fact]
         public void New_CreatesTheChosenInstrumentsInstanceAndOnlyHides()
         {
             LoadedPlugin plugin = Load();
-            Form dialog = plugin.Provider.GetStrategyCreationDialog(plugin.Provider.StrategyInfo);
             string name = null;
-            Ui.Run(() => dialog.ShowDialog(), null, null, Ui.On<Form>(form =>
-            {
-                ChooseNiftyPut(form);
-                name = Ui.Field<TextBox>(form, "txtInstanceName").Text;
-                Ui.Field<Button>(form, "btnCreate").PerformClick();
-            }));
+            Form dialog = NewWithNiftyPut(plugin, form => name = Ui.Field<TextBox>(form, "txtInstanceName").Text);
 
             StrategyInstanceInfo info = Assert.Single(plugin.Store.GetStrategyInstances());
             Assert.Equal("1_NIFTY 31Dec2026 PE 24000_BUY_CLIENT1", name);
@@ -171,12 +173,11 @@ namespace Plugins.Tests
         public void New_TypedNumbersLeftByFocusChangeArriveInTheInstance()
         {
             LoadedPlugin plugin = Load();
-            Form dialog = plugin.Provider.GetStrategyCreationDialog(plugin.Provider.StrategyInfo);
-            Ui.Run(() => dialog.ShowDialog(), null, null, Ui.On<Form>(form =>
+            NewWithNiftyPut(plugin, form =>
             {
-                ChooseNiftyPut(form);
                 // Typed into the box's edit part, one change a keystroke. Mono's NumericUpDown drops the first change
-                // after it wrote its own text, so a one-key entry ("7") is lost there; it is not typed here.
+                // after it wrote its own text, so a one-key entry ("7") is lost there (the shell mends that for the
+                // plugin's windows); it is not typed here.
                 foreach (var (box, typed) in new[] { ("nudMaxOpenPosition", "12"), ("nudScalpingEntryPer", "0.25") })
                 {
                     TextBox edit = Ui.All<TextBox>(Ui.Field<NumericUpDown>(form, box)).Single();
@@ -184,8 +185,7 @@ namespace Plugins.Tests
                     for (int i = 1; i <= typed.Length; i++) edit.Text = typed.Substring(0, i);
                     Ui.Field<TextBox>(form, "txtInstanceName").Focus();
                 }
-                Ui.Field<Button>(form, "btnCreate").PerformClick();
-            }));
+            });
 
             StrategyInstanceInfo info = Assert.Single(plugin.Store.GetStrategyInstances());
             Assert.Equal(12, HftPlugin.Param(info, "MaxOpenPosition"));
@@ -196,13 +196,7 @@ namespace Plugins.Tests
         public void New_CreatesTheInstrumentSetForTheLegNotALaterPick()
         {
             LoadedPlugin plugin = Load();
-            Form dialog = plugin.Provider.GetStrategyCreationDialog(plugin.Provider.StrategyInfo);
-            Ui.Run(() => dialog.ShowDialog(), null, null, Ui.On<Form>(form =>
-            {
-                ChooseNiftyPut(form);
-                Ui.Pick(Ui.Field<ComboBox>(form, "cbxStrike"), "24100");
-                Ui.Field<Button>(form, "btnCreate").PerformClick();
-            }));
+            NewWithNiftyPut(plugin, form => Ui.Pick(Ui.Field<ComboBox>(form, "cbxStrike"), "24100"));
 
             Assert.Equal(35021, Assert.Single(plugin.Store.GetStrategyInstances()).IVObjectToInstrumentIDMap.Single().Value);
         }
