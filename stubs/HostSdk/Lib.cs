@@ -22,13 +22,14 @@ namespace QX.Common.Lib
         COMMODITIES = 62,
     }
 
+    // A flag set: each type has its own bit, as a segment's supported types are ORed together.
     public enum InstrumentType
     {
         None = 0,
         Equity = 1, EQ = Equity,
         Futures = 2, Future = Futures, FUTURE = Futures,
-        Options = Option, Option = 3,
-        FUTURECURRENCY = 4, OPTIONCURRENCY = 5, FUTOPT = 6, Combined = 7, Commodity = 8, FX = 9, Index = 10, Spot = 11,
+        Options = Option, Option = 4,
+        FUTURECURRENCY = 8, OPTIONCURRENCY = 16, FUTOPT = 32, Combined = 64, Commodity = 128, FX = 256, Index = 512, Spot = 1024,
     }
 
     public enum OptionType
@@ -105,7 +106,7 @@ namespace QX.Common.Lib
 
     public delegate void OneTimeCallback(long callbackID, object stateObject);
 
-    /// <summary>Runs each registered callback once, on its own thread, after the given interval.</summary>
+    /// <summary>Runs each registered callback once, on its own thread, after the given interval; what it throws is logged.</summary>
     public class OneTimeCallbackInvoker
     {
         public static OneTimeCallbackInvoker Instance { get; } = new OneTimeCallbackInvoker();
@@ -121,7 +122,12 @@ namespace QX.Common.Lib
             {
                 _timers.TryRemove(id, out Timer removed);
                 timer.Dispose();
-                new Thread(() => callback(id, stateObject)) { IsBackground = true }.Start();
+                new Thread(() =>
+                {
+                    // A callback that throws goes to the host log; the program stays open.
+                    try { callback(id, stateObject); }
+                    catch (Exception e) { HostStandIn.HostEnvironment.Logger.WriteLine(e); }
+                }) { IsBackground = true }.Start();
             }, null, Timeout.Infinite, Timeout.Infinite);
             _timers[id] = timer;
             timer.Change(due, Timeout.InfiniteTimeSpan);
