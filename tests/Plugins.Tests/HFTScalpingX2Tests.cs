@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using CYTEVIO.Blitz.Core;
@@ -35,6 +36,23 @@ namespace Plugins.Tests
             Assert.Equal(2, HftPlugin.Param(future, "SLThresholdYellowRule"));
             Assert.Equal("15:10:00", HftPlugin.Param(future, "SquareOffTime"));
             Assert.True(Ui.Quotes.IsSubscribed(1003));
+        }
+
+        [Fact]
+        public void New_ShowsTheCreationFormWhoseTypeListHoldsTheSegmentsTypes()
+        {
+            LoadedPlugin plugin = Load();
+            var types = new List<string>();
+            Ui.Run(() => plugin.Provider.GetStrategyCreationDialog(plugin.Provider.StrategyInfo).ShowDialog(), null, null, Ui.On<Form>(form =>
+            {
+                foreach (string segment in new[] { "NSECM", "NSEFO" })
+                {
+                    Ui.Pick(Ui.Field<ComboBox>(form, "cbxExchangeSegment"), segment);
+                    types.Add(string.Join(",", Ui.Field<ComboBox>(form, "cbxInstrumentType").Items.Cast<object>().Distinct()));
+                }
+                form.Close();
+            }));
+            Assert.Equal(new[] { "None,Equity", "None,Futures,Option" }, types);
         }
 
         [Fact]

@@ -51,6 +51,17 @@ namespace CYTEVIO.Blitz.StrategyPlugins.Symphony.HFTScalpingX2
 
         #region CustomizationProvider Overrrides
 
+        public override Form GetStrategyCreationDialog(StrategyInfo strategyInfo)
+        {
+            // One creation form is reused until disposed, with this provider as its handler.
+            if (_strategyCreationForm == null || _strategyCreationForm.IsDisposed)
+            {
+                _strategyCreationForm = new StrategyCreationForm(strategyInfo, this);
+                _strategyCreationForm.Init();
+            }
+            return _strategyCreationForm;
+        }
+
         public override Form GetStrategyParameterChangeDialog(StrategyInstanceInfo strategyInstanceInfo, IStrategyInstanceRuntimePropertyInfo strategyInstanceRuntimePropertyInfo)
         {
             // One parameter form is reused until disposed (the form keeps no use of its handler).
