@@ -208,6 +208,7 @@ namespace OtcStrategy.Forms
                 comboBoxOptionType.Enabled = false;
                 comboBoxStrikePrice.Enabled = false;
 
+                comboBoxSymbol.Items.Clear();
                 comboBoxExpiry.Items.Clear();
                 comboBoxOptionType.Items.Clear();
                 comboBoxStrikePrice.Items.Clear();
