@@ -159,9 +159,12 @@ namespace StandardStrategyPlugin
                             if (strategyInstanceInfo.InstanceName.Equals(strategyInstanceName, StringComparison.CurrentCultureIgnoreCase))
                             {
                                 // The error text from starting an instance is written into
-                                // errorMessage but is not logged, and a failed start does not
+                                // errorMessage and logged, but a failed start does not
                                 // change the return value.
-                                this.StrategyInstanceCollection.StartStrategyInstance(strategyInstanceInfo.StrategyInstanceID, ref errorMessage);
+                                if (!this.StrategyInstanceCollection.StartStrategyInstance(strategyInstanceInfo.StrategyInstanceID, ref errorMessage))
+                                {
+                                    ApplicationLogger.WriteLine(LogType.Alert, strategyInstanceName + " not started:" + errorMessage);
+                                }
                             }
                         }
                     }
