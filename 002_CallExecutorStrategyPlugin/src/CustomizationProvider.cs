@@ -463,6 +463,9 @@ namespace CallExecutorStrategyPlugin
         /// </summary>
         private void SquareOffStrategyInstances()
         {
+            if (StrategyInstanceCollection.GetStrategyInstanceCount() == 0)
+                return;
+
             ActionCommandInfo placeOrders = null;
 
             ActionCommandInfo[] actionCommandArray = StrategyInstanceCollection.GetStrategyInstanceRuntimePropertyInfo(StrategyInstanceCollection.GetStrategyInstances()[0].StrategyInstanceID).ActionCommandInfoArray;
