@@ -223,6 +223,8 @@
                        StrategyInstanceInfo[] instances = StrategyInstanceCollection.GetStrategyInstances();
                        foreach (var instance in instances)
                        {
+                           try
+                           {
                            // Only instances running in real time receive the square-off command.
                            // The reading is stopped before this loop so no new instances are
                            // created while positions are being closed.
@@ -242,6 +244,12 @@
                                            break;
                                    }
                                }
+                           }
+                           }
+                           catch (Exception instEx)
+                           {
+                               ApplicationLogger.WriteLine(LogType.Error, string.Format("SquareOff failed for {0}. Reason : {1}", instance.InstanceName, instEx.Message));
+                               MessageBox.Show("SquareOff failed for " + instance.InstanceName + " : " + instEx.Message);
                            }
                        }
                    }
@@ -306,6 +314,7 @@
 
                _LoadInstances.BackColor = Color.Green;
                dropboxConnect = true;
+               if (_callBackID != 0) OneTimeCallbackInvoker.Instance.UnRegisterOneTimeCallback(_callBackID);
                // The interval is passed both as the delay and as the state object; DropBoxReader
                // reads it back from the state to schedule the next call.
                _callBackID = OneTimeCallbackInvoker.Instance.RegisterOneTimeCallback(new OneTimeCallbackHandler(DropBoxReader), interval, OneTimeCallbackIntervalType.SameIntervalFromLastCallTime, interval);
@@ -382,6 +391,8 @@
 
                    if (insArray.Length > 0)
                    {
+                       try
+                       {
                        // The instance name has the form "$group$display name$", so it is unique
                        // per group and instrument. aflPositonView_Click takes the group back out
                        // by splitting on '$' and reading element 1, so the leading '$' must stay.
@@ -443,6 +454,12 @@
                                }
                            }
 
+                       }
+                       }
+                       catch (Exception rowEx)
+                       {
+                           ApplicationLogger.WriteLine(LogType.Error, "Row " + symbolCount + " not processed: " + rowEx.Message);
+                           wrongRow = wrongRow + symbolCount + "_" + symbolFileToken[0] + " , ";
                        }
                    }
                    else
