@@ -289,7 +289,6 @@ namespace SolviDex
             ShowIcon = false;
 
             this.StartPosition = FormStartPosition.CenterScreen;
-            InitializeComponent();
         }
     }
 }
