@@ -301,8 +301,9 @@ namespace SolviDex
             string tempAFL = "";
             foreach (string af in _AFLNameList)
                 tempAFL = tempAFL + af + ";";
-            // The result of Substring is discarded, so the trailing ';' stays in the message.
-            tempAFL.Substring(0, tempAFL.Length - 2);
+            // The trailing ';' is removed when at least one name is listed.
+            if (tempAFL.Length > 0)
+                tempAFL = tempAFL.Substring(0, tempAFL.Length - 1);
             ApplicationLogger.WriteLine(LogType.Information, "Connected Client...");
             byte[] _sendMsg = Encoding.ASCII.GetBytes("LOGIN|127.0.0.1|"+ base.StrategyInfo.Name + "|" + tempAFL);
 			ApplicationLogger.WriteLine(LogType.Information, "Login Msg: LOGIN|127.0.0.1|"+ base.StrategyInfo.Name + "|" + tempAFL);
@@ -351,10 +352,9 @@ namespace SolviDex
             DateTime dateTime1 = DateTime.Now;
             int index = 0;
             long start = 0;
-            string partial = "";
             // Scans byte by byte for newline (10). Each complete line is passed on as one signal;
-            // bytes after the last newline are kept only as a local partial and dropped when the
-            // method returns.
+            // bytes after the last newline are kept in the partial field and prefixed to the next
+            // chunk's first line.
             for (index = 0; index < data.Length; ++index)
             {
                 if (index == data.Length - 1)
@@ -365,7 +365,7 @@ namespace SolviDex
                     if ((int)data[index] != 10)
                     {
                         byte[] @bytes = byteBuffer.GetBytes((int)start, index + 1);
-                        partial = Encoding.ASCII.GetString(@bytes);
+                        partial += Encoding.ASCII.GetString(@bytes);
                         return;
                     }
                 }
@@ -417,9 +417,14 @@ namespace SolviDex
 	            string id = ((object)jsobj["id"]).ToString();
 	            JArray resultArry = JArray.Parse(((object)jsobj["result"]).ToString());
                 JObject resultIn;
+                price = "";
+                quantity = "";
+                secID = "";
+                aflName = "";
                 // Each field is read in its own try so a missing key leaves the previous value in
-                // place instead of aborting. Values are instance fields, so a signal lacking a key
-                // reuses the last message's value, and with several results only the last one's
+                // place instead of aborting. Values are instance fields; price, quantity, security
+                // id and AFL name are cleared first so a signal lacking one of them does not reuse
+                // the last message's value, and with several results only the last one's
                 // values survive the loop.
                 foreach (JToken result in resultArry)
                 {
