@@ -412,9 +412,8 @@ namespace SolviDex
         /// <summary>
         /// Splits a received chunk into newline-terminated messages and passes each one, with the
         /// newline removed, to sendSignalToStrategy. A chunk that does not end in byte 10 stops at
-        /// its final byte: the bytes after the last newline are read into leftoverdata and the
-        /// method returns. leftoverdata is a local, so that tail is not carried into the next call,
-        /// and the partial field is not read here.
+        /// its final byte: the bytes after the last newline are stored in the partial field and the
+        /// method returns. That tail is prefixed to the first message of the next call.
         /// </summary>
         private void OnTCPServerRecieveData(byte[] data)
         {
@@ -426,7 +425,8 @@ namespace SolviDex
 
             int i;
             long prevpos = 0;
-            string leftoverdata = "";
+            string leftoverdata = partial;
+            partial = "";
             // For "A\nB\n", the first newline yields "A". prevpos then moves to that newline
             // rather than past it, so the second message is taken starting at the separator byte.
             // Only the Replace call keeps that leading newline out of what is passed on.
@@ -440,7 +440,7 @@ namespace SolviDex
                     if (data[i] != 10)
                     {
                         byte[] retdata = buffer1.GetBytes((int)prevpos, (i + 1));
-                        leftoverdata = System.Text.Encoding.ASCII.GetString(retdata);
+                        partial = leftoverdata + System.Text.Encoding.ASCII.GetString(retdata);
                         return;
                     }
                 }
@@ -454,9 +454,8 @@ namespace SolviDex
                         if (!leftoverdata.Equals(""))
                         {
                             // When leftoverdata is set, the message is rebuilt from offset 0 of
-                            // this buffer. leftoverdata is only assigned just before a return,
-                            // though, so on the shown paths it is always empty when this check
-                            // runs.
+                            // this buffer. leftoverdata holds the tail carried over from the
+                            // previous chunk.
                             byte[] _taregtStringBytes = buffer1.GetBytes((int)0, (int)(i));
                             prevpos = i;
                             inputdata = System.Text.Encoding.ASCII.GetString(_taregtStringBytes);
@@ -490,9 +489,9 @@ namespace SolviDex
         /// <summary>
         /// Parses one JSON message of the form {"id":..., "result":[...]}, builds an instance
         /// signal from it, and hands that signal to every instance whose SecurityID and AFLName
-        /// parameters match. Each field read is wrapped in its own try, so a missing key leaves the
-        /// value from the previous message or result item in place. The fields are instance members
-        /// and nothing resets them between calls. If "result" holds several objects, only the
+        /// parameters match. Each field read is wrapped in its own try. The fields are reset at the
+        /// start of each message, so a missing key leaves a field empty unless an earlier result
+        /// item of the same message set it. If "result" holds several objects, only the
         /// values from the last one survive the loop.
         /// </summary>
         public void sendSignalToStrategy(string inputdata)
@@ -502,12 +501,13 @@ namespace SolviDex
             string _recvData = inputdata;
             // Starts at "NA" for each message. If key 20023 is missing, the later Split on '|'
             // yields a single element, so sigValues[1] throws. The outer catch then drops the
-            // message without any log entry.
+            // message and logs the reason.
             string customFieldMapval = "NA";
             try
             {
                 var jsonObj_OrderInfo = JObject.Parse(_recvData);
                 var msgID = (jsonObj_OrderInfo["id"]).ToString();
+                username = brokerID = price = quantity = sideAFL = orderType = orderid = customFieldMap = secID = aflName = segment = "";
                 foreach (JObject obj in JArray.Parse(jsonObj_OrderInfo["result"].ToString()))
                 {
                     try
@@ -746,11 +746,16 @@ namespace SolviDex
                         (_instanceinfo.StrategyParameters.ToList<StrategyParameterInfo>().Find(delegate (StrategyParameterInfo iterator) { return iterator.Name == "SignalRecived"; })).Value = recSig;
                         
                         string _errorString = "";
-                        // The action command is executed even when the parameter change fails.
-                        // _errorString is not logged.
+                        // When the parameter change fails, the error is logged and the action
+                        // command is not executed for this instance.
                         if (StrategyInstanceCollection.ChangeStrategyInstanceParameter(_instanceinfo.StrategyInstanceID, _instanceinfo.StrategyParameters, out _errorString))
                         {
                             ApplicationLogger.WriteLine(LogType.INFO, " signal recevied SET: "+ recSig);
+                        }
+                        else
+                        {
+                            ApplicationLogger.WriteLine(LogType.ERROR, " signal SET failed for " + _instanceinfo.InstanceName + ": " + _errorString);
+                            continue;
                         }
                         ActionCommandInfo[] acise = StrategyInstanceCollection.GetStrategyInstanceRuntimePropertyInfo(_instanceinfo.StrategyInstanceID).ActionCommandInfoArray;
                         if (acise.Length != 0)
@@ -777,6 +782,7 @@ namespace SolviDex
             }
             catch (Exception ex)
             {
+                ApplicationLogger.WriteLine(LogType.ERROR, string.Format("Exception Occured in sendSignalToStrategy. Reason : {0}", ex.Message));
             }
         }
 
