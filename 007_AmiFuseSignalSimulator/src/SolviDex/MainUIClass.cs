@@ -563,7 +563,11 @@ namespace SolviDex
 
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                errorString2 = ex.Message;
+                ApplicationLogger.WriteLine(QX.Common.Lib.LogType.Error, "Exception Occured in ProcessSignal. Error : " + ex.Message);
+            }
         }
 
         private void _LoadInstances_Click(object sender, EventArgs e)
