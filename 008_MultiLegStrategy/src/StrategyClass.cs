@@ -576,7 +576,7 @@ namespace MultiLegStrategy
                         foreach (MultilegSymbolParameters mLeg in _multilegSymbolParaList)
                         {
                             //Create Reversal opposite Order for Filled order
-                            if (mLeg.iOrderCommand.CurrentOrder.OrderStatus == OrderStatus.Filled && mLeg.iOrderCommand.CurrentOrder.OrderTag != "Reversal")
+                            if (mLeg.iOrderCommand.CurrentOrder != null && mLeg.iOrderCommand.CurrentOrder.OrderStatus == OrderStatus.Filled && mLeg.iOrderCommand.CurrentOrder.OrderTag != "Reversal")
                             {
                                 OrderSide side = mLeg.iOrderCommand.CurrentOrder.OrderSide == OrderSide.Buy ? OrderSide.Sell : OrderSide.Buy;
                                 OrderType typ = mLeg.iOrderCommand.CurrentOrder.OrderType;
@@ -946,10 +946,9 @@ namespace MultiLegStrategy
                     base.TraceLogInfo("net Position:"+ base.GetInstrumentStatistics(mLeg.iVObject).NetPosition);
                     mLeg.iOrderCommand.SetOrderTag(orderTag);
                     // The closing side follows the sign of the net position: long sells at the
-                    // bid, short buys at the ask. The quantity is the configured lot size, not the
-                    // net position.
-                    mLeg.iOrderCommand.Set(true, base.GetInstrumentStatistics(mLeg.iVObject).NetPosition > 0 ? OrderSide.Sell : OrderSide.Buy, OrderType.Limit, (mLeg.lot * base.GetIVInfo(mLeg.iVObject).LotSize), base.GetInstrumentStatistics(mLeg.iVObject).NetPosition > 0 ? base.GetIVInfo(mLeg.iVObject).MarketDataContainer.GetBidPriceAt(0) : base.GetIVInfo(mLeg.iVObject).MarketDataContainer.GetAskPriceAt(0), 0);
-                    base.TraceLogInfo("Qty in Set:"+ ((Math.Abs(base.GetInstrumentStatistics(mLeg.iVObject).NetPosition) > (mLeg.lot*5* base.GetIVInfo(mLeg.iVObject).LotSize)) ? (mLeg.lot * 5* base.GetIVInfo(mLeg.iVObject).LotSize) : Math.Abs(base.GetInstrumentStatistics(mLeg.iVObject).NetPosition)));
+                    // bid, short buys at the ask. The quantity is the absolute net position.
+                    mLeg.iOrderCommand.Set(true, base.GetInstrumentStatistics(mLeg.iVObject).NetPosition > 0 ? OrderSide.Sell : OrderSide.Buy, OrderType.Limit, (int)Math.Abs(base.GetInstrumentStatistics(mLeg.iVObject).NetPosition), base.GetInstrumentStatistics(mLeg.iVObject).NetPosition > 0 ? base.GetIVInfo(mLeg.iVObject).MarketDataContainer.GetBidPriceAt(0) : base.GetIVInfo(mLeg.iVObject).MarketDataContainer.GetAskPriceAt(0), 0);
+                    base.TraceLogInfo("Qty in Set:"+ (int)Math.Abs(base.GetInstrumentStatistics(mLeg.iVObject).NetPosition));
                     base.TraceLogInfo("Price in Set:"+ (base.GetInstrumentStatistics(mLeg.iVObject).NetPosition > 0 ? base.GetIVInfo(mLeg.iVObject).MarketDataContainer.GetBidPriceAt(0) : base.GetIVInfo(mLeg.iVObject).MarketDataContainer.GetAskPriceAt(0)));
                 }
             }
