@@ -33,6 +33,7 @@ namespace StandardStrategyPlugin
         private const int TOKEN_INDEX_ACCOUNT = 4;
 
         private long _reconectcallbck = 0;
+        private String prepend = "";
         public ToolStripTextBox _StrategyStartTime = null;
         public ToolStripTextBox _StrategyCutTime = null;
         public ToolStripTextBox _StrategyEndTime = null;
@@ -287,15 +288,15 @@ namespace StandardStrategyPlugin
                 if (symbolFileToken[1].Equals("NA"))
                 {
                     // Equity when the expiry is NA, future when only the option type is NA,
-                    // otherwise option. If Find returns no match, the AvailableInstrument access
-                    // throws.
-                    instCollection = ClientRepositoryManager.Instance.InstrumentContainer.EquityInstrumentContainer.Find(iterator => iterator.Name.Equals(symbolFileToken[0], StringComparison.InvariantCultureIgnoreCase)).AvailableInstrument;
+                    // otherwise option. If Find returns no match, the instrument set stays null
+                    // and the row is listed as an error.
+                    instCollection = ClientRepositoryManager.Instance.InstrumentContainer.EquityInstrumentContainer.Find(iterator => iterator.Name.Equals(symbolFileToken[0], StringComparison.InvariantCultureIgnoreCase))?.AvailableInstrument;
                 }
                 else if (symbolFileToken[2].Equals("NA"))
                 {
                     instCollection = ClientRepositoryManager.Instance.InstrumentContainer.FutureInstrumentContainer.Find(iterator => iterator.Name.Equals(symbolFileToken[0], StringComparison.InvariantCultureIgnoreCase)
                                                                                                                            && ((DateTime.ParseExact(iterator.ContractExpirationString, "ddMMMyyyy", System.Globalization.CultureInfo.InvariantCulture)).ToString("yyyyMMdd"))
-                                                                                                                              .Equals(symbolFileToken[1], StringComparison.InvariantCultureIgnoreCase)).AvailableInstrument;
+                                                                                                                              .Equals(symbolFileToken[1], StringComparison.InvariantCultureIgnoreCase))?.AvailableInstrument;
                 }
                 else
                 {
@@ -309,13 +310,13 @@ namespace StandardStrategyPlugin
                                                                                                                     (DateTime.ParseExact(iterator.ContractExpirationString, "ddMMMyyyy", System.Globalization.CultureInfo.InvariantCulture)).ToString("yyyyMMdd")
                                                                                                                         .Equals(symbolFileToken[1], StringComparison.InvariantCultureIgnoreCase)
                                                                                                                     && iterator.OptionType == optType
-                                                                                                                    && iterator.StrikePrice == strikePrice).AvailableInstrument;
+                                                                                                                    && iterator.StrikePrice == strikePrice)?.AvailableInstrument;
 
 
 
                 }
 
-                if (instCollection.Length != 0)
+                if (instCollection != null && instCollection.Length != 0)
                 {
 
                     KeyValuePair<IVObject, long>[] ivObjects = new KeyValuePair<IVObject, long>[1];
@@ -599,11 +600,10 @@ namespace StandardStrategyPlugin
             DateTime timeNow = DateTime.Now;
             int startPos = 0;
             long end = 0;
-            String prepend = "";
 
             // Splits the buffer on byte 10 (newline); each complete line is one JSON signal. A
-            // trailing fragment with no newline is kept in prepend and the method returns, but
-            // prepend is a local, so the fragment never reaches the next call.
+            // trailing fragment with no newline is kept in the prepend field and the method
+            // returns, so the next call joins it to its first line.
             for (startPos = 0; startPos < data.Length; startPos++)
             {
                 //Handling Last Byte
@@ -617,7 +617,7 @@ namespace StandardStrategyPlugin
                         // an unterminated fragment. Example: data "A\nBC" gives end=1 at the
                         // newline, then bytes 1..3 are kept.
                         byte[] arry = buffer.GetBytes((int)end, startPos + 1);
-                        prepend = Encoding.ASCII.GetString(arry);
+                        prepend = prepend + Encoding.ASCII.GetString(arry);
                         return;
                     }
                 }
@@ -686,15 +686,15 @@ namespace StandardStrategyPlugin
             try
             {
                 // The message must be a JSON object with an "id" and a "result" array; a missing
-                // key throws and the empty catch at the bottom drops the whole message without
-                // logging.
+                // key throws and the catch at the bottom logs it and drops the rest of the
+                // message.
                 JObject json = JObject.Parse(temp);
                 string messageId = json["id"].ToString();
 
 
 
-                // Each result item overwrites the same locals, so with several items only the last
-                // item's values are used for routing.
+                // Each result item is read into the same locals and routed before the next item
+                // is read.
                 foreach (var result in JArray.Parse(((JObject)json)["result"].ToString()))
                 {
                     JObject TD = (JObject)result;
@@ -734,7 +734,6 @@ namespace StandardStrategyPlugin
                         string custom9999 = TD["customFieldMap"]["167"].ToString();
                     } catch (Exception e) { }
                     
-                }
 
                 ApplicationLogger.WriteLine(LogType.DEBUG, "Current Signal:" + notes);
 
@@ -848,9 +847,11 @@ namespace StandardStrategyPlugin
 
                     }
                 }
+                }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                ApplicationLogger.WriteLine(LogType.ERROR, "Exception Occured in sendSignalToStrategy. Reason : " + ex.Message);
             }
         }
 
