@@ -364,12 +364,12 @@ namespace StandardStrategyPlugin
                 // ddMMMyyyy string.
                 if (symbolFileToken[1].Equals("NA"))
                 {
-                    instrumentArray = ClientRepositoryManager.Instance.InstrumentContainer.EquityInstrumentContainer.Find(iterator => iterator.Name.Equals(symbolFileToken[0], StringComparison.InvariantCultureIgnoreCase)).AvailableInstrument;
+                    instrumentArray = ClientRepositoryManager.Instance.InstrumentContainer.EquityInstrumentContainer.Find(iterator => iterator.Name.Equals(symbolFileToken[0], StringComparison.InvariantCultureIgnoreCase))?.AvailableInstrument;
                 }
                 else if (symbolFileToken[2].Equals("NA"))
                 {
                     instrumentArray = ClientRepositoryManager.Instance.InstrumentContainer.FutureInstrumentContainer.Find(iterator => (iterator.Name.Equals(symbolFileToken[0], StringComparison.InvariantCultureIgnoreCase) &&
-                     DateTime.ParseExact(iterator.ContractExpirationString, "ddMMMyyyy", CultureInfo.InvariantCulture).ToString("yyyyMMdd").Equals(symbolFileToken[1], StringComparison.InvariantCultureIgnoreCase))).AvailableInstrument;
+                     DateTime.ParseExact(iterator.ContractExpirationString, "ddMMMyyyy", CultureInfo.InvariantCulture).ToString("yyyyMMdd").Equals(symbolFileToken[1], StringComparison.InvariantCultureIgnoreCase)))?.AvailableInstrument;
                 }
                 else
                 {
@@ -381,10 +381,10 @@ namespace StandardStrategyPlugin
                     double.TryParse(symbolFileToken[3], out strikePrice);
                     instrumentArray = ClientRepositoryManager.Instance.InstrumentContainer.OptionsInstrumentContainer.Find(iterator => (iterator.Name.Equals(symbolFileToken[0], StringComparison.InvariantCultureIgnoreCase) &&
                      (DateTime.ParseExact(iterator.ContractExpirationString, "ddMMMyyyy", CultureInfo.InvariantCulture).ToString("yyyyMMdd").Equals(symbolFileToken[1], StringComparison.InvariantCultureIgnoreCase) &&
-                        iterator.OptionType == optType && iterator.StrikePrice == strikePrice))).AvailableInstrument;
+                        iterator.OptionType == optType && iterator.StrikePrice == strikePrice)))?.AvailableInstrument;
                 }
 
-                if (instrumentArray.Length!=0)
+                if (instrumentArray != null && instrumentArray.Length!=0)
                 {
                     KeyValuePair<IVObject, long>[] ivObjectsArray = new KeyValuePair<IVObject, long>[1];
                     ivObjectsArray[0] = new KeyValuePair<IVObject, long>(StrategyInfo.IVObjects[0].Clone(), instrumentArray[0].InstrumentID);
@@ -617,7 +617,8 @@ namespace StandardStrategyPlugin
             {
                 AFLList += strAflName+";";
             }
-            AFLList.Substring(0, AFLList.Length - 2);
+            if (AFLList.Length > 0)
+                AFLList = AFLList.Substring(0, AFLList.Length - 1);
             ApplicationLogger.WriteLine(LogType.Normal, "Connected Client...");
             byte[] initialMessageAsByteArray = Encoding.ASCII.GetBytes("LOGIN|127.0.0.1|" + StrategyInfo.Name + "|"+AFLList);
             ApplicationLogger.WriteLine(LogType.Normal, "Login Msg: " + "LOGIN|127.0.0.1|" + StrategyInfo.Name + "|" + AFLList);
@@ -674,7 +675,7 @@ namespace StandardStrategyPlugin
                     if (data[bytesParsed] != 10)
                     {
                         byte[] lastLine = buf.GetBytes((int)marker, bytesParsed + 1);
-                        partial = Encoding.ASCII.GetString(lastLine);
+                        partial += Encoding.ASCII.GetString(lastLine);
                         return;
                     }
                 }
