@@ -152,6 +152,7 @@ namespace StandardStrategyPlugin
                     ApplicationLogger.WriteLine(LogType.Normal, "GO Ahead");
                     ApplicationLogger.WriteLine(LogType.Normal, "SQareOff All ");
                     StrategyInstanceInfo[] strategyInstances = StrategyInstanceCollection.GetStrategyInstances();
+                    string failedInstances = String.Empty;
                     foreach (var strategyInstance in strategyInstances)
                     {
                         if (StrategyInstanceCollection.GetStrategyInstanceRuntimePropertyInfo(strategyInstance.StrategyInstanceID).StrategyMode == StrategyMode.Automatic)
@@ -163,7 +164,15 @@ namespace StandardStrategyPlugin
 
                                 if (actionCommandInfo.StaticID == SQAURE_OFF)
                                 {
-                                    StrategyInstanceCollection.ExecuteActionCommand(strategyInstance.StrategyInstanceID, actionCommandInfo);
+                                    try
+                                    {
+                                        StrategyInstanceCollection.ExecuteActionCommand(strategyInstance.StrategyInstanceID, actionCommandInfo);
+                                    }
+                                    catch (Exception exInstance)
+                                    {
+                                        failedInstances = failedInstances + strategyInstance.InstanceName + " , ";
+                                        ApplicationLogger.WriteLine(LogType.Error, string.Format("SquareOff failed for {0}. Reason : {1}", strategyInstance.InstanceName, exInstance.Message));
+                                    }
                                     break;
                                 }
 
@@ -171,6 +180,10 @@ namespace StandardStrategyPlugin
                         }
                     }
 
+                    if (failedInstances.Length > 0)
+                    {
+                        MessageBox.Show("SquareOff could not be completed for : " + failedInstances, "ERROR");
+                    }
                 }
                 else
                 {
@@ -179,8 +192,8 @@ namespace StandardStrategyPlugin
             }
             catch (Exception ex)
             {
-                // Any exception ends the whole loop, so instances after the failing one are not
-                // squared off.
+                // An exception outside a single instance's square-off command ends the whole loop,
+                // so instances after it are not squared off.
                 ApplicationLogger.WriteLine(LogType.Error, string.Format("Exception Occured in _squareOffAllButton_Click. Reason : {0}", ex.Message));
             }
 
@@ -260,9 +273,14 @@ namespace StandardStrategyPlugin
                 StrategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "Activate Profiling").Value = true;
                 iCount++;
                 // Every space is removed before splitting on commas, so "NIFTY, NSE" gives "NIFTY"
-                // and "NSE". A row needs at least 17 fields (indexes 0 to 16), or the indexing
-                // below throws.
+                // and "NSE". A row needs at least 17 fields (indexes 0 to 16), or it is rejected.
                 string[] line = _line.Replace(" ", "").Split(',');
+                if (line.Length < 17)
+                {
+                    colmnsName = colmnsName + iCount + "_" + line[TOKEN_INDEX_SYMBOL] + " , ";
+                    ApplicationLogger.WriteLine(LogType.Error, line[TOKEN_INDEX_SYMBOL] + " has too few fields");
+                    continue;
+                }
 
                 KeyValuePair<IVObject, long>[] m_SpreadMembers = new KeyValuePair<IVObject, long>[1];
                 // The label number is the current instance count plus one, read fresh for each
@@ -283,15 +301,24 @@ namespace StandardStrategyPlugin
                     // 13/14 are the five entry stages, 15 is the near-by percentage and 16 the
                     // exit level. This takes the larger of the levels at 6 and 8, e.g. 101.5 and
                     // 102 give 102.
-                    double firstLevels = Math.Max(double.Parse(line[6]), double.Parse(line[8]));
-                    double middleLevels = Math.Max(double.Parse(line[10]), double.Parse(line[12]));
-                    double outerLevels = Math.Max(firstLevels, double.Parse(line[14]));
+                    double level6, level8, level10, level12, level14, level16;
+                    if (!double.TryParse(line[6], out level6) || !double.TryParse(line[8], out level8) ||
+                        !double.TryParse(line[10], out level10) || !double.TryParse(line[12], out level12) ||
+                        !double.TryParse(line[14], out level14) || !double.TryParse(line[16], out level16))
+                    {
+                        colmnsName = colmnsName + iCount + "_" + line[TOKEN_INDEX_SYMBOL] + " , ";
+                        ApplicationLogger.WriteLine(LogType.Error, line[TOKEN_INDEX_SYMBOL] + " invalid level value");
+                        continue;
+                    }
+                    double firstLevels = Math.Max(level6, level8);
+                    double middleLevels = Math.Max(level10, level12);
+                    double outerLevels = Math.Max(firstLevels, level14);
 
                     // A row is skipped when any of the entry levels at 6, 8, 10, 12 or 14 reaches
                     // the exit level at 16. For example, an entry at 105 with exit 104 is rejected
                     // as "Profit Above Entry". Such rows are still numbered by iCount in the error
                     // list.
-                    if (Math.Max(outerLevels, middleLevels) >= double.Parse(line[16]))
+                    if (Math.Max(outerLevels, middleLevels) >= level16)
                     {
                         colmnsName = colmnsName + iCount + "_" + line[TOKEN_INDEX_SYMBOL] + " Profit Above Entry , ";
                         ApplicationLogger.WriteLine(LogType.Error, line[TOKEN_INDEX_SYMBOL] + " Profit Above Entry");
