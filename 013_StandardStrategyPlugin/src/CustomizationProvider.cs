@@ -150,8 +150,11 @@ namespace StandardStrategyPlugin
                     ApplicationLogger.WriteLine(LogType.Normal, "GO Ahead");
                     ApplicationLogger.WriteLine(LogType.Normal, "SQareOff All ");
                     StrategyInstanceInfo[] strategyInstanceInfoCollection = this.StrategyInstanceCollection.GetStrategyInstances();
+                    string failedInstances = "";
                     foreach (var strategyInstance in strategyInstanceInfoCollection)
                     {
+                        try
+                        {
                         // Only live instances are squared off. For each one, only its first action
                         // whose StaticID equals SQAURE_OFF is run.
                         if (this.StrategyInstanceCollection.GetStrategyInstanceRuntimePropertyInfo(strategyInstance.StrategyInstanceID).StrategyMode == StrategyMode.Live)
@@ -167,6 +170,16 @@ namespace StandardStrategyPlugin
                                 }
                             }
                         }
+                        }
+                        catch (Exception instanceEx)
+                        {
+                            failedInstances += strategyInstance.InstanceName + " , ";
+                            ApplicationLogger.WriteLine(LogType.Error, string.Format("SquareOff failed for {0}. Reason : {1}", strategyInstance.InstanceName, instanceEx.Message));
+                        }
+                    }
+                    if (failedInstances.Length > 0)
+                    {
+                        MessageBox.Show("SquareOff failed for " + failedInstances, "ERROR");
                     }
                 }
                 else
@@ -176,8 +189,8 @@ namespace StandardStrategyPlugin
             }
             catch (Exception ex)
             {
-                // An exception stops the loop, so instances after the failing one are not squared
-                // off. Only the message is logged.
+                // An exception outside the per-instance handling stops the square-off. Only the
+                // message is logged.
                 ApplicationLogger.WriteLine(LogType.Error, string.Format("Exception Occured in _squareOffAllButton_Click. Reason : {0}", ex.Message));
             }
         }
@@ -282,6 +295,12 @@ namespace StandardStrategyPlugin
 
                 //Column values in rows
                 String[] values = csvLine.Replace(" ", "").Split(',');
+                if (values.Length < 11)
+                {
+                    incorrectSymbols += rowCount.ToString() + "_" + values[TOKEN_INDEX_SYMBOL] + " , ";
+                    this.ApplicationLogger.WriteLine(LogType.Error, "Row " + rowCount.ToString() + " has too few fields");
+                    continue;
+                }
 
                 KeyValuePair<IVObject, long>[] ivo = new KeyValuePair<IVObject, long>[1];
 
