@@ -113,6 +113,11 @@ namespace BlitzCSVExecutorStrategyPlugin
                             {
                                 _cProvider.ApplicationLogger.WriteLine(LogType.FILE, sInfo.InstanceName + " SquareOff sent ");
                             }
+                            else
+                            {
+                                _cProvider.ApplicationLogger.WriteLine(LogType.FILE, sInfo.InstanceName + " SquareOff failed: " + outErrorMsg);
+                                MessageBox.Show(sInfo.InstanceName + " SquareOff failed: " + outErrorMsg, "SquareOff");
+                            }
                         }
                     }
                 }
