@@ -119,6 +119,11 @@ namespace SmartExecutorUI
             
             string outErrorMsg;
             _strategyInstanceCollection.ChangeStrategyInstanceParameter(_strategyInstanceInfo.StrategyInstanceID, ParaMAArray, out outErrorMsg);
+            if (!string.IsNullOrEmpty(outErrorMsg))
+            {
+                MessageBox.Show(outErrorMsg);
+                return;
+            }
             
              // After the change, only the first action command whose StaticID matches
              // CHANGE_PARAMETERS is executed. If none matches, nothing runs.
@@ -139,7 +144,7 @@ namespace SmartExecutorUI
             
 
 
-             // The form is disposed after every save.
+             // The form is disposed after every successful save.
              this.Dispose();
 
         }
