@@ -88,8 +88,6 @@ namespace SmartExecutorUI
           XmlNodeList xmlNodeList = doc.SelectNodes("//return");
           XmlNode matchingNode = xmlNodeList.Cast<XmlNode>().FirstOrDefault();
           Console.WriteLine(matchingNode.InnerText);
-          // This blocks until a line is read from standard input before the value is returned.
-          Console.ReadLine();
           _unique = matchingNode.InnerText;
       }
   }
