@@ -10,6 +10,7 @@ using QX.Base.Core;
 using System.Linq;
 using QX.Common.Lib;
 using QX.Base.Common;
+using System.Globalization;
 
 
 namespace Strategy
@@ -160,6 +161,8 @@ namespace Strategy
             _instanceFormObj =null;
 
             _marketOpen = false;
+            if(_cTimer != null)
+                _cTimer.Change(Timeout.Infinite,Timeout.Infinite);
 
             ApplicationLogger.WriteLine (LogType.INFORMATIVE,"Strategy End Reached  Or Stop clicked Or MaxPL/Loss hit");
             string message = string.Empty;
@@ -189,9 +192,11 @@ namespace Strategy
             if (messageResult == DialogResult.No)
                 return;
             // _marketOpen is set only when the start timer fires, not here. A second confirmed
-            // click before the start time still replaces _cTimer with a new timer.
+            // click before the start time cancels the earlier timer and replaces _cTimer with a new timer.
             if(!_marketOpen)
             {
+                if(_cTimer != null)
+                    _cTimer.Change(Timeout.Infinite,Timeout.Infinite);
                 _cb = new TimerCallback(callBackHandler);
                 _cTimer = new Timer (_cb,"StartTime",Timeout.Infinite,Timeout.Infinite);
 
@@ -345,7 +350,13 @@ namespace Strategy
                     // Parses "HH:mm:ss" as a time on today's date, so an end time earlier than now
                     // gives a negative delay. For example, 15:25:00 parsed at 15:30:00 gives
                     // -300000 ms, which takes the immediate branch below.
-                    var StratTime = (int)((DateTime.ParseExact(_StrategyEndTime.Text,"HH:mm:ss",null)-DateTime.Now).TotalMilliseconds);
+                    DateTime endTime;
+                    if(!DateTime.TryParseExact(_StrategyEndTime.Text,"HH:mm:ss",null,DateTimeStyles.None,out endTime))
+                    {
+                        ApplicationLogger.WriteLine (LogType.INFORMATIVE,"Strategy End time not in HH:mm:ss format: "+_StrategyEndTime.Text);
+                        return;
+                    }
+                    var StratTime = (int)((endTime-DateTime.Now).TotalMilliseconds);
                     if(StratTime<0)
                     {
                         ApplicationLogger.WriteLine (LogType.INFORMATIVE,"Strategy End immediate in time "+StratTime);
