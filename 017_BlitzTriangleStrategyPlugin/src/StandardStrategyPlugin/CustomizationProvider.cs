@@ -279,6 +279,12 @@ namespace StandardStrategyPlugin
                 // execution price. Tokens 18 to 22 are VirtualExit, RealExit, HigherLimitPrice,
                 // TimeOut and SideAllowedForSingleLeg.
                 string[] lineTokens = inputLine.Replace(" ", "").Split(',');
+                if (lineTokens.Length < 23)
+                {
+                    _failedInstance += _instanceCount + "_" + lineTokens[0] + " , ";
+                    this.ApplicationLogger.WriteLine(LogType.Error, "Row " + _instanceCount + " has fewer than 23 fields");
+                    continue;
+                }
 
                 KeyValuePair<IVObject, long>[] instrumentKeyValuesArray = new KeyValuePair<IVObject, long>[3];
 
