@@ -102,8 +102,11 @@ namespace OTCPairStrategyPlugin
                 {
                     ApplicationLogger.WriteLine(LogType.ERROR, "SQareOff All ");
                     StrategyInstanceInfo[] _allStrategyInstance = StrategyInstanceCollection.GetStrategyInstances();
+                    bool anyFailed = false;
                     foreach (StrategyInstanceInfo _iteratorSI in _allStrategyInstance)
                     {
+                        try
+                        {
                         // Instances in any other mode are left as they are.
                         if (StrategyInstanceCollection.GetStrategyInstanceRuntimePropertyInfo(_iteratorSI.StrategyInstanceID).StrategyMode == StrategyMode.LIVE)
                         {
@@ -119,6 +122,16 @@ namespace OTCPairStrategyPlugin
                                 }
                             }
                         }
+                        }
+                        catch (Exception ex)
+                        {
+                            anyFailed = true;
+                            ApplicationLogger.WriteLine(LogType.ERROR, "SquareOff failed for instance " + _iteratorSI.StrategyInstanceID + ": " + ex.Message);
+                        }
+                    }
+                    if (anyFailed)
+                    {
+                        MessageBox.Show("SquareOff could not be completed for some instances. See the log for details.", "SquareOff");
                     }
                 }
                 else
@@ -126,7 +139,11 @@ namespace OTCPairStrategyPlugin
                     ApplicationLogger.WriteLine(LogType.ERROR, "Aborted");
                 }
             }
-            catch (Exception ex) { }
+            catch (Exception ex)
+            {
+                ApplicationLogger.WriteLine(LogType.ERROR, "SquareOff All failed: " + ex.Message);
+                MessageBox.Show("SquareOff All failed: " + ex.Message, "SquareOff");
+            }
 
         }
 
