@@ -87,6 +87,8 @@ namespace OTCPairStrategyPlugin.Forms
             // stored parameters are untouched.
             if (validate())
             {
+                var _previousValues = _strategyInstanceInfo.StrategyParameters.Select(iterator => iterator.Value).ToList();
+
                 #region STRATEGY
 
                 // These names must match the ones read in the constructor.
@@ -99,7 +101,14 @@ namespace OTCPairStrategyPlugin.Forms
                 #endregion
 
                 string _errorCode;
-                _strategyInstanceCollection.ChangeStrategyInstanceParameter(_strategyInstanceInfo.StrategyInstanceID, _strategyInstanceInfo.StrategyParameters, out _errorCode);
+                if (!_strategyInstanceCollection.ChangeStrategyInstanceParameter(_strategyInstanceInfo.StrategyInstanceID, _strategyInstanceInfo.StrategyParameters, out _errorCode))
+                {
+                    var _parameters = _strategyInstanceInfo.StrategyParameters.ToList();
+                    for (int i = 0; i < _parameters.Count && i < _previousValues.Count; i++)
+                        _parameters[i].Value = _previousValues[i];
+                    MessageBox.Show("Parameter change failed: " + _errorCode);
+                    return;
+                }
                 // The dialog is disposed after sending, so each change needs a new
                 // ChangeParameter.
                 this.Dispose();
