@@ -310,8 +310,8 @@ namespace BracketOrderStrategyPlugin
         }
 
         /// <summary>
-        /// Works the same way as CutOffStrategyInstances, but with the SQAURE_OFF command ID
-        /// spelled as defined in Constants.
+        /// Uses the SQAURE_OFF command ID spelled as defined in Constants, looked up from each
+        /// live instance's own action commands.
         /// </summary>
         private void SquareOffStrategyInstances()
         {
@@ -345,7 +345,19 @@ namespace BracketOrderStrategyPlugin
                     continue;
 
                 {
-                    StrategyInstanceCollection.ExecuteActionCommand(strategyInstanceInfo.StrategyInstanceID, actionCommandInfo);
+                    ActionCommandInfo instanceCommandInfo = null;
+                    foreach (var actionCmd in StrategyInstanceCollection.GetStrategyInstanceRuntimePropertyInfo(strategyInstanceInfo.StrategyInstanceID).ActionCommandInfoArray)
+                    {
+                        if (actionCmd.StaticID == Constants.ActionCommandGUID.SQAURE_OFF)
+                        {
+                            instanceCommandInfo = actionCmd;
+                            break;
+                        }
+                    }
+                    if (instanceCommandInfo != null)
+                        StrategyInstanceCollection.ExecuteActionCommand(strategyInstanceInfo.StrategyInstanceID, instanceCommandInfo);
+                    else
+                        ApplicationLogger.WriteLine(LogType.ERROR, "Unable to Fetch Action Commands " + strategyInstanceInfo.InstanceName);
                 }
             }
         }
