@@ -303,8 +303,8 @@ namespace BracketOrderStrategyPlugin
             if (StrategyInstanceCollection.GetStrategyInstanceCount() == 0)
                 return;
 
-            // The square-off command is looked up only on the first instance and reused for all
-            // others, which assumes all instances expose the same command set.
+            // The square-off command is looked up on the first instance and reused for the others;
+            // it is looked up again on a running instance when the first one does not provide it.
             ActionCommandInfo[] actionCommandInfoArr = StrategyInstanceCollection.GetStrategyInstanceRuntimePropertyInfo(StrategyInstanceCollection.GetStrategyInstances()[0].StrategyInstanceID).ActionCommandInfoArray;
 
             if (actionCommandInfoArr.Length != 0)
@@ -313,8 +313,8 @@ namespace BracketOrderStrategyPlugin
                 {
                     if (actionCommandInfo.StaticID == Constants.ActionCommandGUID.SQAURE_OFF)
                     {
-                        // If no command matches, squareOffActionCommand stays null and is still
-                        // passed to ExecuteActionCommand below.
+                        // If no command matches, squareOffActionCommand stays null and is looked
+                        // up again per instance below.
                         squareOffActionCommand = actionCommandInfo;
                         break;
 
@@ -329,7 +329,12 @@ namespace BracketOrderStrategyPlugin
                 // Only instances in Play mode are squared off; the others are left untouched.
                 if (StrategyInstanceCollection.GetStrategyInstanceRuntimePropertyInfo(strategyInstance.StrategyInstanceID).StrategyMode == StrategyMode.Play)
                 {
-                    StrategyInstanceCollection.ExecuteActionCommand(strategyInstance.StrategyInstanceID,squareOffActionCommand);
+                    if (squareOffActionCommand == null)
+                        squareOffActionCommand = StrategyInstanceCollection.GetStrategyInstanceRuntimePropertyInfo(strategyInstance.StrategyInstanceID).ActionCommandInfoArray.FirstOrDefault(a => a.StaticID == Constants.ActionCommandGUID.SQAURE_OFF);
+                    if (squareOffActionCommand != null)
+                        StrategyInstanceCollection.ExecuteActionCommand(strategyInstance.StrategyInstanceID,squareOffActionCommand);
+                    else
+                        ApplicationLogger.WriteLine(LogType.Error, String.Format("Unable to Fetch Action Commands {0}", strategyInstance.InstanceName));
                 }
             }
         }
