@@ -86,6 +86,11 @@ namespace CoverOrderStrategyPlugin.Forms
                     break;
                 case "Futures":
                     {
+                        if (comboBoxExpiry.SelectedIndex < 0)
+                        {
+                            MessageBox.Show(@"Please Enter Valid Symbol Details");
+                            return false;
+                        }
                         var availableFutureInstruments = ClientRepositoryManager.Instance.InstrumentContainer.FutureInstrumentContainer.Find(iterator => iterator.Name.Equals(comboBoxSymbol.SelectedItem.ToString(), StringComparison.InvariantCultureIgnoreCase) && iterator.ExchangeSegment.ToString().Equals(comboBoxExchange.SelectedItem.ToString(), StringComparison.InvariantCultureIgnoreCase) && iterator.ContractExpirationString.Equals(comboBoxExpiry.SelectedItem.ToString(), StringComparison.InvariantCultureIgnoreCase));
                         availableInstruments = availableFutureInstruments.AvailableInstrument;
                         scriptNameDetail = comboBoxSymbol.SelectedItem.ToString() + " " + comboBoxSegment.SelectedItem.ToString() + " " + comboBoxExpiry.SelectedItem.ToString();
@@ -93,6 +98,11 @@ namespace CoverOrderStrategyPlugin.Forms
                     }
                 case "Option":
                     {
+                        if (comboBoxExpiry.SelectedIndex < 0 || comboBoxOptionType.SelectedIndex < 0 || comboBoxStrikePrice.SelectedIndex < 0)
+                        {
+                            MessageBox.Show(@"Please Enter Valid Symbol Details");
+                            return false;
+                        }
                         OptionType optType;
                         // Parse results are ignored. A failed parse leaves the default OptionType
                         // or a strike of 0, and the Find filter decides the outcome.
@@ -155,12 +165,12 @@ namespace CoverOrderStrategyPlugin.Forms
                         return false;
                     }
 
-                    if (!Enum.TryParse(comboBoxSide.SelectedItem.ToString(), true, out orderSide))
+                    if (comboBoxSide.SelectedItem == null || !Enum.TryParse(comboBoxSide.SelectedItem.ToString(), true, out orderSide))
                     {
                         MessageBox.Show(@"Please Enter Valid Order Side");
                         return false;
                     }
-                    if (!Enum.TryParse(comboBoxOrderType.SelectedItem.ToString(), true, out orderType))
+                    if (comboBoxOrderType.SelectedItem == null || !Enum.TryParse(comboBoxOrderType.SelectedItem.ToString(), true, out orderType))
                     {
                         MessageBox.Show(@"Please Enter Valid Order Type");
                         return false;
@@ -395,7 +405,7 @@ namespace CoverOrderStrategyPlugin.Forms
         private void comboBoxSymbol_SelectedIndexChanged(object sender, EventArgs e)
         {
            
-            if (comboBoxSegment.SelectedItem.ToString().Equals("Equity"))
+            if (comboBoxExchange.SelectedIndex >= 0 && comboBoxSegment.SelectedIndex >= 0 && comboBoxSymbol.SelectedIndex >= 0 && comboBoxSegment.SelectedItem.ToString().Equals("Equity"))
             {
                 // Equity has no expiry step, so the price request is made as soon as the symbol is
                 // picked. "NA" fills the expiry, type and strike slots.
@@ -477,7 +487,7 @@ namespace CoverOrderStrategyPlugin.Forms
         private void comboBoxExpiry_SelectedIndexChanged(object sender, EventArgs e)
         {
             
-            if (comboBoxSegment.SelectedItem.ToString().Equals("Futures"))
+            if (comboBoxExchange.SelectedIndex >= 0 && comboBoxSegment.SelectedIndex >= 0 && comboBoxSymbol.SelectedIndex >= 0 && comboBoxExpiry.SelectedIndex >= 0 && comboBoxSegment.SelectedItem.ToString().Equals("Futures"))
             {
                 // Futures are complete once an expiry is chosen, so the price is requested here.
                 // Options wait for the strike.
@@ -670,6 +680,7 @@ namespace CoverOrderStrategyPlugin.Forms
 
         private void comboBoxStrikePrice_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (comboBoxExchange.SelectedIndex >= 0 && comboBoxSegment.SelectedIndex >= 0 && comboBoxSymbol.SelectedIndex >= 0 && comboBoxExpiry.SelectedIndex >= 0 && comboBoxOptionType.SelectedIndex >= 0 && comboBoxStrikePrice.SelectedIndex >= 0)
             calculateTotal(comboBoxExchange.SelectedItem.ToString() + "|" + comboBoxSegment.SelectedItem.ToString() + "|" + comboBoxSymbol.SelectedItem.ToString() + "|" + comboBoxExpiry.SelectedItem.ToString() + "|" + comboBoxOptionType.SelectedItem.ToString() + "|" + comboBoxStrikePrice.SelectedItem.ToString());
         }
 
