@@ -296,8 +296,14 @@ namespace CoverOrderStrategyPlugin.Forms
             string errorMsg = null;
 
             // The parameters are saved before the CHANGE_PARAMETERS command runs, so the strategy
-            // reloads the new values. errorMsg is not read afterwards.
+            // reloads the new values. If errorMsg is set, it is shown and the form stays open.
             _strategyInstanceCollection.ChangeStrategyInstanceParameter(_strategyInstanceInfo.StrategyInstanceID, aStrategyObjs, ref errorMsg);
+
+            if (!string.IsNullOrEmpty(errorMsg))
+            {
+                MessageBox.Show(errorMsg);
+                return;
+            }
 
 
             ActionCommandInfo[] aActionCommandInfoArray =
