@@ -127,8 +127,14 @@ namespace CoverOrderStrategyPlugin.Forms
             string errorMsg = null;
 
             // The parameters are saved before the CHANGE_PARAMETERS command runs, so the strategy
-            // picks up the new values. errorMsg is not read afterwards.
+            // picks up the new values. A reported error is shown and keeps the form open.
             _strategyInstanceCollection.ChangeStrategyInstanceParameter(_strategyInstanceInfo.StrategyInstanceID, aStrategyObjs, ref errorMsg);
+
+            if (!string.IsNullOrEmpty(errorMsg))
+            {
+                MessageBox.Show(errorMsg);
+                return;
+            }
 
             ActionCommandInfo[] aActionCommandInfoArray =
                 _strategyInstanceCollection.GetStrategyInstanceRuntimePropertyInfo(_strategyInstanceInfo.StrategyInstanceID).ActionCommandInfoArray;
