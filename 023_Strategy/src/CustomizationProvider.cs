@@ -40,13 +40,12 @@ namespace Strategy
         public override Form GetStrategyCreationDialog(StrategyInfo strategyInfo)
         {
             // dont create a new instance if its already open
-            if (_instanceFormObj == null || (_instanceFormObj != null && _instanceFormObj.IsDisposed))
+            if (_instanceFormObj == null || _instanceFormObj.IsDisposed || !_instanceFormObj.Visible)
             {
                 _instanceFormObj = new Zenbevio();
                 _instanceFormObj.Init((StrategyInfo)strategyInfo, this.StrategyInstanceCollection, this);
-                // ShowDialog blocks until the form closes, so the returned form is normally
-                // already closed or disposed by the time this method returns.
-                _instanceFormObj.ShowDialog();
+                // The caller shows the returned form; a closed (hidden) form is replaced
+                // by a new instance on the next call.
             }
             // The list is replaced on every call, even when an open dialog is reused, so IDs
             // recorded earlier are dropped and any code holding the old list keeps a separate
