@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using CYTEVIO.Blitz.Core;
@@ -95,10 +96,10 @@ namespace MultiLegStrategy.Forms
             // Uses four decimal places when Entry has three or more fractional digits. The
             // substring keeps the dot, so "100.125" gives ".125", length 4. "100.25" gives length
             // 3 and keeps two places.
-            if ((Convert.ToDecimal(strategyInstanceInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "Entry").Value)).ToString().Contains("."))
+            if ((Convert.ToDecimal(strategyInstanceInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "Entry").Value)).ToString(CultureInfo.InvariantCulture).Contains("."))
             {
-                if ((Convert.ToDecimal(strategyInstanceInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "Entry").Value)).ToString()
-                    .Substring(Convert.ToDecimal(strategyInstanceInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "Entry").Value).ToString().IndexOf('.')).Length > 3)
+                if ((Convert.ToDecimal(strategyInstanceInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "Entry").Value)).ToString(CultureInfo.InvariantCulture)
+                    .Substring(Convert.ToDecimal(strategyInstanceInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "Entry").Value).ToString(CultureInfo.InvariantCulture).IndexOf('.')).Length > 3)
                 {
                     textEntryLevel.DecimalPlaces = 4;
                     textProfitLevel.DecimalPlaces = 4;
@@ -140,6 +141,12 @@ namespace MultiLegStrategy.Forms
                    strategyInstanceInfo.StrategyInstanceID
                    , strategyParameterInfo
                    , out errMsg);
+
+                if (!string.IsNullOrEmpty(errMsg))
+                {
+                    MessageBox.Show(errMsg);
+                    return;
+                }
 
                 this.Dispose();
             }
