@@ -155,6 +155,10 @@ namespace MultiLegStrategy
                                                             _dependentInstanceDetails,
                                                             _strategyInfo.StrategyParameters,
                                                             ref requestMessage);
+                        if (!requestResult)
+                        {
+                            MessageBox.Show("Instance creation failed for client " + clientListItem.Split(',')[0] + ": " + requestMessage);
+                        }
 
 
                     }
@@ -176,6 +180,11 @@ namespace MultiLegStrategy
                                                     _dependentInstanceDetails,
                                                     _strategyParameters,
                                                     ref requestMessage);
+                if (!requestResult)
+                {
+                    MessageBox.Show("Instance creation failed: " + requestMessage);
+                    return;
+                }
 
             }
 
