@@ -147,10 +147,10 @@ namespace MultiLegStrategy
                 switch (inputcomboBoxSegment.SelectedItem.ToString())
                 {
                     case "Equity":
-                        _instrument = ClientRepositoryManager.Instance.InstrumentContainer.EquityInstrumentContainer.Find(iterator => (iterator.Name.Equals(inputcomboBoxSymbol.SelectedItem.ToString(), StringComparison.InvariantCultureIgnoreCase) && iterator.ExchangeSegment.ToString().Equals(comboBoxExchange.SelectedItem.ToString(), StringComparison.InvariantCultureIgnoreCase))).AvailableInstrument[0];
+                        _instrument = ClientRepositoryManager.Instance.InstrumentContainer.EquityInstrumentContainer.Find(iterator => (iterator.Name.Equals(inputcomboBoxSymbol.SelectedItem.ToString(), StringComparison.InvariantCultureIgnoreCase) && iterator.ExchangeSegment.ToString().Equals(comboBoxExchange.SelectedItem.ToString(), StringComparison.InvariantCultureIgnoreCase)))?.AvailableInstrument.FirstOrDefault();
                         break;
                     case "Futures":
-                        _instrument = ClientRepositoryManager.Instance.InstrumentContainer.FutureInstrumentContainer.Find(iterator => (iterator.Name.Equals(inputcomboBoxSymbol.SelectedItem.ToString(), StringComparison.InvariantCultureIgnoreCase) && iterator.ExchangeSegment.ToString().Equals(comboBoxExchange.SelectedItem.ToString(), StringComparison.InvariantCultureIgnoreCase) && iterator.ContractExpirationString.Equals(inputcomboBoxExpiry.SelectedItem.ToString(), StringComparison.InvariantCultureIgnoreCase))).AvailableInstrument[0];
+                        _instrument = ClientRepositoryManager.Instance.InstrumentContainer.FutureInstrumentContainer.Find(iterator => (iterator.Name.Equals(inputcomboBoxSymbol.SelectedItem.ToString(), StringComparison.InvariantCultureIgnoreCase) && iterator.ExchangeSegment.ToString().Equals(comboBoxExchange.SelectedItem.ToString(), StringComparison.InvariantCultureIgnoreCase) && iterator.ContractExpirationString.Equals(inputcomboBoxExpiry.SelectedItem.ToString(), StringComparison.InvariantCultureIgnoreCase)))?.AvailableInstrument.FirstOrDefault();
                         break;
                     case "Option":
                         // If the parse fails, Enum.TryParse overwrites optType with the enum's
@@ -160,11 +160,11 @@ namespace MultiLegStrategy
                         // fails. The match below uses exact double equality, so the text must
                         // parse to the stored strike exactly.
                         double.TryParse(inputcomboBoxStrikePrice.SelectedItem.ToString(), out strikePrice);
-                        _instrument = ClientRepositoryManager.Instance.InstrumentContainer.OptionsInstrumentContainer.Find(iterator => (iterator.Name.Equals(inputcomboBoxSymbol.SelectedItem.ToString(), StringComparison.InvariantCultureIgnoreCase) && (iterator.ExchangeSegment.ToString().Equals(comboBoxExchange.SelectedItem.ToString(), StringComparison.InvariantCultureIgnoreCase) && iterator.ContractExpirationString.Equals(inputcomboBoxExpiry.SelectedItem.ToString(), StringComparison.InvariantCultureIgnoreCase) && (iterator.OptionType == optType && iterator.StrikePrice == strikePrice)))).AvailableInstrument[0];
+                        _instrument = ClientRepositoryManager.Instance.InstrumentContainer.OptionsInstrumentContainer.Find(iterator => (iterator.Name.Equals(inputcomboBoxSymbol.SelectedItem.ToString(), StringComparison.InvariantCultureIgnoreCase) && (iterator.ExchangeSegment.ToString().Equals(comboBoxExchange.SelectedItem.ToString(), StringComparison.InvariantCultureIgnoreCase) && iterator.ContractExpirationString.Equals(inputcomboBoxExpiry.SelectedItem.ToString(), StringComparison.InvariantCultureIgnoreCase) && (iterator.OptionType == optType && iterator.StrikePrice == strikePrice))))?.AvailableInstrument.FirstOrDefault();
                         break;
                 }
-                // _instrument is still null here only when the segment text matched none of the
-                // three cases.
+                // _instrument is still null here when the segment text matched none of the
+                // three cases or no instrument matched the selections.
                 if ((_instrument == null) == false)
                 {
                     // Every successful lookup subscribes again under a key built from
