@@ -38,7 +38,7 @@ namespace MultiLegStrategy
                         }
                         // This is false right after the header is removed, so the header row is
                         // never validated.
-                        if (linesList.Count>0)
+                        if (linesList.Count>0 && !string.IsNullOrWhiteSpace(linesList.ElementAt(linesList.Count - 1)))
                         {
                             string ln = linesList.ElementAt(linesList.Count - 1);
                             string[] listClients = ClientRepositoryManager.Instance.ConnectedUserInfo.AssignedClients;
