@@ -81,7 +81,8 @@ namespace MultiLegStrategy.Forms
         /// <summary>
         /// ToList copies only references, so each assignment changes the parameter objects held by
         /// strategyInstanceInfo itself. Its StrategyParameters array is then returned with the new
-        /// values already in it, and the local instance keeps them whatever the send reports.
+        /// values already in it; buttonChange_Click puts the previous values back when the send
+        /// reports a message.
         /// </summary>
         private StrategyParameterInfo[] generatePerameterArray()
         {
@@ -115,9 +116,17 @@ namespace MultiLegStrategy.Forms
         private void buttonChange_Click(object sender, EventArgs e)
         {
             string statusMessage;
+            var previousValues = strategyInstanceInfo.StrategyParameters.Select(p => p.Value).ToArray();
             StrategyParameterInfo[] mlsPera = generatePerameterArray();
             strategyInstanceCollection.ChangeStrategyInstanceParameter(strategyInstanceInfo.StrategyInstanceID, mlsPera, out statusMessage);
-            // Closes the dialog right after the send.
+            if (!string.IsNullOrEmpty(statusMessage))
+            {
+                for (int i = 0; i < previousValues.Length; i++)
+                    strategyInstanceInfo.StrategyParameters[i].Value = previousValues[i];
+                MessageBox.Show(this, statusMessage, "ChangeParameter");
+                return;
+            }
+            // Closes the dialog right after a send that reports no message.
             this.Dispose();
         }
 
