@@ -156,6 +156,8 @@ namespace MultiLegStrategy
                     {
                         // Only instances whose runtime mode is LIVE are squared off; instances in
                         // any other mode are left untouched.
+                        try
+                        {
                         if (StrategyInstanceCollection.GetStrategyInstanceRuntimePropertyInfo(strategyInstanceInfo.StrategyInstanceID).StrategyMode == StrategyMode.LIVE)
                         {
                             ActionCommandInfo[] actionCommandInfoArray = StrategyInstanceCollection.GetStrategyInstanceRuntimePropertyInfo(strategyInstanceInfo.StrategyInstanceID).ActionCommandInfoArray;
@@ -173,6 +175,11 @@ namespace MultiLegStrategy
                                 }
                             }
                         }
+                        }
+                        catch (Exception ex)
+                        {
+                            ApplicationLogger.WriteLine(LogType.ILOG, "SquareOff failed for " + strategyInstanceInfo.StrategyInstanceID + ": " + ex.Message);
+                        }
                     }
 
                 }
@@ -183,7 +190,7 @@ namespace MultiLegStrategy
             }
             catch (Exception ex)
             {
-
+                ApplicationLogger.WriteLine(LogType.ILOG, "SquareOff All failed: " + ex.Message);
             }
         }
 
