@@ -506,6 +506,11 @@ namespace MultiLegStrategy.Forms
             this.strategyInstanceCollection.ChangeStrategyInstanceParameter(this.strategyInstanceInfo.StrategyInstanceID,
                                                 _StrategyParameter, out message);
 
+            if (!string.IsNullOrEmpty(message))
+            {
+                MessageBox.Show(this, message, this.Text);
+            }
+
             // Disposing closes the dialog after one send, so each later change needs a new form.
             this.Dispose();
         }
