@@ -59,6 +59,7 @@ namespace MultiLegStrategy.Forms
             numericUpDownMaxLoss.Value = Convert.ToDecimal(strategyInstanceInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "MaxLoss").Value);           
             comboBoxCyclContinue.Text = strategyInstanceInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "CycleContinue").Value.ToString();
             numericUpDownCycle.Value = Convert.ToDecimal(strategyInstanceInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "Cycle").Value);
+            comboBoxClient.Text = strategyInstanceInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "Client").Value.ToString();
         }
         private void ChangePera_Load(object sender, EventArgs e)
         {
