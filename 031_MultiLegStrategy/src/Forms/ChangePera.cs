@@ -90,9 +90,17 @@ namespace MultiLegStrategy.Forms
         private void buttonChange_Click(object sender, EventArgs e)
         {
             string msg;
+            var previousValues = this.strategyInstanceInfo.StrategyParameters.Select(iterator => iterator.Value).ToArray();
             StrategyParameterInfo[] parameterlist = this.generatePerameterArray();
-            // msg is not read, and the dialog is disposed whatever the call reports.
+            // When the call reports a message, the previous values are restored and the dialog stays open.
             this.strategyInstanceCollection.ChangeStrategyInstanceParameter(this.strategyInstanceInfo.StrategyInstanceID, parameterlist, out msg);
+            if (!string.IsNullOrEmpty(msg))
+            {
+                for (int i = 0; i < previousValues.Length; i++)
+                    this.strategyInstanceInfo.StrategyParameters[i].Value = previousValues[i];
+                MessageBox.Show(msg);
+                return;
+            }
             this.Dispose();
         }
         private void groupBox1_Enter(object sender, EventArgs e)
