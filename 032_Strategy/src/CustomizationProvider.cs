@@ -144,12 +144,15 @@ namespace Strategy
             DialogResult dr = MessageBox.Show("Are you sure to SqrOff N Stop All ??", "Confirm Stop!!", MessageBoxButtons.YesNo);
             if (dr == DialogResult.Yes)
             {
-                // Stop does not square off first. It stops running instances, and StopAll later
+                // Stop squares off first, then stops running instances, and StopAll later
                 // sends the action command to any that are still RealTime.
+                squareOffAllPosition();
                 eodProcess();
                 // Created with due time -1 (disabled) and then armed for 5 s. This gives the stop
                 // requests from eodProcess time to take effect before the final action command is
                 // sent.
+                if (_cb == null)
+                    _cb = new TimerCallback(callBackHandler);
                 _cTimer = new System.Threading.Timer(_cb, "StopAll", -1, -1);
                 _cTimer.Change(5000, -1);
             }
@@ -164,14 +167,23 @@ namespace Strategy
             // creates another timer and schedules a second start.
             if (!_marketOpen)
             {
-                // _cb is created only here, so Stop or the end timer reuse the handler set up by
-                // Start. If Stop is clicked before any Start, _cb is null.
+                // _cb is created here, or by Stop if Stop is clicked before any Start, so Stop or
+                // the end timer reuse the same handler.
                 _cb = new TimerCallback(callBackHandler);
                 _cTimer = new System.Threading.Timer(_cb, "StartTime", -1, -1);
                 // The typed time is parsed as today's date, so a start time already past gives a
                 // negative delay and starts at once. A delay longer than int.MaxValue ms cannot
                 // occur within one day.
-                int time = (int)DateTime.ParseExact(_CandleStartTime.Text, "HH:mm:ss", null).Subtract(DateTime.Now).TotalMilliseconds;
+                int time;
+                try
+                {
+                    time = (int)DateTime.ParseExact(_CandleStartTime.Text, "HH:mm:ss", null).Subtract(DateTime.Now).TotalMilliseconds;
+                }
+                catch (FormatException)
+                {
+                    MessageBox.Show("Provide Proper Time format HH:mm:ss", "ERROR");
+                    return;
+                }
                 if (time < 0)
                 {
                     ApplicationLogger.WriteLine(LogType.DEBUG, "Strategy candle start immidiate");
@@ -436,17 +448,17 @@ namespace Strategy
                             {
                                 if (strategyNetPos > 0)
                                 {
-                                    // Long P&L is net quantity at LTP minus total buy value. For
+                                    // Long P&L is net quantity at LTP plus sell value minus total buy value. For
                                     // example, 10 at LTP 105 against a buy value of 1000 gives
                                     // 1050 - 1000 = 50.
-                                    PLValue += (strategyNetPos * ltpPrice) - (strategyTotalLongBuyValue);
+                                    PLValue += (strategyNetPos * ltpPrice) + (strategyTotalShortSellValue) - (strategyTotalLongBuyValue);
                                 }
                                 else
                                 {
-                                    // Short P&L is sell value minus the cost to buy back at LTP.
+                                    // Short P&L is sell value minus buy value minus the cost to buy back at LTP.
                                     // For example, a sell value of 1000 with -10 at LTP 95 gives
                                     // 1000 - 950 = 50.
-                                    PLValue += (strategyTotalShortSellValue) - (Math.Abs(strategyNetPos) * ltpPrice);
+                                    PLValue += (strategyTotalShortSellValue) - (strategyTotalLongBuyValue) - (Math.Abs(strategyNetPos) * ltpPrice);
                                 }
                             }
                         }
