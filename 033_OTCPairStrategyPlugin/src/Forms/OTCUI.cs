@@ -301,6 +301,12 @@ namespace OTCPairStrategyPlugin.Forms
                 MessageBox.Show("Please enter Timeout");
                 flag = false;
             }
+            else if (underSegment.SelectedItem == null || underSymbol.SelectedItem == null)
+            {
+                underSymbol.Focus();
+                MessageBox.Show("Please select Underlying Segment and Symbol");
+                flag = false;
+            }
             else if (double.Parse(lowerLimit.Text) > double.Parse(upperLimit.Text))
             {
                 lowerLimit.Focus();
@@ -311,7 +317,13 @@ namespace OTCPairStrategyPlugin.Forms
             {
                 sliceQtytxt.Focus();
                 // The slice text must fit in a short (-32768 to 32767) for this parse.
-                if (short.Parse(sliceQtytxt.Text) > 50)
+                short sliceValue;
+                if (!short.TryParse(sliceQtytxt.Text, out sliceValue))
+                {
+                    MessageBox.Show("Please enter a valid Slice Quantity");
+                    flag = false;
+                }
+                else if (sliceValue > 50)
                 {
                     MessageBox.Show("Max 50 slice lot allowed in F&O ");
                     flag = false;
@@ -523,9 +535,16 @@ namespace OTCPairStrategyPlugin.Forms
                 // Advanced after the create call so the next form's sr_Number parameter differs
                 // from this one.
                 CustomizationProvider._srCount = CustomizationProvider._srCount + 1;
-                // The form is disposed once the create call returns. A failed validation keeps the
+                // The form is disposed once the create call succeeds. A failed validation keeps the
                 // form open for correction.
-                Dispose();
+                if (result)
+                {
+                    Dispose();
+                }
+                else
+                {
+                    MessageBox.Show(_gatewayResponse, "ERROR");
+                }
             }
         }
 
@@ -847,6 +866,7 @@ namespace OTCPairStrategyPlugin.Forms
                 underOptionType.Enabled = false;
                 underStrikePrice.Enabled = false;
 
+                underSymbol.Items.Clear();
                 underExpiry.Items.Clear();
                 underOptionType.Items.Clear();
                 underStrikePrice.Items.Clear();
@@ -1134,6 +1154,7 @@ namespace OTCPairStrategyPlugin.Forms
                 tradeOptionType.Enabled = false;
                 tradeStrikePrice.Enabled = false;
 
+                tradeSymbol.Items.Clear();
                 tradeExpiry.Items.Clear();
                 tradeOptionType.Items.Clear();
                 tradeStrikePrice.Items.Clear();
