@@ -637,6 +637,8 @@ namespace OtcStrategy.Forms
         private bool validation()
         {
             bool noError = true;
+            double lowerLimitValue;
+            double upperLimitValue;
 
             // A field counts as blank only when its text is "" or a single space.
             if (cbxClientID.Text.Equals("") || cbxClientID.Text.Equals(" "))
@@ -646,8 +648,16 @@ namespace OtcStrategy.Forms
                 MessageBox.Show("Please enter Client ID");
                 noError = false;
             }
+            else if (comboBoxSegment.SelectedIndex < 0 || comboBoxSymbol.SelectedIndex < 0
+                || (!comboBoxSegment.SelectedItem.ToString().Equals("Equity") && comboBoxExpiry.SelectedIndex < 0)
+                || (comboBoxSegment.SelectedItem.ToString().Equals("Option") && (comboBoxOptionType.SelectedIndex < 0 || comboBoxStrikePrice.SelectedIndex < 0)))
+            {
+                comboBoxSymbol.Focus();
+                MessageBox.Show("Please select Instrument");
+                noError = false;
+            }
 
-            else if (txtlowerLimit.Text.Equals("") || txtlowerLimit.Text.Equals(" ") || double.Parse(txtlowerLimit.Text) <= 0)
+            else if (txtlowerLimit.Text.Equals("") || txtlowerLimit.Text.Equals(" ") || !double.TryParse(txtlowerLimit.Text, out lowerLimitValue) || lowerLimitValue <= 0)
             {
                
                 // The lower limit must also be above zero.
@@ -655,7 +665,7 @@ namespace OtcStrategy.Forms
                 MessageBox.Show("Please enter Lower Limit");
                 noError = false;
             }
-            else if (txtupperLimit.Text.Equals("") || txtupperLimit.Text.Equals(" "))
+            else if (txtupperLimit.Text.Equals("") || txtupperLimit.Text.Equals(" ") || !double.TryParse(txtupperLimit.Text, out upperLimitValue))
             {
                 txtupperLimit.Focus();
                 MessageBox.Show("Please enter Upper Limit");
@@ -703,7 +713,8 @@ namespace OtcStrategy.Forms
 
                 // For every exchange other than NSECM, a slice quantity above 50 is rejected on
                 // submit.
-                if (Int16.Parse(txtsliceQty.Text) > 50)
+                short sliceQty;
+                if (!Int16.TryParse(txtsliceQty.Text, out sliceQty) || sliceQty > 50)
                 {
                     MessageBox.Show("Max 50 slice lot allowed in F&O ");
                     noError = false;
