@@ -143,6 +143,8 @@ namespace MultiLegStrategy
 
                     foreach (StrategyInstanceInfo strategyInstanceInfo in strategyInstanceInfoArray)
                     {
+                        try
+                        {
                         // Only instances in Live mode are squared off. The runtime property info
                         // is looked up again on the next line rather than reused from here.
                         if (StrategyInstanceCollection.GetStrategyInstanceRuntimePropertyInfo(strategyInstanceInfo.StrategyInstanceID).StrategyMode == StrategyMode.Live)
@@ -160,6 +162,11 @@ namespace MultiLegStrategy
                                 }
                             }
                         }
+                        }
+                        catch (Exception ex)
+                        {
+                            ApplicationLogger.WriteLine(LogType.INFO, "SquareOff failed for instance " + strategyInstanceInfo.StrategyInstanceID + ": " + ex.Message);
+                        }
                     }
                   
                 }
@@ -168,8 +175,10 @@ namespace MultiLegStrategy
                     ApplicationLogger.WriteLine(LogType.INFO, "Aborted");
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                ApplicationLogger.WriteLine(LogType.INFO, "SquareOff All failed: " + ex.Message);
+                MessageBox.Show("SquareOff All failed: " + ex.Message);
             }
         }
 
