@@ -194,7 +194,7 @@ namespace MiteMex
 
                         foreach (string h in writeText)
                         {
-                            if (h.Replace(',', '_').Contains(i.InstanceName))
+                            if (h.Replace(',', '_').StartsWith(i.InstanceName + "_"))
                             {
                                 writeText.Remove(h);
                                 break;
