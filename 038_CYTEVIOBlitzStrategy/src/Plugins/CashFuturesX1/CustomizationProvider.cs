@@ -1166,7 +1166,7 @@ namespace CYTEVIO.Blitz.Strategy.Plugins.CashFuturesX1
                                     else
                                         valueToAssign = paramValueInInt;
 
-                                    spi.Value = valueToAssign.ToString();
+                                    spi.Value = valueToAssign;
                                     paramValueChanged = true;
                                 }
                             }
@@ -1237,7 +1237,7 @@ namespace CYTEVIO.Blitz.Strategy.Plugins.CashFuturesX1
                                     else
                                         valueToAssign = paramValueInInt;
 
-                                    spi.Value = valueToAssign.ToString();
+                                    spi.Value = valueToAssign;
                                     paramValueChanged = true;
                                 }
                             }
