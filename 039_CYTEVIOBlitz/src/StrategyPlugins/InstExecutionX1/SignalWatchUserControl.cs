@@ -279,6 +279,16 @@ namespace CYTEVIO.Blitz.StrategyPlugins.InstExecutionX1
                 {
                     // Here the grid row index is used directly as the list index, with no offset.
                     data = _listCustomMsgs[row];
+                    if (data.SignalInfoObj == null)
+                    {
+                        if (e.SyncGridColumn.ColumnName == Column_DateTime)
+                        {
+                            e.CellValue = data.ReceivedTimeDT.ToString("HH:mm:ss:fff");
+                            e.CellStyle.TextColor = Color.Black;
+                        }
+                        e.StyleSettingHandled = true;
+                        return;
+                    }
                     // RowColor is a grid-wide property set on every cell query, so the colour
                     // follows the row being drawn. A request type other than Modify, Cancel or New
                     // leaves whatever colour the previous query set.
@@ -496,8 +506,8 @@ namespace CYTEVIO.Blitz.StrategyPlugins.InstExecutionX1
             // changes where later signals land in the list.
             data.ReceivedTimeDT = DateTime.Now;
             data.Msg = customMsg;
-            // The parse result is stored as it comes. The cell handler reads SignalInfoObj without
-            // a null check, and only the double-click path tests it.
+            // The parse result is stored as it comes. The cell handler and the double-click path
+            // both test SignalInfoObj for null before reading it.
             data.SignalInfoObj = SignalInfo.GetSignalInfoObject(data.Msg);
 
             _listCustomMsgs.Add(data);
