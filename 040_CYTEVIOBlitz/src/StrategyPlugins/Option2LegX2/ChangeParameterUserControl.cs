@@ -332,7 +332,7 @@ namespace CYTEVIO.Blitz.StrategyPlugins.Option2LegX2
                 }
             }
 
-            // Numeric values are stored as the control's decimal, not as int or double.
+            // Numeric values are stored as int or double, matching the types read back on load.
             foreach (StrategyParameterInfo param in _strategyParametersArray)
             {
                 switch (param.Name)
@@ -350,16 +350,16 @@ namespace CYTEVIO.Blitz.StrategyPlugins.Option2LegX2
                         param.Value = chkSLSpreadCheck.Checked;
                         break;
                     case "BenchMarkSpread":
-                        param.Value = nudBenchmarkSpread.Value;
+                        param.Value = (double)nudBenchmarkSpread.Value;
                         break;
                     case "MaxPosition":
-                        param.Value = nudMaxPosition.Value;
+                        param.Value = (int)nudMaxPosition.Value;
                         break;
                     case "FirstLegOrderQuantityInLots":
-                        param.Value = nudOrderQtyInLotsLeg1.Value;
+                        param.Value = (int)nudOrderQtyInLotsLeg1.Value;
                         break;
                     case "SecondLegOrderQuantityInLots":
-                        param.Value = nudOrderQtyInLotsLeg2.Value;
+                        param.Value = (int)nudOrderQtyInLotsLeg2.Value;
                         break;
                     case "BiddingLeg":
                         BiddingLeg biddingLeg = BiddingLeg.Leg1;
@@ -395,16 +395,16 @@ namespace CYTEVIO.Blitz.StrategyPlugins.Option2LegX2
                         }
                         break;
                     case "ModifyExitOrderTimeInterval":
-                        param.Value = nudModifyExitOrderTimeInterval.Value;
+                        param.Value = (int)nudModifyExitOrderTimeInterval.Value;
                         break;
                     case "ModifyExitOrderToMarketAfterTimeInterval":
-                        param.Value = nudModifyExitOrderToMarketAfterTimeInterval.Value;
+                        param.Value = (int)nudModifyExitOrderToMarketAfterTimeInterval.Value;
                         break;
                     case "ConvertEntryOrderToMarketAfterPercentageFill":
-                        param.Value = nudConvertEntryOrderToMarketAfterPercentageValue.Value;
+                        param.Value = (double)nudConvertEntryOrderToMarketAfterPercentageValue.Value;
                         break;
                     case "ReverseEntryOrderAfterSeconds":
-                        param.Value = nudReverseEntryOrderIfDoesNotGetFilledInSecondsValue.Value;
+                        param.Value = (int)nudReverseEntryOrderIfDoesNotGetFilledInSecondsValue.Value;
                         break;
                     case "ThresholdQuantiyCheck":
                         param.Value = chkThresholdQuantityCheck.Checked;
@@ -417,7 +417,7 @@ namespace CYTEVIO.Blitz.StrategyPlugins.Option2LegX2
                     case "ModifySLCustomTicks":
                         break;
                     case "MaxModification":
-                        param.Value = nudMaxModification.Value;   
+                        param.Value = (int)nudMaxModification.Value;   
                         break;
                 }
             }
