@@ -451,9 +451,9 @@ namespace CYTEVIO.Blitz.StrategyPlugins.POVX1
                         break;
 
                     case "CeilingPrice":
-                        // The ceiling price is stored as a decimal here, although the display code
-                        // casts the stored value as a double.
-                        parameter.Value = Convert.ToDecimal(Convert.ToDouble(nudCeilingPrice.Value));
+                        // The ceiling price is stored as a double, matching the cast in the display
+                        // code.
+                        parameter.Value = (double) nudCeilingPrice.Value;
                         break;
 
                     case "Stage1 Price Type":
