@@ -188,12 +188,12 @@ namespace CYTEVIO.Blitz.StrategyPlugins.Symphony.HFTJobbingX5
                 // distinct and sorted. The full contracts stay in Tag for the handlers.
                 var instrumentNames = instruments.Select(instrument => instrument.Name).Distinct().OrderBy(instrument => instrument).ToArray();
 
-                // Tag is set only after DataSource. Handlers raised by the rebinding therefore
-                // still read the previous instrument array, or null on the first fill. The
-                // explicit expiry and strike refill below covers that case.
+                // Tag is set before DataSource, so handlers raised by the rebinding read the new
+                // instrument array. The explicit expiry and strike refill below repeats their
+                // work for the first name.
+                cbxInstrument.Tag = instruments;
                 cbxInstrument.DataSource = null;
                 cbxInstrument.DataSource = instrumentNames;
-                cbxInstrument.Tag = instruments;
 
                 // This is read after rebinding, so it is the first name in sorted order, the one
                 // now shown.
@@ -233,9 +233,9 @@ namespace CYTEVIO.Blitz.StrategyPlugins.Symphony.HFTJobbingX5
 
 
                         // Strikes are doubles sorted by number, so 950 comes before 1000, where a
-                        // string sort would reverse them. The list holds the strikes of every
-                        // expiry of this name until the expiry handler narrows it.
-                        var strikePricesForOptions = instrumentsForOptions.Select(instrument => instrument.StrikePrice).OrderBy(instrmentStrike => instrmentStrike).Distinct().ToArray();
+                        // string sort would reverse them. The list holds the strikes of the
+                        // expiry now shown for this name.
+                        var strikePricesForOptions = instrumentsForOptions.Where(instrument => instrument.ContractExpirationString == cbxExpiry.Text).Select(instrument => instrument.StrikePrice).OrderBy(instrmentStrike => instrmentStrike).Distinct().ToArray();
 
                         cbxStrike.DataSource = null;
                         cbxStrike.DataSource = strikePricesForOptions;
@@ -453,7 +453,7 @@ namespace CYTEVIO.Blitz.StrategyPlugins.Symphony.HFTJobbingX5
                             cbxExpiry.DataSource = null;
                             cbxExpiry.DataSource = optionExpiries;
 
-                            var strikePricesForOptions = optionInstruments.Select(instrument => instrument.StrikePrice).OrderBy(instrmentStrike => instrmentStrike).Distinct().ToArray();
+                            var strikePricesForOptions = optionInstruments.Where(instrument => instrument.ContractExpirationString == cbxExpiry.Text).Select(instrument => instrument.StrikePrice).OrderBy(instrmentStrike => instrmentStrike).Distinct().ToArray();
                             cbxStrike.DataSource = null;
                             cbxStrike.DataSource = strikePricesForOptions;
                             break;
