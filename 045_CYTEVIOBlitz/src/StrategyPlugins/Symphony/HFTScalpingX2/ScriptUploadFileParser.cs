@@ -459,6 +459,7 @@ namespace CYTEVIO.Blitz.StrategyPlugins.Symphony.HFTScalpingX2
                 // Any exception, including an index error from a short row, discards the rows
                 // already parsed and returns null.
                 string errRecon = string.Format("Exception occured in GetScriptListFromFile. Reason : {0}", exp.Message);
+                _logger.WriteLine(LogType.Error, errRecon);
                 return null;
             }
         }
