@@ -179,15 +179,14 @@ namespace CYTEVIO.Blitz.StrategyPlugins.Symphony.HFTScalpingX2
                 // Many contracts share one name, so names are de-duplicated and sorted to show
                 // each symbol once.
                 var instrumentNames = availableInstruments.Select(instrument => instrument.Name).Distinct().OrderBy(instrument => instrument).ToArray();
+                // Tag is set before the new binding, because binding a non-empty array selects its
+                // first item and fires OnInstrumentSelectedIndexChanged, which reads it. The
+                // expiry and strike lists below are also built here from the fresh array.
+                cbxInstrument.Tag = availableInstruments;
                 // The binding is dropped before the new array is assigned, so the items are fully
                 // replaced.
                 cbxInstrument.DataSource = null;
                 cbxInstrument.DataSource = instrumentNames;
-                // Tag is set only after the new binding, and binding a non-empty array selects its
-                // first item and fires OnInstrumentSelectedIndexChanged. That handler therefore
-                // still sees the previous array, or null on the first fill, which is why the
-                // expiry and strike lists below are built here from the fresh array.
-                cbxInstrument.Tag = availableInstruments;
                 // After the binding this is the first symbol, or empty when the segment and type
                 // have no instruments.
                 string instrumentName = cbxInstrument.Text;
@@ -218,9 +217,9 @@ namespace CYTEVIO.Blitz.StrategyPlugins.Symphony.HFTScalpingX2
                             var expiryValues = optionInstruments.OrderBy(instrment => instrment.ContractExpiration).Select(instrument => instrument.ContractExpirationString).Distinct().ToArray();
                             cbxExpiry.DataSource = null;
                             cbxExpiry.DataSource = expiryValues;
-                            // Strikes span every expiry and both option types for the symbol; they
-                            // are narrowed per expiry in the expiry handler.
-                            var strikeValues = optionInstruments.OrderBy(instrument => instrument.StrikePrice).Select(instrument => instrument.StrikePrice).Distinct().ToArray();
+                            // Strikes span both option types for the shown expiry; the expiry
+                            // handler rebuilds them when another expiry is picked.
+                            var strikeValues = optionInstruments.Where(instrument => instrument.ContractExpirationString == cbxExpiry.Text).OrderBy(instrument => instrument.StrikePrice).Select(instrument => instrument.StrikePrice).Distinct().ToArray();
                             cbxStrike.DataSource = null;
                             cbxStrike.DataSource = strikeValues;
                             break;
@@ -406,7 +405,7 @@ namespace CYTEVIO.Blitz.StrategyPlugins.Symphony.HFTScalpingX2
                                 var expiryValues = selectedInstruments.OrderBy(instrment => instrment.ContractExpiration).Select(instrument => instrument.ContractExpirationString).Distinct().ToArray();
                                 cbxExpiry.DataSource = null;
                                 cbxExpiry.DataSource = expiryValues;
-                                var strikeValues = selectedInstruments.OrderBy(instrument => instrument.StrikePrice).Select(instrument => instrument.StrikePrice).Distinct().ToArray();
+                                var strikeValues = selectedInstruments.Where(instrument => instrument.ContractExpirationString == cbxExpiry.Text).OrderBy(instrument => instrument.StrikePrice).Select(instrument => instrument.StrikePrice).Distinct().ToArray();
                                 cbxStrike.DataSource = null;
                                 cbxStrike.DataSource = strikeValues;
                                 break;
