@@ -155,8 +155,10 @@ namespace ScaplingInstPluginN
                     ApplicationLogger.WriteLine(LogType.Info, "Aborted");
                 }
             }
-            catch (Exception )
+            catch (Exception ex)
             {
+                ApplicationLogger.WriteLine(LogType.Error, "SquareOff All failed: " + ex.ToString());
+                MessageBox.Show("SquareOff All failed: " + ex.Message, "SquareOff");
             }
 
         }
