@@ -54,11 +54,18 @@ namespace TTInstPlugin.Forms
             string message;
             StrategyParameterInfo[] _strategyParameters;
 
+            var previousValues = strategyInstanceInfo.StrategyParameters.Select(p => p.Value).ToArray();
             _strategyParameters = generatePerameterArray();
 
             // strategyInstanceCollection is set only in Init, so Init must run before this
             // handler.
-            strategyInstanceCollection.ChangeStrategyInstanceParameter(strategyInstanceInfo.StrategyInstanceID, _strategyParameters, out message);
+            if (!strategyInstanceCollection.ChangeStrategyInstanceParameter(strategyInstanceInfo.StrategyInstanceID, _strategyParameters, out message))
+            {
+                for (int i = 0; i < previousValues.Length; i++)
+                    strategyInstanceInfo.StrategyParameters[i].Value = previousValues[i];
+                MessageBox.Show(message);
+                return;
+            }
             QX.Base.Core.ActionCommandInfo[] ActionCommandInfoArray = strategyInstanceCollection.GetStrategyInstanceRuntimePropertyInfo(strategyInstanceInfo.StrategyInstanceID).ActionCommandInfoArray;
             if (ActionCommandInfoArray.Length > 0)
             {
@@ -79,7 +86,7 @@ namespace TTInstPlugin.Forms
                 }
             }
 
-            // The dialog closes after every click, and the message from the save is not shown.
+            // After a successful save the dialog closes, and the message from the save is not shown.
             this.Dispose();
         }
         internal void Init(CYTEVIO.Blitz.Core.StrategyInstanceInfo strategyInstanceInfo, IStrategyInstanceCollection strategyInstanceCollection)
