@@ -268,8 +268,9 @@ namespace StandardStrategyPlugin
                 // instances are created one at a time in this loop.
                 string strNewInstanceName = (StrategyInstanceCollection.GetStrategyInstanceCount() + 1).ToString() + " VGS_" + symbolFileToken[0];
 
-                InstrumentInfo.Options[] instruments = ClientRepositoryManager.Instance.InstrumentContainer.OptionsInstrumentContainer
-                    .Find(iterator => iterator.Name.Equals(symbolFileToken[0], StringComparison.InvariantCultureIgnoreCase)).AvailableInstrument;
+                var optionsEntry = ClientRepositoryManager.Instance.InstrumentContainer.OptionsInstrumentContainer
+                    .Find(iterator => iterator.Name.Equals(symbolFileToken[0], StringComparison.InvariantCultureIgnoreCase));
+                InstrumentInfo.Options[] instruments = optionsEntry != null ? optionsEntry.AvailableInstrument : new InstrumentInfo.Options[0];
 
                 // Checks run in order and the first failing one records the row number and
                 // offending field; a row is reported at most once and no instance is made for it.
