@@ -91,8 +91,11 @@ namespace CandleBreakoutStrategyPlugin
                     this.ApplicationLogger.WriteLine(LogType.Information, "SQareOff All ");
 
                     StrategyInstanceInfo[] sInstanceInfoArr = this.StrategyInstanceCollection.GetStrategyInstances();
+                    bool anyFailed = false;
                     foreach (StrategyInstanceInfo sInstInfo in sInstanceInfoArr)
                     {
+                        try
+                        {
                         // Instances not in Live mode are left untouched by square-off.
                         if (this.StrategyInstanceCollection.GetStrategyInstanceRuntimePropertyInfo(sInstInfo.StrategyInstanceID).StrategyMode == StrategyMode.Live)
                         {
@@ -108,7 +111,15 @@ namespace CandleBreakoutStrategyPlugin
                                 }
                             }
                         }
+                        }
+                        catch (Exception instEx)
+                        {
+                            anyFailed = true;
+                            this.ApplicationLogger.WriteLine(LogType.Error, String.Format("Unable to SquareOff Strategy {0}. Reason : {1}", sInstInfo.InstanceName, instEx.Message));
+                        }
                     }
+                    if (anyFailed)
+                        MessageBox.Show("SquareOff failed for one or more instances. See log for details.", "SquareOff");
                 }
                 else
                 {
@@ -117,8 +128,8 @@ namespace CandleBreakoutStrategyPlugin
             }
             catch (Exception ex)
             {
-                // Exceptions are logged, not rethrown, so a failing instance ends the loop for the
-                // rest of the instances.
+                // Exceptions are logged, not rethrown; per-instance failures are handled inside the
+                // loop so the rest of the instances are still processed.
                 this.ApplicationLogger.WriteLine(LogType.Error, String.Format("Exception Occured in _squareOffAllButton_Click. Reason : {0}", ex.Message));
             }
         }
