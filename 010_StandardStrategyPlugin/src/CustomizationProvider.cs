@@ -540,9 +540,9 @@ namespace StandardStrategyPlugin
             {
                 indexes = indexes + AF + ";";
             }
-            // The result of Substring is discarded, so the trailing ';' stays in the login
-            // message. With no keys, the length is 0 and the call throws.
-            indexes.Substring(0, indexes.Length - 2);
+            // The trailing ';' is removed when at least one name is listed.
+            if (indexes.Length > 0)
+                indexes = indexes.Substring(0, indexes.Length - 1);
             ApplicationLogger.WriteLine(LogType.DEBUG, "Connected Client...");
             byte[] dataToSend = Encoding.ASCII.GetBytes("LOGIN|127.0.0.1|" + StrategyInfo.Name + "|" + indexes);
             ApplicationLogger.WriteLine(LogType.DEBUG, "Login Msg: LOGIN|127.0.0.1|" + StrategyInfo.Name + "|" + indexes);
