@@ -263,8 +263,8 @@ namespace StandardStrategyPlugin
         //#################################################################################################
         private void _squareOffAllButton_Click(object sender, EventArgs e)
         {
-            // Any exception stops the loop at the instance where it occurred; earlier instances
-            // stay squared off, and only the message is logged.
+            // An instance whose square-off throws is logged and named in one message after the
+            // loop; the others are still squared off.
             try
             {
                 ApplicationLogger.WriteLine(LogType.Alert, "SquareOff Clicked");
@@ -279,8 +279,11 @@ namespace StandardStrategyPlugin
                         OneTimeCallbackInvoker.Instance.UnRegisterOneTimeCallback(_callBackID);
                     StrategyInstanceInfo[] strategyInstancesInfo = this.StrategyInstanceCollection.GetStrategyInstances();
 
+                    string failedInstances = "";
                     foreach (StrategyInstanceInfo iterator in strategyInstancesInfo)
                     {
+                        try
+                        {
                         // Only instances whose runtime mode is Passive are squared off; instances
                         // in any other mode are left as they are.
                         if (this.StrategyInstanceCollection.GetStrategyInstanceRuntimePropertyInfo(iterator.StrategyInstanceID).StrategyMode == StrategyMode.Passive)
@@ -298,6 +301,16 @@ namespace StandardStrategyPlugin
                                 }
                             }
                         }
+                        }
+                        catch (Exception instanceEx)
+                        {
+                            failedInstances += iterator.InstanceName + " , ";
+                            ApplicationLogger.WriteLine(LogType.Error, string.Format("SquareOff failed for {0}. Reason : {1}", iterator.InstanceName, instanceEx.Message));
+                        }
+                    }
+                    if (failedInstances.Length > 0)
+                    {
+                        MessageBox.Show("SquareOff failed for " + failedInstances, "ERROR");
                     }
                 }
                 else
