@@ -191,8 +191,11 @@ namespace StandardStrategyPlugin
                     // Runs the square-off command on live instances only, once each. Instances
                     // without that command are passed over.
                     StrategyInstanceInfo[] sti = StrategyInstanceCollection.GetStrategyInstances();
+                    string failedInstances = "";
                     foreach (StrategyInstanceInfo iinfo in sti)
                     {
+                        try
+                        {
                         if (StrategyInstanceCollection.GetStrategyInstanceRuntimePropertyInfo(iinfo.StrategyInstanceID).StrategyMode == StrategyMode.LIVE)
                         {
                             ActionCommandInfo[] command = StrategyInstanceCollection
@@ -207,6 +210,16 @@ namespace StandardStrategyPlugin
                                 }
                             }
                         }
+                        }
+                        catch (Exception instanceEx)
+                        {
+                            failedInstances += iinfo.InstanceName + " , ";
+                            ApplicationLogger.WriteLine(LogType.ERROR, string.Format("SquareOff failed for {0}. Reason : {1}", iinfo.InstanceName, instanceEx.Message));
+                        }
+                    }
+                    if (failedInstances.Length > 0)
+                    {
+                        MessageBox.Show("SquareOff failed for " + failedInstances, "ERROR");
                     }
 
                 }
