@@ -270,8 +270,11 @@ namespace StandardStrategyPlugin
                     ApplicationLogger.WriteLine(LogType.Normal, "GO Ahead");
                     ApplicationLogger.WriteLine(LogType.Normal, "SQareOff All ");
                     var instanceArray = StrategyInstanceCollection.GetStrategyInstances();
+                    string failedInstances = "";
                     foreach (var instance1 in instanceArray)
                      {
+                         try
+                         {
                          // Only instances in Live mode are squared off. Each one runs the first
                          // action whose StaticID equals SQAURE_OFF.
                          if (StrategyInstanceCollection.GetStrategyInstanceRuntimePropertyInfo(instance1.StrategyInstanceID).StrategyMode == StrategyMode.Live)
@@ -286,7 +289,17 @@ namespace StandardStrategyPlugin
                                  }
                              }
                          }
+                         }
+                         catch (Exception instanceEx)
+                         {
+                             failedInstances += instance1.InstanceName + " , ";
+                             ApplicationLogger.WriteLine(LogType.Error, string.Format("SquareOff failed for {0}. Reason : {1}", instance1.InstanceName, instanceEx.Message));
+                         }
                      }
+                    if (failedInstances.Length > 0)
+                    {
+                        MessageBox.Show("SquareOff failed for " + failedInstances, "ERROR");
+                    }
                 }
                 else if (dialogResult == DialogResult.No)
                 {
