@@ -169,8 +169,11 @@ namespace StandardStrategyPlugin
                     this.ApplicationLogger.WriteLine(LogType.Information, "GO Ahead");
                     this.ApplicationLogger.WriteLine(LogType.Information, "SQareOff All ");
                     StrategyInstanceInfo[] strategyInstanceArray = this.StrategyInstanceCollection.GetStrategyInstances();
+                    string failedInstances = "";
                     foreach (StrategyInstanceInfo strategyInstance in strategyInstanceArray)
                     {
+                        try
+                        {
                         // only Run_LIVE instances will be square off.
                         if (this.StrategyInstanceCollection.GetStrategyInstanceRuntimePropertyInfo(strategyInstance.StrategyInstanceID).StrategyMode == StrategyMode.Run_LIVE)
                         {
@@ -186,6 +189,16 @@ namespace StandardStrategyPlugin
                                 }
                             }
                         }
+                        }
+                        catch (Exception instanceEx)
+                        {
+                            failedInstances += strategyInstance.InstanceName + " , ";
+                            this.ApplicationLogger.WriteLine(LogType.Error, string.Format("SquareOff failed for {0}. Reason : {1}", strategyInstance.InstanceName, instanceEx.Message));
+                        }
+                    }
+                    if (failedInstances.Length > 0)
+                    {
+                        MessageBox.Show("SquareOff failed for " + failedInstances, "ERROR");
                     }
                 }
                 else
@@ -195,8 +208,8 @@ namespace StandardStrategyPlugin
             }
             catch (Exception ex)
             {
-                // An exception stops the loop, so instances after the failing one are not squared
-                // off. The error is only logged.
+                // An exception outside the per-instance handling stops the square-off. The error is
+                // only logged.
                 this.ApplicationLogger.WriteLine(LogType.Error, string.Format("Exception Occured in _squareOffAllButton_Click. Reason : {0}",ex.Message));
             }
         }
