@@ -149,8 +149,11 @@ namespace StandardStrategyPlugin
                     this.ApplicationLogger.WriteLine(LogType.Alert, "GO Ahead");
                     this.ApplicationLogger.WriteLine(LogType.Alert, "SQareOff All ");
                     StrategyInstanceInfo[] strategyInstances = this.StrategyInstanceCollection.GetStrategyInstances();
+                    string failedInstances = "";
                     foreach (StrategyInstanceInfo strategyInst in strategyInstances)
                     {
+                        try
+                        {
                         // Only instances in analysis mode are squared off; instances in any other
                         // mode are left untouched.
                         if (this.StrategyInstanceCollection.GetStrategyInstanceRuntimePropertyInfo(strategyInst.StrategyInstanceID).StrategyMode == StrategyMode.Analysis)
@@ -167,6 +170,16 @@ namespace StandardStrategyPlugin
                                 }                                
                             }
                         }
+                        }
+                        catch (Exception instanceEx)
+                        {
+                            failedInstances += strategyInst.InstanceName + " , ";
+                            this.ApplicationLogger.WriteLine(LogType.Error, string.Format("SquareOff failed for {0}. Reason : {1}", strategyInst.InstanceName, instanceEx.Message));
+                        }
+                    }
+                    if (failedInstances.Length > 0)
+                    {
+                        MessageBox.Show("SquareOff failed for " + failedInstances, "ERROR");
                     }
                 }
                 else
