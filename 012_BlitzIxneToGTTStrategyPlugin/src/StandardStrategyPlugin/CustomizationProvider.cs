@@ -396,13 +396,13 @@ namespace StandardStrategyPlugin
             if (sExpiry.Equals("NA"))
             {
                 infoInst = ClientRepositoryManager.Instance.InstrumentContainer.EquityInstrumentContainer.Find(iterator => iterator.Name.Equals(sName, StringComparison.InvariantCultureIgnoreCase) &&
-                                                                                                               iterator.ExchangeSegment.ToString().Equals(sExchange, StringComparison.InvariantCultureIgnoreCase)).AvailableInstrument;
+                                                                                                               iterator.ExchangeSegment.ToString().Equals(sExchange, StringComparison.InvariantCultureIgnoreCase))?.AvailableInstrument;
             }
             else if (sOT.Equals("NA"))
             {
                 infoInst = ClientRepositoryManager.Instance.InstrumentContainer.FutureInstrumentContainer.Find(iterator => iterator.Name.Equals(sName, StringComparison.InvariantCultureIgnoreCase) &&
                                                                                                                 iterator.ExchangeSegment.ToString().Equals(sExchange, StringComparison.InvariantCultureIgnoreCase) &&
-                                                                                                                 (DateTime.ParseExact(iterator.ContractExpirationString, "ddMMMyyyy", System.Globalization.CultureInfo.InvariantCulture)).ToString("yyyyMMdd").Equals(sExpiry, StringComparison.InvariantCultureIgnoreCase)).AvailableInstrument;
+                                                                                                                 (DateTime.ParseExact(iterator.ContractExpirationString, "ddMMMyyyy", System.Globalization.CultureInfo.InvariantCulture)).ToString("yyyyMMdd").Equals(sExpiry, StringComparison.InvariantCultureIgnoreCase))?.AvailableInstrument;
             }
             else
             {
@@ -416,10 +416,10 @@ namespace StandardStrategyPlugin
 
                 infoInst = ClientRepositoryManager.Instance.InstrumentContainer.OptionsInstrumentContainer.Find(((iterator) => iterator.Name.Equals(sName, StringComparison.InvariantCultureIgnoreCase) && iterator.ExchangeSegment.ToString().Equals(sExchange, StringComparison.InvariantCultureIgnoreCase) &&
                                                                                                 (DateTime.ParseExact(iterator.ContractExpirationString, "ddMMMyyyy", System.Globalization.CultureInfo.InvariantCulture)).ToString("yyyyMMdd").Equals(sExpiry, StringComparison.InvariantCultureIgnoreCase)
-                                             && iterator.OptionType == optType && iterator.StrikePrice == strikePrice)).AvailableInstrument;
+                                             && iterator.OptionType == optType && iterator.StrikePrice == strikePrice))?.AvailableInstrument;
             }
 
-            if (infoInst.Length != 0)
+            if (infoInst != null && infoInst.Length != 0)
             {
                 return infoInst[0];
             }
