@@ -399,11 +399,11 @@ namespace StandardStrategyPlugin
 
             if (sExpiry.Equals("NA"))
             {
-                instruments = ClientRepositoryManager.Instance.InstrumentContainer.EquityInstrumentContainer.Find(iterator => iterator.Name.Equals(sName, StringComparison.InvariantCultureIgnoreCase) && iterator.ExchangeSegment.ToString().Equals("NSECM", StringComparison.InvariantCultureIgnoreCase)).AvailableInstrument;
+                instruments = ClientRepositoryManager.Instance.InstrumentContainer.EquityInstrumentContainer.Find(iterator => iterator.Name.Equals(sName, StringComparison.InvariantCultureIgnoreCase) && iterator.ExchangeSegment.ToString().Equals("NSECM", StringComparison.InvariantCultureIgnoreCase))?.AvailableInstrument;
             }
             else if (sOT.Equals("NA"))
             {
-                instruments = ClientRepositoryManager.Instance.InstrumentContainer.FutureInstrumentContainer.Find(iterator => iterator.Name.Equals(sName, StringComparison.InvariantCultureIgnoreCase) && iterator.ExchangeSegment.ToString().Equals("NSEFO", StringComparison.InvariantCultureIgnoreCase) && DateTime.ParseExact(iterator.ContractExpirationString, "ddMMMyyyy", CultureInfo.InvariantCulture).ToString("yyyyMMdd").Equals(sExpiry, StringComparison.InvariantCultureIgnoreCase)).AvailableInstrument;
+                instruments = ClientRepositoryManager.Instance.InstrumentContainer.FutureInstrumentContainer.Find(iterator => iterator.Name.Equals(sName, StringComparison.InvariantCultureIgnoreCase) && iterator.ExchangeSegment.ToString().Equals("NSEFO", StringComparison.InvariantCultureIgnoreCase) && DateTime.ParseExact(iterator.ContractExpirationString, "ddMMMyyyy", CultureInfo.InvariantCulture).ToString("yyyyMMdd").Equals(sExpiry, StringComparison.InvariantCultureIgnoreCase))?.AvailableInstrument;
             }
             else {
                 OptionType optType;
@@ -413,11 +413,11 @@ namespace StandardStrategyPlugin
                 // nothing.
                 Enum.TryParse(sOT, true, out optType);
                 double.TryParse(sSP, out strikePrice);
-                instruments = ClientRepositoryManager.Instance.InstrumentContainer.OptionsInstrumentContainer.Find(iterator => iterator.Name.Equals(sName, StringComparison.InvariantCultureIgnoreCase) && iterator.ExchangeSegment.ToString().Equals("NSEFO", StringComparison.InvariantCultureIgnoreCase) &&  DateTime.ParseExact(iterator.ContractExpirationString, "ddMMMyyyy", CultureInfo.InvariantCulture).ToString("yyyyMMdd").Equals(sExpiry, StringComparison.InvariantCultureIgnoreCase) && iterator.OptionType == optType && iterator.StrikePrice == strikePrice).AvailableInstrument;
+                instruments = ClientRepositoryManager.Instance.InstrumentContainer.OptionsInstrumentContainer.Find(iterator => iterator.Name.Equals(sName, StringComparison.InvariantCultureIgnoreCase) && iterator.ExchangeSegment.ToString().Equals("NSEFO", StringComparison.InvariantCultureIgnoreCase) &&  DateTime.ParseExact(iterator.ContractExpirationString, "ddMMMyyyy", CultureInfo.InvariantCulture).ToString("yyyyMMdd").Equals(sExpiry, StringComparison.InvariantCultureIgnoreCase) && iterator.OptionType == optType && iterator.StrikePrice == strikePrice)?.AvailableInstrument;
             }
 
             // When several instruments match, the first one returned by the container is used.
-            if (instruments.Length != 0)
+            if (instruments != null && instruments.Length != 0)
             {
                 return instruments[0];
             }
