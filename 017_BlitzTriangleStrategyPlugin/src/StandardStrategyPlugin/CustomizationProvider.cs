@@ -417,14 +417,14 @@ namespace StandardStrategyPlugin
             Instrument[] instrument = null;
             if (sExpiry.Equals("NA"))
             {
-                instrument = ClientRepositoryManager.Instance.InstrumentContainer.EquityInstrumentContainer.Find(iterator => (iterator.Name.Equals(sName, StringComparison.InvariantCultureIgnoreCase))).AvailableInstrument;
+                instrument = ClientRepositoryManager.Instance.InstrumentContainer.EquityInstrumentContainer.Find(iterator => (iterator.Name.Equals(sName, StringComparison.InvariantCultureIgnoreCase)))?.AvailableInstrument;
             }
             else if (sOT.Equals("NA"))
             {
                 // Contract expiry strings are read as ddMMMyyyy and compared to the row's expiry
                 // as yyyyMMdd. For example, "27OCT2016" matches "20161027".
                 instrument = ClientRepositoryManager.Instance.InstrumentContainer.FutureInstrumentContainer.Find(iterator => (iterator.Name.Equals(sName, StringComparison.InvariantCultureIgnoreCase)
-                && (DateTime.ParseExact(iterator.ContractExpirationString, "ddMMMyyyy", CultureInfo.InvariantCulture).ToString("yyyyMMdd").Equals(sExpiry, StringComparison.InvariantCultureIgnoreCase)))).AvailableInstrument;
+                && (DateTime.ParseExact(iterator.ContractExpirationString, "ddMMMyyyy", CultureInfo.InvariantCulture).ToString("yyyyMMdd").Equals(sExpiry, StringComparison.InvariantCultureIgnoreCase))))?.AvailableInstrument;
             }
             else
             {
@@ -440,11 +440,11 @@ namespace StandardStrategyPlugin
                 && (DateTime.ParseExact(iterator.ContractExpirationString, "ddMMMyyyy", CultureInfo.InvariantCulture).ToString("yyyyMMdd").Equals(sExpiry, StringComparison.InvariantCultureIgnoreCase))
                 && (iterator.OptionType == ot)
                 && (iterator.StrikePrice == sprice)
-                )).AvailableInstrument;
+                ))?.AvailableInstrument;
             }
             // The first available instrument is returned when there is one. Otherwise null is
             // returned, which the caller treats as a failed leg.
-            if (instrument.Length > 0)
+            if (instrument != null && instrument.Length > 0)
                 return instrument[0];
             else
                 return null;
