@@ -74,6 +74,7 @@ namespace Plugins.Tests
             LoadedPlugin plugin = Load();
             var messages = new List<string>();
             string side = null, ltp = null;
+            string[] optionSymbols = null;
             Form dialog = plugin.Provider.GetStrategyCreationDialog(plugin.Provider.StrategyInfo);
             Assert.False(dialog.Visible);
             Ui.Run(() => dialog.ShowDialog(), messages, null, Ui.On<OTCUI>(form =>
@@ -86,6 +87,7 @@ namespace Plugins.Tests
                 Ui.Pick(Ui.Field<ComboBox>(form, "comboBoxSymbol"), "INFY");
                 run();
                 Ui.Pick(Ui.Field<ComboBox>(form, "comboBoxSegment"), "Option");
+                optionSymbols = Ui.Field<ComboBox>(form, "comboBoxSymbol").Items.Cast<string>().ToArray();
                 Ui.Pick(Ui.Field<ComboBox>(form, "comboBoxSymbol"), "NIFTY");
                 Ui.Pick(Ui.Field<ComboBox>(form, "comboBoxExpiry"), "31Dec2026");
                 run();
@@ -99,6 +101,7 @@ namespace Plugins.Tests
             Assert.Equal("SELL", side);
             Assert.Equal(new[] { "Select Segment", "Select Symbol", "Select Expiry", "Select OptionType", "Select SP" }, messages);
             Assert.Equal("110", ltp);
+            Assert.Equal(ClientRepositoryManager.Instance.InstrumentContainer.OptionsInstrumentContainer.AvailableInstrument.Select(i => i.Name).Distinct().OrderBy(n => n), optionSymbols);
             Assert.Empty(plugin.Store.GetStrategyInstances());
         }
 
