@@ -75,6 +75,25 @@ namespace Plugins.Tests
             Assert.Empty(plugin.Store.GetStrategyInstances());
         }
 
+        [Fact]
+        public void New_UnreadableSliceOrNoUnderlyingSymbol_IsRefusedWithAMessage()
+        {
+            LoadedPlugin plugin = Load();
+            var messages = new List<string>();
+            Ui.Run(() => plugin.Provider.GetStrategyCreationDialog(plugin.Provider.StrategyInfo), messages, null,
+                Ui.On<OTCUI>(form =>
+                {
+                    FillOrderSlicer(form, "two");
+                    Ui.Field<TextBox>(form, "sliceQtytxt").Text = "2";
+                    Ui.Pick(Ui.Field<ComboBox>(form, "underExchange"), "NSEFO");
+                    Ui.Field<Button>(form, "placeOrderBtn").PerformClick();
+                    form.Close();
+                }));
+
+            Assert.Equal(new[] { "Please enter a valid Slice Quantity", "Please select Underlying Segment and Symbol" }, messages);
+            Assert.Empty(plugin.Store.GetStrategyInstances());
+        }
+
         private static StrategyInstanceInfo CreateInstance(LoadedPlugin plugin, string name)
         {
             StrategyInfo strategy = plugin.Provider.StrategyInfo;
@@ -107,6 +126,28 @@ namespace Plugins.Tests
             Assert.True(dialog.IsDisposed);
             Assert.Equal(250, Convert.ToDecimal(Param(plugin.Store.Find(info.StrategyInstanceID), "EntryLevelUpper")));
             Assert.Equal(60, Convert.ToDecimal(Param(plugin.Store.Find(info.StrategyInstanceID), "ExitLevelLower")));
+        }
+
+        [Fact]
+        public void Change_RefusedByTheHost_ShowsItsErrorKeepsTheValuesAndStaysOpen()
+        {
+            LoadedPlugin plugin = Load();
+            var unknown = new StrategyInstanceInfo { StrategyInstanceID = 999, StrategyInstanceName = "gone", StrategyParameters = plugin.Provider.StrategyInfo.StrategyParameters };
+            object upperBefore = Param(unknown, "EntryLevelUpper");
+            var messages = new List<string>();
+            bool openAfterRefusal = false;
+            var dialog = (ChangeParameter)plugin.Provider.GetStrategyParameterChangeDialog(unknown, null);
+            Ui.Run(() => dialog.ShowDialog(), messages, null, Ui.On<ChangeParameter>(form =>
+            {
+                Ui.Field<NumericUpDown>(form, "numericUpDownEntryUpper").Value = 250;
+                Ui.Field<Button>(form, "buttonChange").PerformClick();
+                openAfterRefusal = !form.IsDisposed;
+                form.Close();
+            }));
+
+            Assert.Equal(new[] { "Parameter change failed: No instance 999" }, messages);
+            Assert.True(openAfterRefusal);
+            Assert.Equal(upperBefore, Param(unknown, "EntryLevelUpper"));
         }
 
         [Fact]
