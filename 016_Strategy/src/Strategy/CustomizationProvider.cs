@@ -200,10 +200,16 @@ namespace Strategy
                 _cb = new TimerCallback(callBackHandler);
                 _cTimer = new Timer (_cb,"StartTime",Timeout.Infinite,Timeout.Infinite);
 
-                // Throws FormatException if the box does not hold exactly "HH:mm:ss". For example,
+                // A time not in exactly "HH:mm:ss" is refused with a message. For example,
                 // "09:15:00" at 10:00:00 gives -2700000 ms and starts immediately. The cast to int
                 // is fine for same-day differences, which are below 86400000 ms.
-                var StartTime = (int)((DateTime.ParseExact(_StrategyStartTime.Text,"HH:mm:ss",null)-DateTime.Now).TotalMilliseconds);
+                DateTime startTime;
+                if(!DateTime.TryParseExact(_StrategyStartTime.Text,"HH:mm:ss",null,DateTimeStyles.None,out startTime))
+                {
+                    MessageBox.Show("Provide Proper Time format HH:mm:ss", "ERROR");
+                    return;
+                }
+                var StartTime = (int)((startTime-DateTime.Now).TotalMilliseconds);
                 if(StartTime<0)
                 {
                     ApplicationLogger.WriteLine (LogType.INFORMATIVE,"Strategy candle start immidiate");
