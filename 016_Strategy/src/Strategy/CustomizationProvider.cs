@@ -453,18 +453,18 @@ namespace Strategy
                         LivePrice = (double)StrategyInstanceCollection.GetStrategyInstanceRuntimePropertyInfo(strategyInstanceInfoIterator.StrategyInstanceID).StrategyPublishParameters.First(iterator=>iterator.Name.Equals("LTP",StringComparison.CurrentCultureIgnoreCase)).Value;
                     }
 
-                    // An open position is valued at the live price. For example, long 10 at LTP
-                    // 105 with BuyValue 1000 adds 50. A closed position adds only the realized
-                    // SellValue-BuyValue. An open position with LTP 0 adds nothing.
+                    // An open position is valued at the live price, plus SellValue-BuyValue. For
+                    // example, long 10 at LTP 105 with BuyValue 1000 adds 50. A closed position adds
+                    // only the realized SellValue-BuyValue. An open position with LTP 0 adds nothing.
                     if(NetPosition!=0)
                     {
                         GlobalCounter+=1;
                         if(LivePrice!=0)
                         {
                             if(NetPosition>0)
-                                globalPL+= (NetPosition*LivePrice - BuyValue);
+                                globalPL+= (NetPosition*LivePrice + SellValue - BuyValue);
                             else
-                                globalPL+= (SellValue - (Math.Abs(NetPosition)*LivePrice));
+                                globalPL+= (SellValue - BuyValue - (Math.Abs(NetPosition)*LivePrice));
                         }
                         
                     }
