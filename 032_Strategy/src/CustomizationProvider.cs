@@ -164,9 +164,11 @@ namespace Strategy
             if (dr == DialogResult.No)
                 return;
             // _marketOpen is set only when the start callback fires. A second click before then
-            // creates another timer and schedules a second start.
+            // cancels the earlier timer and schedules the start again.
             if (!_marketOpen)
             {
+                if (_cTimer != null)
+                    _cTimer.Change(-1, -1);
                 // _cb is created here, or by Stop if Stop is clicked before any Start, so Stop or
                 // the end timer reuse the same handler.
                 _cb = new TimerCallback(callBackHandler);
@@ -334,7 +336,16 @@ namespace Strategy
                     // one.
                     _cTimer = new System.Threading.Timer(_cb, "EndTime", -1, -1);
 
-                    int time = (int)DateTime.ParseExact(_StrategyEndTime.Text, "HH:mm:ss", null).Subtract(DateTime.Now).TotalMilliseconds;
+                    int time;
+                    try
+                    {
+                        time = (int)DateTime.ParseExact(_StrategyEndTime.Text, "HH:mm:ss", null).Subtract(DateTime.Now).TotalMilliseconds;
+                    }
+                    catch (FormatException)
+                    {
+                        ApplicationLogger.WriteLine(LogType.DEBUG, "Strategy End time not in HH:mm:ss format: " + _StrategyEndTime.Text);
+                        return;
+                    }
                     // If the end time has already passed, the end step fires at once and the P&L
                     // monitor is never started.
                     if (time < 0)
@@ -389,6 +400,8 @@ namespace Strategy
             // Clearing _marketOpen lets Start schedule a new session afterwards.
             _instanceFormObj = null;
             _marketOpen = false;
+            if (_cTimer != null)
+                _cTimer.Change(-1, -1);
             // Aborting the monitor raises ThreadAbortException inside it. The monitor's catch logs
             // it, and the thread then ends.
             if (_PositionNlossCheckingThread!=null)
