@@ -94,10 +94,12 @@ namespace Strategy
             DialogResult result1 = MessageBox.Show("Are you sure to SqrOff N Stop All ??", "Confirm Stop!!", MessageBoxButtons.YesNo);
             if (result1 == DialogResult.Yes)
             {
+                squareOffAllPosition();
                 eodProcess();
               
-                 // _cb is only set by the start handler, so the stop timer calls that handler only
-                 // after a start has happened in this session.
+                 // _cb is set by the start handler, or here if Stop comes before any start.
+                 if (_cb == null)
+                     _cb = new TimerCallback(callBackHandler);
                  _cTimer = new System.Threading.Timer(_cb, "StopAll", Timeout.Infinite, Timeout.Infinite);
                  _cTimer.Change(5000, Timeout.Infinite);
             }    
@@ -110,9 +112,11 @@ namespace Strategy
             if (result1 == DialogResult.No)
                 return;
             // This flag is set when the start callback runs and cleared in eodProcess, so a second
-            // click before the start time passes this check and creates another start timer.
+            // click before the start time passes this check; the earlier start timer is cancelled.
             if (!_marketOpen)
             {
+                if (_cTimer != null)
+                    _cTimer.Change(Timeout.Infinite, Timeout.Infinite);
                 // The same callback is reused by every later timer, including the end and stop
                 // timers, so it must be set before any of them is created.
                 _cb = new TimerCallback(callBackHandler);
@@ -120,7 +124,16 @@ namespace Strategy
                 // The start time is parsed as today's date, so the delay is the gap from now to
                 // that clock time; at 09:10:00 with 09:15:00 entered it is 300000 ms. A time
                 // already passed gives a negative value and fires after 1 ms.
-                int operationTime = (int)(DateTime.ParseExact(_CandleStartTime.Text, "HH:mm:ss", null).Subtract(DateTime.Now)).TotalMilliseconds;
+                int operationTime;
+                try
+                {
+                    operationTime = (int)(DateTime.ParseExact(_CandleStartTime.Text, "HH:mm:ss", null).Subtract(DateTime.Now)).TotalMilliseconds;
+                }
+                catch (FormatException)
+                {
+                    MessageBox.Show("Provide Proper Time format HH:mm:ss", "ERROR");
+                    return;
+                }
                 if (operationTime < 0)
                 {
                     ApplicationLogger.WriteLine(LogType.Informational, "Strategy candle start immidiate");
@@ -267,7 +280,16 @@ namespace Strategy
                     // The end delay is measured from when the start callback runs, not from the
                     // button click; 15:25:00 reached at 09:15:00 gives 22200000 ms. A passed end
                     // time ends the session after 1 ms.
-                    int operationTime1 = (int)(DateTime.ParseExact(_StrategyEndTime.Text, "HH:mm:ss", null).Subtract(DateTime.Now)).TotalMilliseconds;
+                    int operationTime1;
+                    try
+                    {
+                        operationTime1 = (int)(DateTime.ParseExact(_StrategyEndTime.Text, "HH:mm:ss", null).Subtract(DateTime.Now)).TotalMilliseconds;
+                    }
+                    catch (FormatException)
+                    {
+                        ApplicationLogger.WriteLine(LogType.Informational, "Strategy End time not in HH:mm:ss format: " + _StrategyEndTime.Text);
+                        return;
+                    }
                     if (operationTime1 < 0)
                     {
                         ApplicationLogger.WriteLine(LogType.Informational, "Strategy End immediate in time " + operationTime1);
@@ -325,6 +347,8 @@ namespace Strategy
             // flag lets the monitor loop exit and allows a new start.
             _instanceFormObj = null;
             _marketOpen = false;
+            if (_cTimer != null)
+                _cTimer.Change(Timeout.Infinite, Timeout.Infinite);
             ApplicationLogger.WriteLine(LogType.Informational, "Strategy End Reached  Or Stop clicked Or MaxPL/Loss hit");
             String errorMsg = String.Empty;
             StrategyInstanceInfo[] list = StrategyInstanceCollection.GetStrategyInstances();
@@ -379,16 +403,16 @@ namespace Strategy
                             {
                                 if (np > 0)
                                 {
-                                    // A net long position is valued at the last price against the
-                                    // buy value; for example, 10 × 105 − 1000 gives 50.
-                                    totPL = totPL + (np * ltp - bvalue);
+                                    // A net long position is valued at the last price plus the sell
+                                    // value against the buy value; for example, 10 × 105 − 1000 gives 50.
+                                    totPL = totPL + (np * ltp + svalue - bvalue);
                                 }
                                 else
                                 {
-                                    // A net short position is the sell value minus the cost to buy
-                                    // back at the last price; for example, 1000 − 10 × 95 gives
-                                    // 50.
-                                    totPL = totPL + (svalue - (Math.Abs(np) * ltp));
+                                    // A net short position is the sell value minus the buy value and
+                                    // the cost to buy back at the last price; for example,
+                                    // 1000 − 10 × 95 gives 50.
+                                    totPL = totPL + (svalue - bvalue - (Math.Abs(np) * ltp));
                                 }
                             }
                         }
