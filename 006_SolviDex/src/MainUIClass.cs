@@ -365,9 +365,9 @@ namespace SolviDex
             {
                 _afllistStr = _afllistStr + item +";";
             }
-            // The result of Substring is discarded, so the trailing ';' stays in the login line.
-            // On an empty list, Length - 2 is -2 and this line throws.
-            _afllistStr.Substring(0, (_afllistStr.Length - 2));
+            // The trailing ';' is removed when at least one name is listed.
+            if (_afllistStr.Length > 0)
+                _afllistStr = _afllistStr.Substring(0, (_afllistStr.Length - 1));
 
             ApplicationLogger.WriteLine(LogType.INFO, "Connected Client...");
 
