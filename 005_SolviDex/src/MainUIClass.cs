@@ -403,7 +403,7 @@ namespace SolviDex
         /// <summary>
         /// Parses one JSON signal, builds a compact signal string and pushes it to every instance
         /// whose SecurityID and AFLName both match. Any failure from parsing onward, such as a
-        /// missing field or a short custom field 20023, is swallowed and nothing is sent.
+        /// missing field or a short custom field 20023, is logged and nothing is sent.
         /// </summary>
         public void sendSignalToStrategy(string inputdata)
         {
@@ -629,6 +629,11 @@ namespace SolviDex
                         {
                             ApplicationLogger.WriteLine(LogType.Information," signal recevied SET: " + signal);
                         }
+                        else
+                        {
+                            ApplicationLogger.WriteLine(LogType.Error, " signal SET failed for " + instanceInfo.InstanceName + ": " + errorMessage);
+                            continue;
+                        }
                         // Only the first action command with the given id is executed per
                         // instance.
                         ActionCommandInfo[] actionCommandInfoArray = base.StrategyInstanceCollection.GetStrategyInstanceRuntimePropertyInfo(instanceInfo.StrategyInstanceID).ActionCommandInfoArray;
@@ -650,8 +655,9 @@ namespace SolviDex
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                ApplicationLogger.WriteLine(LogType.Error, string.Format("Exception Occured in sendSignalToStrategy. Reason : {0}", ex.Message));
             }
         }
         private void _LoadInstances_Click(object sender, EventArgs e)
