@@ -410,8 +410,8 @@ namespace CallExecutorStrategyPlugin
             ActionCommandInfo placeOrders = null;
 
             // The command is looked up on the first instance only and reused for all, so every
-            // instance must expose the same commands. This line fails when no instances exist.
-            ActionCommandInfo[] actionCommandArray = StrategyInstanceCollection.GetStrategyInstanceRuntimePropertyInfo(StrategyInstanceCollection.GetStrategyInstances()[0].StrategyInstanceID).ActionCommandInfoArray;
+            // instance must expose the same commands. With no instances there is none to look up.
+            ActionCommandInfo[] actionCommandArray = StrategyInstanceCollection.GetStrategyInstanceCount() == 0 ? new ActionCommandInfo[0] : StrategyInstanceCollection.GetStrategyInstanceRuntimePropertyInfo(StrategyInstanceCollection.GetStrategyInstances()[0].StrategyInstanceID).ActionCommandInfoArray;
 
             if (actionCommandArray.Length != 0)
             {
