@@ -90,7 +90,7 @@ namespace Plugins.Tests
         }
 
         [Fact]
-        public void Initialize_RefusesBadTime_AndAnEmptyTimeCreatesNothing()
+        public void Initialize_RefusesBadTime_AndAnEmptyTimeCreatesNothing_ThenSquareOffAllSendsNothing()
         {
             Reset();
             var messages = new List<string>();
@@ -104,6 +104,9 @@ namespace Plugins.Tests
             }));
             Assert.Equal(new[] { "Enter the Cut-Off Time as HH:mm" }, messages);
             Assert.Empty(plugin.Store.GetStrategyInstances());
+
+            Ui.ToolbarItem(plugin, "SquareOffAll").PerformClick();
+            Assert.Empty(plugin.Store.ExecutedActions);
         }
 
         [Fact]
