@@ -167,6 +167,19 @@ namespace Plugins.Tests
         }
 
         [Fact]
+        public void StopStrategy_BeforeTheStartTime_CancelsTheStart()
+        {
+            LoadedPlugin plugin = Load();
+            StrategyInstanceInfo info = Create(plugin, "one", false);
+            SetText(plugin, "StartTime", At(3));
+            SetText(plugin, "EndTime", At(60));
+
+            Ui.Run(() => Ui.ToolbarItem(plugin, "StartStrategy").PerformClick(), null, new[] { "Yes" });
+            Ui.Run(() => Ui.ToolbarItem(plugin, "StopStrategy").PerformClick(), null, new[] { "Yes" });
+            Assert.False(Ui.WaitFor(() => Running(plugin, info), 5000));
+        }
+
+        [Fact]
         public void SquareOffAll_SendsSquareOffToRunningInstancesAfterYes()
         {
             LoadedPlugin plugin = Load();
