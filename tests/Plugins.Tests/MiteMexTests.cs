@@ -109,6 +109,14 @@ namespace Plugins.Tests
         }
 
         [Fact]
+        public void PositionsFile_KeepsTheLineOfAnInstanceWhoseNameHoldsAnothersName()
+        {
+            string[] positions = Send("u1,1004,5,XC8,B#u1,1004,5,C8,B#");
+            Assert.Contains("XC8,1004,0,0,0,0,0", positions);
+            Assert.Contains("C8,1004,0,0,0,0,0", positions);
+        }
+
+        [Fact]
         public void MalformedRecord_IsSkipped_AndAnOptionIsFoundAfterTheFutures()
         {
             Send("u1,35014,ten,CLT6,B#ab#u1,35030,10,CLT6,B#");
