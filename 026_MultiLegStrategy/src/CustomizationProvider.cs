@@ -117,8 +117,8 @@ namespace MultiLegStrategy
         }
         void _squareOffAllButton_Click(object sender, EventArgs e)
         {
-            // Any exception is logged with its message only and the loop stops there, so instances
-            // after the failing one are not squared off.
+            // An exception for one instance is logged with its message and the loop goes on with
+            // the next instance.
             try
             {
                 ApplicationLogger.WriteLine(LogType.LT_INFORM, "SquareOff Clicked");
@@ -137,6 +137,8 @@ namespace MultiLegStrategy
                         // The runtime info is looked up again on the next line; only instances in
                         // manual mode are squared off, others in the collection are skipped
                         // without a log entry.
+                        try
+                        {
                         if (this.StrategyInstanceCollection.GetStrategyInstanceRuntimePropertyInfo(strategyInstnceInfo.StrategyInstanceID).StrategyMode == StrategyMode.ManualMode)
                         {
                             ActionCommandInfo[] _actionCommandInfo = this.StrategyInstanceCollection.GetStrategyInstanceRuntimePropertyInfo(strategyInstnceInfo.StrategyInstanceID).ActionCommandInfoArray;
@@ -153,6 +155,11 @@ namespace MultiLegStrategy
                                 }
 
                             }
+                        }
+                        }
+                        catch (Exception ex)
+                        {
+                            ApplicationLogger.WriteLine(LogType.LT_ERROR, String.Format("Exception Occured in SquareOff of instance {0}. Reason : {1}", strategyInstnceInfo.StrategyInstanceID, ex.Message));
                         }
 
                     }
