@@ -227,6 +227,20 @@ namespace Plugins.Tests
         }
 
         [Fact]
+        public void Engine_MaxLoss_AfterTwoEntries_SquaresOffTheWholePosition()
+        {
+            LoadedPlugin plugin = Load();
+            StrategyInstanceInfo info = InPosition(plugin, "MaxLoss", 250.0);
+            Ui.Quotes.SetQuote(NiftyCe24000, 105, 104.5, 105); // second entry: buy 50 at the bid, 104.5
+            Ui.Quotes.SetQuote(NiftyCe24000, 104.5, 104, 104.5);
+            Assert.True(Ui.WaitFor(() => Published(plugin, info, "NextEntryAt") == 110));
+            Assert.Equal(100, Position(plugin, info));
+
+            Ui.Quotes.SetQuote(NiftyCe24000, 97, 96.5, 97); // 50 x (96.5 - 99) + 50 x (96.5 - 104.5) = -525
+            Assert.Equal(0, Position(plugin, info));
+        }
+
+        [Fact]
         public void Change_EditsParameters_AndShiftsLevelsOfAnOpenPosition()
         {
             LoadedPlugin plugin = Load();
