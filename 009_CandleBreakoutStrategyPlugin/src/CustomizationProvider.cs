@@ -131,9 +131,11 @@ namespace CandleBreakoutStrategyPlugin
                     ApplicationLogger.WriteLine(QX.Common.Lib.LogType.Debug, "SQareOff All ");
 
                     StrategyInstanceInfo[] strategyInstances = StrategyInstanceCollection.GetStrategyInstances();
+                    bool anyFailed = false;
                     foreach (var instanceInfo in strategyInstances)
                     {
-
+                        try
+                        {
                         // Instances that are not Running are skipped, so stopped or queued
                         // instances are never squared off.
                         if (this.StrategyInstanceCollection.GetStrategyInstanceRuntimePropertyInfo(instanceInfo.StrategyInstanceID).StrategyMode == StrategyMode.Running)
@@ -151,8 +153,15 @@ namespace CandleBreakoutStrategyPlugin
                                 }
                             }
                         }
-
+                        }
+                        catch (Exception instEx)
+                        {
+                            anyFailed = true;
+                            ApplicationLogger.WriteLine(QX.Common.Lib.LogType.Error, string.Format("Unable to SquareOff Strategy {0}. Reason : {1}", instanceInfo.InstanceName, instEx.Message));
+                        }
                     }
+                    if (anyFailed)
+                        MessageBox.Show("SquareOff failed for one or more instances. See log for details.", "SquareOff");
                 }
 
                 else
@@ -162,8 +171,8 @@ namespace CandleBreakoutStrategyPlugin
             }
             catch (Exception ex)
             {
-                // Only the message is logged; if a call throws partway through the loop, the
-                // remaining instances are not processed.
+                // Only the message is logged; a failing instance is handled inside the loop, so the
+                // remaining instances are still processed.
                 ApplicationLogger.WriteLine(QX.Common.Lib.LogType.Error, string.Format("Exception Occured in _squareOffAllButton_Click. Reason : {0}", ex.Message));
             }
         }
