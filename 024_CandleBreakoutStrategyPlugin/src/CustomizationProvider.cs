@@ -99,8 +99,11 @@ namespace CandleBreakoutStrategyPlugin
                     ApplicationLogger.WriteLine(QX.Common.Lib.LogType.Info, "GO Ahead");
                     ApplicationLogger.WriteLine(QX.Common.Lib.LogType.Info, "SQareOff All ");
                     StrategyInstanceInfo[] allInstances = StrategyInstanceCollection.GetStrategyInstances();
+                    bool anyFailed = false;
                     foreach (StrategyInstanceInfo strategyInstanceInfoObj in allInstances)
                     { 
+                        try
+                        {
                         // Only live instances receive the command. Each instance's runtime info is
                         // looked up separately for the mode and for the command list.
                         if (StrategyInstanceCollection.GetStrategyInstanceRuntimePropertyInfo(strategyInstanceInfoObj.StrategyInstanceID).StrategyMode == StrategyMode.Live)
@@ -118,8 +121,15 @@ namespace CandleBreakoutStrategyPlugin
                                 }
                             }
                         }
-
+                        }
+                        catch (Exception instEx)
+                        {
+                            anyFailed = true;
+                            ApplicationLogger.WriteLine(QX.Common.Lib.LogType.Error, string.Format("Unable to SquareOff Strategy {0}. Reason : {1}", strategyInstanceInfoObj.InstanceName, instEx.Message));
+                        }
                     }
+                    if (anyFailed)
+                        MessageBox.Show("SquareOff failed for one or more instances. See log for details.", "SquareOff");
                 }
                 else
                 {
