@@ -1192,7 +1192,7 @@ namespace CYTEVIO.Blitz.Strategy.Plugins.CalendarSpreadX2
                                     else
                                         actualValue = valueToSet;
 
-                                    sParameterInfo.Value = actualValue.ToString();
+                                    sParameterInfo.Value = actualValue;
                                     hasChange = true;
                                 }
                             }
@@ -1266,7 +1266,7 @@ namespace CYTEVIO.Blitz.Strategy.Plugins.CalendarSpreadX2
                                     else
                                         actualValue = valueToSet;
 
-                                    sParameterInfo.Value = actualValue.ToString();
+                                    sParameterInfo.Value = actualValue;
                                     hasChange = true;
                                 }
                             }
