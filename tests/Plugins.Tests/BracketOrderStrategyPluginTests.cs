@@ -78,6 +78,28 @@ namespace Plugins.Tests
         }
 
         [Fact]
+        public void New_InstanceForm_AddWithoutStrikeOrSide_GivesAMessageNotACrash()
+        {
+            LoadedPlugin plugin = Load();
+            var messages = new List<string>();
+            Ui.Run(() => plugin.Provider.GetStrategyCreationDialog(plugin.Provider.StrategyInfo).ShowDialog(), messages, null, Ui.On<InstanceForm>(form =>
+            {
+                Ui.Pick(Ui.Field<ComboBox>(form, "comboBoxExchange"), "NSEFO");
+                Ui.Pick(Ui.Field<ComboBox>(form, "comboBoxSegment"), "Option");
+                Ui.Pick(Ui.Field<ComboBox>(form, "comboBoxSymbol"), "NIFTY");
+                Ui.Pick(Ui.Field<ComboBox>(form, "comboBoxExpiry"), "31Dec2026");
+                Ui.Pick(Ui.Field<ComboBox>(form, "comboBoxOptionType"), "PE");
+                Ui.Field<Button>(form, "buttonAdd").PerformClick();
+                Ui.Pick(Ui.Field<ComboBox>(form, "comboBoxStrikePrice"), "24000");
+                Ui.Field<ComboBox>(form, "cBxClient").Text = "CLIENT1";
+                Ui.Field<Button>(form, "buttonAdd").PerformClick();
+                form.Close();
+            }));
+            Assert.Equal(new[] { "Please Enter Valid Symbol Details", "Please Enter Valid Order Side" }, messages);
+            Assert.Empty(plugin.Store.GetStrategyInstances());
+        }
+
+        [Fact]
         public void Change_OffersForm1BeforeTheEntryTrades_AndForm2After()
         {
             LoadedPlugin plugin = Load();
