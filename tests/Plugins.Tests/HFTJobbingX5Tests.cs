@@ -202,6 +202,23 @@ namespace Plugins.Tests
         }
 
         [Fact]
+        public void New_TypeSwitchedStraightToEquityCreatesTheShownSymbol()
+        {
+            LoadedPlugin plugin = Load();
+            Form dialog = plugin.Provider.GetStrategyCreationDialog(plugin.Provider.StrategyInfo);
+            Ui.Run(() => dialog.ShowDialog(), null, null, Ui.On<Form>(form =>
+            {
+                Ui.Pick(Ui.Field<ComboBox>(form, "cbxExchangeSegment"), "NSECM");
+                Ui.Pick(Ui.Field<ComboBox>(form, "cbxInstrumentType"), "Equity");
+                Ui.Field<Button>(form, "btnSetSelectedInstrumentLeg1").PerformClick();
+                Ui.Field<Button>(form, "btnCreate").PerformClick();
+                if (form.Visible) form.Close();
+            }));
+
+            Assert.Equal(1002, Assert.Single(plugin.Store.GetStrategyInstances()).IVObjectToInstrumentIDMap.Single().Value);
+        }
+
+        [Fact]
         public void Change_SavesTheEditedParameters()
         {
             LoadedPlugin plugin = Load();
