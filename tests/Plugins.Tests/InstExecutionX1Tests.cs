@@ -103,6 +103,8 @@ namespace Plugins.Tests
             Assert.Equal("ORD8", grid.Rows[1].Cells["ClientOrderID"].FormattedValue);
             Assert.Equal(Color.LightPink, grid.Rows[1].Cells["ClientOrderID"].Style.BackColor);
             Assert.Equal("New", grid.Rows[2].Cells["Execution Type"].FormattedValue);
+            // The unreadable message's row still shows when it came.
+            Assert.Matches(@"^\d\d:\d\d:\d\d:\d{3}$", (string)grid.Rows[0].Cells["DataTime"].FormattedValue);
 
             // A double-click on the second signal (ORD8) goes through the grid's own mouse handling.
             Rectangle cell = grid.GetCellDisplayRectangle(2, 1, false);
