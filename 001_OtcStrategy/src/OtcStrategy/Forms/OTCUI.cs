@@ -671,14 +671,14 @@ namespace OtcStrategy.Forms
                     MessageBox.Show("This is a number only field");
                     sliceQtytxt.Text = "";
                 }
-                int slqt = 0;
-                int.TryParse(sliceQtytxt.Text, out slqt);
-                int toqt = 0;
-                int.TryParse(totalQtytxt.Text, out toqt);
-                // The slqt != 0 guard avoids division by zero. For example, total 100 with slice
+                int sliceQty = 0;
+                int.TryParse(sliceQtytxt.Text, out sliceQty);
+                int totalQty = 0;
+                int.TryParse(totalQtytxt.Text, out totalQty);
+                // The sliceQty != 0 guard avoids division by zero. For example, total 100 with slice
                 // 30 leaves 10, so the message is shown, while total 100 with slice 25 leaves 0.
                 // The value is kept either way, so this is only a warning.
-                if (slqt != 0 && toqt % slqt != 0)
+                if (sliceQty != 0 && totalQty % sliceQty != 0)
                 {
                     MessageBox.Show("Slice Quantity Should be multiple of Total Quantity");
                 }
