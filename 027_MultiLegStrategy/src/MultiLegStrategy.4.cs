@@ -259,7 +259,7 @@ namespace MultiLegStrategy
         /// <summary>
         /// Disposes the form only if an earlier handler did not cancel the close.
         /// </summary>
-        private void VwapStrategy_FormClosing(object sender, FormClosingEventArgs e)
+        private void MultiLegStrategy_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (!e.Cancel)
             {

@@ -183,7 +183,7 @@ namespace MultiLegStrategy
             this.MaximizeBox = false;
             this.Name = "MultiLegStrategy";
             this.Text = "MultiLeg Strategy";
-            this.FormClosing += new FormClosingEventHandler(this.VwapStrategy_FormClosing);
+            this.FormClosing += new FormClosingEventHandler(this.MultiLegStrategy_FormClosing);
             this.ResumeLayout(false);
         }
 
