@@ -221,7 +221,7 @@ namespace MultiLegStrategy
 
         }
 
-        private void OTCUI_Load(object sender, EventArgs e)
+        private void MultiLegStrategy_Load(object sender, EventArgs e)
         {
 
         }
