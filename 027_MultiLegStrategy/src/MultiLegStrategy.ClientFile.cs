@@ -89,8 +89,7 @@ namespace MultiLegStrategy
                 }
 
                 
-                List<string> filteredLinesList = linesList.Where(ln => !string.IsNullOrEmpty(ln) && !string.IsNullOrWhiteSpace(ln)).ToList();
-                return filteredLinesList;
+                return linesList.Where(ln => !string.IsNullOrEmpty(ln) && !string.IsNullOrWhiteSpace(ln)).ToList();
 
             }
             catch (Exception e)
