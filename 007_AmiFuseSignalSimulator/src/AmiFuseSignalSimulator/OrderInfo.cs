@@ -96,13 +96,12 @@ namespace AmiFuseSignalSimulator
         /// </summary>
         public override string ToString()
         {
-            string returnVal =  string.Format(returnStringFormatter,
+            return string.Format(returnStringFormatter,
                 this.OrderMode.ToString(),
                 this.StrategyID,
                 this.Symbol,
                 this.Hour,
                 this.Minute);
-            return returnVal;
         }
     }
 }

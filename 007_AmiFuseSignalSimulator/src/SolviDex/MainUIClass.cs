@@ -230,8 +230,7 @@ namespace SolviDex
             strategyInstanceInfos.Add(strategyInstanceInfo);
 
 
-            ChangeParameter editParameterFormObj = new ChangeParameter(this, strategyInstanceInfos, StrategyInstanceCollection);
-            return editParameterFormObj;
+            return new ChangeParameter(this, strategyInstanceInfos, StrategyInstanceCollection);
         }
         public override Form GetStrategyCreationDialog(CYTEVIO.Blitz.Core.StrategyInfo strategyInfo)
         {
