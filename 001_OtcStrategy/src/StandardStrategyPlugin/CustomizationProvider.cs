@@ -253,7 +253,7 @@ namespace StandardStrategyPlugin
                 List<ToolStripItem> toolBars = new List<ToolStripItem>();
                 // This returns null as the only toolbar item if Initialize has not yet created the
                 // button.
-                toolBars.Add((ToolStripItem)_squareOffAllButton);
+                toolBars.Add(_squareOffAllButton);
                 return toolBars.ToArray();
             }
         }
