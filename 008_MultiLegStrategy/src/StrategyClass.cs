@@ -32,13 +32,13 @@ namespace MultiLegStrategy
         private double _MaxProfit = 10.0;
         [StrategyParameter("MaxLoss", CategoryName = "General", DefaultValue = 10.0, DisplayName = "MaxLoss")]
         private double _MaxLoss = 10.0;
-        [StrategyParameter("Cycle", CategoryName = "General", DefaultValue = (int)1, DisplayName = "ProfitAfterCycle")]
+        [StrategyParameter("Cycle", CategoryName = "General", DefaultValue = 1, DisplayName = "ProfitAfterCycle")]
         private int _Cycle = 1;
         [StrategyParameter("CycleContinue", CategoryName = "General", DefaultValue = false, DisplayName = "CycleContinue")]
         private bool _CycleContinue = false;
-        [StrategyParameter("LotMltiplier", CategoryName = "General", DefaultValue = (int)1, DisplayName = "LotMltiplier")]
+        [StrategyParameter("LotMltiplier", CategoryName = "General", DefaultValue = 1, DisplayName = "LotMltiplier")]
         private int _LotMltiplier = 1;
-        [StrategyPublishParameter("CompletedCycle", DefaultValue = (int)0, Description = "CompletedCycle", DisplayName = "CompletedCycle")]
+        [StrategyPublishParameter("CompletedCycle", DefaultValue = 0, Description = "CompletedCycle", DisplayName = "CompletedCycle")]
         private int _CompletedCycle = 0;
         [StrategyPublishParameter("NextEntryAt", DefaultValue = 0.0, Description = "NextEntryAt", DisplayName = "NextEntryAt")]
         private double currentEntryLevel = 0.0;
