@@ -215,7 +215,7 @@ namespace HostStandIn
             raise.ForEach(r => r());
             foreach (Slot slot in slots)
             {
-                if (slot.IVObject is QX.Base.Common.IVObject typed && (int)typed.MarketDataType == 0) continue;
+                if (slot.IVObject is QX.Base.Common.IVObject typed && typed.MarketDataType == 0) continue;
                 Guard("OnMarketDataEvent", () => { Strategy.HostMarketData(new StrategyMarketDataEventArgs(slot.IVObject)); NotifyParameters(); });
             }
         }
