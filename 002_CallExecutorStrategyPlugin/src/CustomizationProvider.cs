@@ -548,9 +548,9 @@ namespace CallExecutorStrategyPlugin
                             {
                                 // "A" means all assigned clients; any other ID must appear in the
                                 // lot table.
-                                if (_clientLot.Keys.Contains(tokens[0])||tokens[0].Equals("A"))
+                                if (_clientLot.Keys.Contains(tokens[TOKEN_INDEX_CLIENTID])||tokens[TOKEN_INDEX_CLIENTID].Equals("A"))
                                 {
-                                    if (tokens[0].Equals("A"))
+                                    if (tokens[TOKEN_INDEX_CLIENTID].Equals("A"))
                                     {
                                         string[] assignedClient = ClientRepositoryManager.Instance.ConnectedUserInfo.AssignedClients;
 
@@ -562,7 +562,7 @@ namespace CallExecutorStrategyPlugin
                                                 // Column 9 is the order type; STOP and MARKET
                                                 // entries are refused here although
                                                 // ValidateOrderParameters accepts them.
-                                                if (tokens[9].ToUpper() == "STOP" || tokens[9].ToUpper() == "MARKET")
+                                                if (tokens[TOKEN_INDEX_ORDERTYPE].ToUpper() == "STOP" || tokens[TOKEN_INDEX_ORDERTYPE].ToUpper() == "MARKET")
                                                 {
                                                     ApplicationLogger.WriteLine(LogType.ERROR, string.Format("Unable to Create Instance  As Market Order Not allowed for {0} at File Line Number {1}", instrumentToIVObjectMap.Value.DisplayName, lineCount));
                                                 }
@@ -583,14 +583,14 @@ namespace CallExecutorStrategyPlugin
                                         string[] assignedClient = ClientRepositoryManager.Instance.ConnectedUserInfo.AssignedClients;
                                         // A named client must be assigned to the logged-in user as
                                         // well as listed in the lot table.
-                                        if (assignedClient.Contains(tokens[0]))
+                                        if (assignedClient.Contains(tokens[TOKEN_INDEX_CLIENTID]))
                                         {
-                                             if (_clientLot.Keys.Contains(tokens[0]))
+                                             if (_clientLot.Keys.Contains(tokens[TOKEN_INDEX_CLIENTID]))
                                              {   
-                                                if (tokens[9].ToUpper() == "STOP" || tokens[9].ToUpper() == "MARKET")
+                                                if (tokens[TOKEN_INDEX_ORDERTYPE].ToUpper() == "STOP" || tokens[TOKEN_INDEX_ORDERTYPE].ToUpper() == "MARKET")
                                                 { ApplicationLogger.WriteLine(LogType.ERROR, string.Format("Unable to Create Instance  As Market Order Not allowed for {0} at File Line Number {1}", instrumentToIVObjectMap.Value.DisplayName, lineCount)); }
                                                 else
-                                                    if (CreateStrategyInstance(tokens, instrumentToIVObjectMap, tokens[0], _clientLot[tokens[0]]))
+                                                    if (CreateStrategyInstance(tokens, instrumentToIVObjectMap, tokens[TOKEN_INDEX_CLIENTID], _clientLot[tokens[TOKEN_INDEX_CLIENTID]]))
                                                     ApplicationLogger.WriteLine(LogType.INFORMATORY, string.Format("Sucessfuly Created/Modified Instance for {0}", instrumentToIVObjectMap.Value.DisplayName));
 
                                                 else
@@ -600,13 +600,13 @@ namespace CallExecutorStrategyPlugin
                                             }
                                              else { 
                                                  
-                                                 ApplicationLogger.WriteLine(LogType.ERROR, tokens[0] + " ClientId not in Input"); 
+                                                 ApplicationLogger.WriteLine(LogType.ERROR, tokens[TOKEN_INDEX_CLIENTID] + " ClientId not in Input"); 
                                              }
                                         }
                                         else
                                         {
                                             ApplicationLogger.WriteLine(LogType.ERROR, " Client ID Not Found at Registered Client File");
-                                            ApplicationLogger.WriteLine(LogType.ERROR, string.Format("Invalid Client Id:{0} at File Line Number {1}", tokens[0], lineCount));
+                                            ApplicationLogger.WriteLine(LogType.ERROR, string.Format("Invalid Client Id:{0} at File Line Number {1}", tokens[TOKEN_INDEX_CLIENTID], lineCount));
                                         }
                                     }
                                    
@@ -616,7 +616,7 @@ namespace CallExecutorStrategyPlugin
 
                                 {
                                     
-                                        ApplicationLogger.WriteLine(LogType.ERROR, string.Format("@@@-->Client ID Not Found in Client Matrix File{0} at Line No.{1} And Size Of Client Matrix File:{2}", tokens[0], lineCount,_clientLot.Count));                                    
+                                        ApplicationLogger.WriteLine(LogType.ERROR, string.Format("@@@-->Client ID Not Found in Client Matrix File{0} at Line No.{1} And Size Of Client Matrix File:{2}", tokens[TOKEN_INDEX_CLIENTID], lineCount,_clientLot.Count));                                    
                                 }
                             }
                             else
@@ -813,7 +813,7 @@ namespace CallExecutorStrategyPlugin
             instrumentToIVObjectMap = new KeyValuePair<IVObject, Instrument>(null, null);
             // Find is assumed to return a container; Count != 1 rejects both no match and an
             // ambiguous symbol.
-            List<Equity> equityInstrument = ClientRepositoryManager.Instance.InstrumentContainer.EquityInstrumentContainer.Find(iterator => iterator.Name.Equals(tokens[4], StringComparison.InvariantCultureIgnoreCase) && iterator.ExchangeSegment.ToString().Equals(tokens[TOKEN_INDEX_EXCHANGE], StringComparison.InvariantCultureIgnoreCase)).AvailableInstrument.ToList();
+            List<Equity> equityInstrument = ClientRepositoryManager.Instance.InstrumentContainer.EquityInstrumentContainer.Find(iterator => iterator.Name.Equals(tokens[TOKEN_INDEX_SYMBOL], StringComparison.InvariantCultureIgnoreCase) && iterator.ExchangeSegment.ToString().Equals(tokens[TOKEN_INDEX_EXCHANGE], StringComparison.InvariantCultureIgnoreCase)).AvailableInstrument.ToList();
 
             if (equityInstrument.Count != 1)
                 return false;
@@ -865,7 +865,7 @@ namespace CallExecutorStrategyPlugin
 
             // The strike is compared with ==, so the parsed double must match the stored strike
             // exactly.
-            List<Options> optionInstrument = ClientRepositoryManager.Instance.InstrumentContainer.OptionsInstrumentContainer.Find(iterator => iterator.Name.Equals(tokens[4], StringComparison.InvariantCultureIgnoreCase) && iterator.ContractExpirationString.Equals(expiryDate.ToString("ddMMMyyyy"), StringComparison.InvariantCultureIgnoreCase) && iterator.OptionType == optType && iterator.StrikePrice == strikePrice).AvailableInstrument.ToList();
+            List<Options> optionInstrument = ClientRepositoryManager.Instance.InstrumentContainer.OptionsInstrumentContainer.Find(iterator => iterator.Name.Equals(tokens[TOKEN_INDEX_SYMBOL], StringComparison.InvariantCultureIgnoreCase) && iterator.ContractExpirationString.Equals(expiryDate.ToString("ddMMMyyyy"), StringComparison.InvariantCultureIgnoreCase) && iterator.OptionType == optType && iterator.StrikePrice == strikePrice).AvailableInstrument.ToList();
 
             if (optionInstrument.Count != 1)
                 return false;
