@@ -204,21 +204,21 @@ namespace Strategy
 
                     // An expiry of NA selects cash. Otherwise an option type of NA selects
                     // futures, and anything else selects options.
-                    if (symbolFileToken[1].Equals("NA"))
+                    if (symbolFileToken[TOKEN_INDEX_EXPIRY].Equals("NA"))
                     {
-                        instruments = CYTEVIO.Blitz.ClientRepository.ClientRepositoryManager.Instance.InstrumentContainer.EquityInstrumentContainer.Find(iterator => iterator.Name.Equals(symbolFileToken[0], StringComparison.InvariantCultureIgnoreCase)).AvailableInstrument;
+                        instruments = CYTEVIO.Blitz.ClientRepository.ClientRepositoryManager.Instance.InstrumentContainer.EquityInstrumentContainer.Find(iterator => iterator.Name.Equals(symbolFileToken[TOKEN_INDEX_SYMBOL], StringComparison.InvariantCultureIgnoreCase)).AvailableInstrument;
                         basketName = " CASH";
                     }
-                    else if (symbolFileToken[3].Equals("NA"))
+                    else if (symbolFileToken[TOKEN_INDEX_OPTIONTYPE].Equals("NA"))
                     {
                         // Container expiries are ddMMMyyyy in invariant culture. They are
                         // rewritten as yyyyMMdd so they can be compared as text with the file's
                         // expiry field.
-                        instruments = CYTEVIO.Blitz.ClientRepository.ClientRepositoryManager.Instance.InstrumentContainer.FutureInstrumentContainer.Find(iterator => iterator.Name.Equals(symbolFileToken[0], StringComparison.InvariantCultureIgnoreCase) && System.DateTime.ParseExact(iterator.ContractExpirationString,
+                        instruments = CYTEVIO.Blitz.ClientRepository.ClientRepositoryManager.Instance.InstrumentContainer.FutureInstrumentContainer.Find(iterator => iterator.Name.Equals(symbolFileToken[TOKEN_INDEX_SYMBOL], StringComparison.InvariantCultureIgnoreCase) && System.DateTime.ParseExact(iterator.ContractExpirationString,
                                 "ddMMMyyyy",
                                 System.Globalization.CultureInfo.InvariantCulture).ToString("yyyyMMdd")
-                                .Equals(symbolFileToken[1], StringComparison.InvariantCultureIgnoreCase)).AvailableInstrument;
-                        basketName = symbolFileToken[1] + " FUT";
+                                .Equals(symbolFileToken[TOKEN_INDEX_EXPIRY], StringComparison.InvariantCultureIgnoreCase)).AvailableInstrument;
+                        basketName = symbolFileToken[TOKEN_INDEX_EXPIRY] + " FUT";
                     }
                     else
                     { // option
@@ -227,19 +227,19 @@ namespace Strategy
                         // The parse results are ignored. An unparsable option type leaves the enum
                         // default, and an unparsable strike leaves 0, which then take part in the
                         // match.
-                        Enum.TryParse(symbolFileToken[3], true, out optType);
+                        Enum.TryParse(symbolFileToken[TOKEN_INDEX_OPTIONTYPE], true, out optType);
                         double strikePrice;
-                        Double.TryParse(symbolFileToken[4], out strikePrice);
+                        Double.TryParse(symbolFileToken[TOKEN_INDEX_STRIKEPRICE], out strikePrice);
 
-                        instruments = CYTEVIO.Blitz.ClientRepository.ClientRepositoryManager.Instance.InstrumentContainer.OptionsInstrumentContainer.Find(iterator => iterator.Name.Equals(symbolFileToken[0], StringComparison.InvariantCultureIgnoreCase)
+                        instruments = CYTEVIO.Blitz.ClientRepository.ClientRepositoryManager.Instance.InstrumentContainer.OptionsInstrumentContainer.Find(iterator => iterator.Name.Equals(symbolFileToken[TOKEN_INDEX_SYMBOL], StringComparison.InvariantCultureIgnoreCase)
                             &&
                             System.DateTime.ParseExact(iterator.ContractExpirationString,
                                 "ddMMMyyyy",
                                 System.Globalization.CultureInfo.InvariantCulture).ToString("yyyyMMdd")
-                                .Equals(symbolFileToken[1], StringComparison.InvariantCultureIgnoreCase)
+                                .Equals(symbolFileToken[TOKEN_INDEX_EXPIRY], StringComparison.InvariantCultureIgnoreCase)
                                 && iterator.OptionType == optType
                                 && iterator.StrikePrice == strikePrice).AvailableInstrument;
-                        basketName = symbolFileToken[1] + " OPT";
+                        basketName = symbolFileToken[TOKEN_INDEX_EXPIRY] + " OPT";
                     }
                     if (instruments != null && instruments.Length != 0)
                     {
