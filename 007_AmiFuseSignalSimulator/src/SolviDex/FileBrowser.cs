@@ -328,12 +328,12 @@ namespace SolviDex
                 // The instrument kind comes from the "NA" markers, compared case-sensitively. If
                 // expiry is "NA" the row is an equity. If only the option type is "NA" it is a
                 // future. Otherwise it is an option.
-                if (symbolFileToken[2].Equals("NA"))
+                if (symbolFileToken[TOKEN_INDEX_EXPIRY].Equals("NA"))
                 {
                     var Obj = ClientRepositoryManager.Instance.InstrumentContainer.EquityInstrumentContainer.Find(iterator => iterator.Name.Equals(symbolFileToken[TOKEN_INDEX_SYMBOL], StringComparison.InvariantCultureIgnoreCase) && iterator.ExchangeSegment.ToString().Equals(symbolFileToken[TOKEN_INDEX_EXCHANGE], StringComparison.InvariantCultureIgnoreCase))?.AvailableInstrument;
                     symbolInstrumentObj = Obj;
                 }
-                else if (symbolFileToken[3].Equals("NA"))
+                else if (symbolFileToken[TOKEN_INDEX_OPTIONTYPE].Equals("NA"))
                 {
                     // The instrument expiry is stored as ddMMMyyyy and is reformatted to yyyyMMdd,
                     // so the file's expiry column must be written as yyyyMMdd.
@@ -403,7 +403,7 @@ namespace SolviDex
                     // Unmatched rows are listed as "rowNumber_symbol , ". Row numbers count from 1
                     // after the header and blank lines are removed, so misses on rows 2 and 5 give
                     // "2_ABC , 5_XYZ , ".
-                    row_read_Error = row_read_Error + row_cnt + "_" + symbolFileToken[0] + " , ";
+                    row_read_Error = row_read_Error + row_cnt + "_" + symbolFileToken[TOKEN_INDEX_SYMBOL] + " , ";
                 }
 
             }
