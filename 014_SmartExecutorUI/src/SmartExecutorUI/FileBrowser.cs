@@ -262,7 +262,7 @@ namespace SmartExecutorUI
                 else
                 {
                     // Failed rows accumulate as "rowNumber_symbol , ", for example "3_ABC , ".
-                    errorOcuuredRowNumberStr = errorOcuuredRowNumberStr + (rowNum) + "_" + symbolFileToken[0] + " , ";
+                    errorOcuuredRowNumberStr = errorOcuuredRowNumberStr + (rowNum) + "_" + symbolFileToken[TOKEN_INDEX_SYMBOL] + " , ";
                 }
             }
             if (!errorOcuuredRowNumberStr.Equals("") && !errorOcuuredRowNumberStr.Equals(" "))
