@@ -272,7 +272,7 @@
            /// <param name="fileName"></param>
            public string ParseFile(string fileName)
            {
-               string COin = string.Empty;
+               string result = string.Empty;
                // Cleared first so a failed or empty read never leaves the previous pass's rows to
                // be processed again.
                _symbolInput.Clear();
@@ -289,11 +289,11 @@
                        }
                    }
                    // Eliminating zero length string.
-                   List<string> zkmConnectionTemp = _symbolInput.Where(ln => !string.IsNullOrEmpty(ln)
+                   List<string> nonBlankLines = _symbolInput.Where(ln => !string.IsNullOrEmpty(ln)
                                                                            && !string.IsNullOrWhiteSpace(ln)).ToList();
                    // A file holding only blank or whitespace lines counts as empty. Those lines
                    // stay in _symbolInput and are skipped by the caller.
-                   if (zkmConnectionTemp.Count == 0)
+                   if (nonBlankLines.Count == 0)
                        return "Empty File";
                }
                catch (Exception)
@@ -302,7 +302,7 @@
                    return "File Not Found";
                }
 
-               return COin;
+               return result;
            }
 
            /// <summary>
@@ -417,8 +417,8 @@
                                    ApplicationLogger.WriteLine(LogType.Normal, symboluniq + ": symbolFileToken -->"+symbol);
                                    instanceInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "Lot").Value = newLot;
                                    instanceInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "Slice_Lot").Value = int.Parse(symbolFileToken[6]);
-                                   string kk = "";
-                                   StrategyInstanceCollection.ChangeStrategyInstanceParameter(instanceInfo.StrategyInstanceID, instanceInfo.StrategyParameters, ref kk);
+                                   string statusMessage = "";
+                                   StrategyInstanceCollection.ChangeStrategyInstanceParameter(instanceInfo.StrategyInstanceID, instanceInfo.StrategyParameters, ref statusMessage);
                                    ApplicationLogger.WriteLine(LogType.Normal, symboluniq + ": Lot changed to -->" + newLot);
 
                                }
