@@ -370,23 +370,20 @@
                    // row is taken as an option matched on symbol, expiry, option type and strike.
                    if (symbolFileToken[1].Equals("NA"))
                    {
-                       Instrument[] insArray1 = CYTEVIO.Blitz.ClientRepository.ClientRepositoryManager.Instance.InstrumentContainer.EquityInstrumentContainer.Find(iterator => iterator.Name.Equals(symbolFileToken[TOKEN_INDEX_SYMBOL],StringComparison.InvariantCultureIgnoreCase))?.AvailableInstrument;
-                       insArray = insArray1;
+                       insArray = CYTEVIO.Blitz.ClientRepository.ClientRepositoryManager.Instance.InstrumentContainer.EquityInstrumentContainer.Find(iterator => iterator.Name.Equals(symbolFileToken[TOKEN_INDEX_SYMBOL],StringComparison.InvariantCultureIgnoreCase))?.AvailableInstrument;
                    }
                    else if (symbolFileToken[2].Equals("NA"))
                    {
                        // Contract expiry is stored as ddMMMyyyy and converted to yyyyMMdd before
                        // comparing with the file, e.g. 27JUN2024 becomes 20240627.
-                       Instrument[] insArray1 = CYTEVIO.Blitz.ClientRepository.ClientRepositoryManager.Instance.InstrumentContainer.FutureInstrumentContainer.Find(iterator => iterator.Name.Equals(symbolFileToken[TOKEN_INDEX_SYMBOL],StringComparison.InvariantCultureIgnoreCase) && DateTime.ParseExact(iterator.ContractExpirationString, "ddMMMyyyy", CultureInfo.InvariantCulture).ToString("yyyyMMdd").Equals(symbolFileToken[TOKEN_INDEX_EXPIRY],StringComparison.InvariantCultureIgnoreCase))?.AvailableInstrument;
-                       insArray = insArray1;
+                       insArray = CYTEVIO.Blitz.ClientRepository.ClientRepositoryManager.Instance.InstrumentContainer.FutureInstrumentContainer.Find(iterator => iterator.Name.Equals(symbolFileToken[TOKEN_INDEX_SYMBOL],StringComparison.InvariantCultureIgnoreCase) && DateTime.ParseExact(iterator.ContractExpirationString, "ddMMMyyyy", CultureInfo.InvariantCulture).ToString("yyyyMMdd").Equals(symbolFileToken[TOKEN_INDEX_EXPIRY],StringComparison.InvariantCultureIgnoreCase))?.AvailableInstrument;
                    }
                    else
                    {
                        // TryParse failures leave the option type at its default and the strike at
                        // 0; such a row then matches no option and is reported as a wrong row.
                        OptionType optType; double strikePrice; Enum.TryParse(symbolFileToken[TOKEN_INDEX_OPTIONTYPE], true, out optType); double.TryParse(symbolFileToken[TOKEN_INDEX_STRIKEPRICE], out strikePrice);
-                       Instrument[] insArray1 = CYTEVIO.Blitz.ClientRepository.ClientRepositoryManager.Instance.InstrumentContainer.OptionsInstrumentContainer.Find(iterator => iterator.Name.Equals(symbolFileToken[TOKEN_INDEX_SYMBOL],StringComparison.InvariantCultureIgnoreCase) && DateTime.ParseExact(iterator.ContractExpirationString, "ddMMMyyyy", CultureInfo.InvariantCulture).ToString("yyyyMMdd").Equals(symbolFileToken[TOKEN_INDEX_EXPIRY],StringComparison.InvariantCultureIgnoreCase) && iterator.OptionType == optType && iterator.StrikePrice == strikePrice)?.AvailableInstrument;
-                       insArray = insArray1;
+                       insArray = CYTEVIO.Blitz.ClientRepository.ClientRepositoryManager.Instance.InstrumentContainer.OptionsInstrumentContainer.Find(iterator => iterator.Name.Equals(symbolFileToken[TOKEN_INDEX_SYMBOL],StringComparison.InvariantCultureIgnoreCase) && DateTime.ParseExact(iterator.ContractExpirationString, "ddMMMyyyy", CultureInfo.InvariantCulture).ToString("yyyyMMdd").Equals(symbolFileToken[TOKEN_INDEX_EXPIRY],StringComparison.InvariantCultureIgnoreCase) && iterator.OptionType == optType && iterator.StrikePrice == strikePrice)?.AvailableInstrument;
                    }
 
                    if (insArray != null && insArray.Length > 0)
