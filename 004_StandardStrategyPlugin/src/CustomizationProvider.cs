@@ -368,11 +368,11 @@
                    Instrument[] insArray = null;
                    // An "NA" expiry means equity and an "NA" option type means future; any other
                    // row is taken as an option matched on symbol, expiry, option type and strike.
-                   if (symbolFileToken[1].Equals("NA"))
+                   if (symbolFileToken[TOKEN_INDEX_EXPIRY].Equals("NA"))
                    {
                        insArray = CYTEVIO.Blitz.ClientRepository.ClientRepositoryManager.Instance.InstrumentContainer.EquityInstrumentContainer.Find(iterator => iterator.Name.Equals(symbolFileToken[TOKEN_INDEX_SYMBOL],StringComparison.InvariantCultureIgnoreCase))?.AvailableInstrument;
                    }
-                   else if (symbolFileToken[2].Equals("NA"))
+                   else if (symbolFileToken[TOKEN_INDEX_OPTIONTYPE].Equals("NA"))
                    {
                        // Contract expiry is stored as ddMMMyyyy and converted to yyyyMMdd before
                        // comparing with the file, e.g. 27JUN2024 becomes 20240627.
@@ -456,14 +456,14 @@
                        catch (Exception rowEx)
                        {
                            ApplicationLogger.WriteLine(LogType.Error, "Row " + symbolCount + " not processed: " + rowEx.Message);
-                           wrongRow = wrongRow + symbolCount + "_" + symbolFileToken[0] + " , ";
+                           wrongRow = wrongRow + symbolCount + "_" + symbolFileToken[TOKEN_INDEX_SYMBOL] + " , ";
                        }
                    }
                    else
                    {
                        // symbolCount counts every line, blank ones included, so the reported
                        // number is the line's position in the file, e.g. "3_NIFTY , ".
-                       wrongRow = wrongRow + symbolCount + "_" + symbolFileToken[0] + " , ";
+                       wrongRow = wrongRow + symbolCount + "_" + symbolFileToken[TOKEN_INDEX_SYMBOL] + " , ";
                    }
                    #endregion
                }
