@@ -100,14 +100,14 @@ namespace SolviDex
                 // Every instance must have an AFLName parameter; a missing one makes Find return
                 // null and throws here.
                 var sPara = strategyInstanceInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "AFLName").Value;
-                string aflNoww = sPara.ToString();
-                if (!_AFLNameList.Contains(aflNoww))
+                string instanceAflName = sPara.ToString();
+                if (!_AFLNameList.Contains(instanceAflName))
                 {
-                    _AFLNameList.Add(aflNoww);
+                    _AFLNameList.Add(instanceAflName);
                 }
             }
-            Thread AlgoTConnT = new Thread(connectNow);
-            AlgoTConnT.Start();
+            Thread connectThread = new Thread(connectNow);
+            connectThread.Start();
         }
 
         public override Form GetStrategyParameterChangeDialog(StrategyInstanceInfo strategyInstanceInfo, IStrategyInstanceRuntimePropertyInfo strategyInstanceRuntimePropertyInfo)
@@ -611,10 +611,10 @@ namespace SolviDex
                 foreach (StrategyInstanceInfo instanceInfo in strategyInstanceInfos)
                 {
                     var sPara = instanceInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "SecurityID").Value;
-                    string secIDDD = sPara.ToString();
+                    string instanceSecurityID = sPara.ToString();
                     var sPara1 = instanceInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "AFLName").Value;
-                    string aflNoww = sPara1.ToString();
-                    ApplicationLogger.WriteLine(LogType.Information, " Running SecID:" + secIDDD + "AFLName" + aflNoww);
+                    string instanceAflName = sPara1.ToString();
+                    ApplicationLogger.WriteLine(LogType.Information, " Running SecID:" + instanceSecurityID + "AFLName" + instanceAflName);
                     // Both SecurityID and AFLName must match exactly as strings; an instance
                     // without either parameter makes Find return null and throws, stopping
                     // delivery to the remaining instances.
