@@ -112,8 +112,7 @@ namespace SolviDex
 
         public override Form GetStrategyParameterChangeDialog(StrategyInstanceInfo strategyInstanceInfo, IStrategyInstanceRuntimePropertyInfo strategyInstanceRuntimePropertyInfo)
         {
-            BlitzSolviDex.ChangeParameter changeParameter = new BlitzSolviDex.ChangeParameter(this, strategyInstanceInfo, base.StrategyInstanceCollection);
-            return changeParameter;
+            return new BlitzSolviDex.ChangeParameter(this, strategyInstanceInfo, base.StrategyInstanceCollection);
         }
 
         /// <summary>
