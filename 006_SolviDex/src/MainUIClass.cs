@@ -113,8 +113,7 @@ namespace SolviDex
 
         public override Form GetStrategyParameterChangeDialog(StrategyInstanceInfo strategyInstanceInfo, IStrategyInstanceRuntimePropertyInfo strategyInstanceRuntimePropertyInfo)
         {
-            ChangeParameter changeParameter = new ChangeParameter(this, strategyInstanceInfo, this.StrategyInstanceCollection);
-            return changeParameter;
+            return new ChangeParameter(this, strategyInstanceInfo, this.StrategyInstanceCollection);
         }
 
         /// <summary>

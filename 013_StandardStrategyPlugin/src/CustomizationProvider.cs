@@ -257,8 +257,7 @@ namespace StandardStrategyPlugin
         public override Form GetStrategyParameterChangeDialog(StrategyInstanceInfo strategyInstanceInfo, IStrategyInstanceRuntimePropertyInfo strategyInstanceRuntimePropertyInfo)
         {
                      
-            ChangePara form = new ChangePara(this, strategyInstanceInfo, this.StrategyInstanceCollection);
-            return form;
+            return new ChangePara(this, strategyInstanceInfo, this.StrategyInstanceCollection);
         }
         
         public void createInstance()

@@ -247,8 +247,7 @@ namespace StandardStrategyPlugin
 
         public override Form GetStrategyParameterChangeDialog(StrategyInstanceInfo strategyInstanceInfo, IStrategyInstanceRuntimePropertyInfo strategyInstanceRuntimePropertyInfo)
         {
-            BlitzIxneToStrategyPlugin.ChangePara frm = new BlitzIxneToStrategyPlugin.ChangePara(this, strategyInstanceInfo, StrategyInstanceCollection);
-            return frm;
+            return new BlitzIxneToStrategyPlugin.ChangePara(this, strategyInstanceInfo, StrategyInstanceCollection);
         }
 
         public void createInstance()
