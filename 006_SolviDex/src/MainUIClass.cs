@@ -455,9 +455,9 @@ namespace SolviDex
                             // When leftoverdata is set, the message is rebuilt from offset 0 of
                             // this buffer. leftoverdata holds the tail carried over from the
                             // previous chunk.
-                            byte[] _taregtStringBytes = buffer1.GetBytes((int)0, (int)(i));
+                            byte[] targetStringBytes = buffer1.GetBytes((int)0, (int)(i));
                             prevpos = i;
-                            inputdata = System.Text.Encoding.ASCII.GetString(_taregtStringBytes);
+                            inputdata = System.Text.Encoding.ASCII.GetString(targetStringBytes);
                             inputdata = leftoverdata + inputdata;
                             leftoverdata = "";
                         }
@@ -756,17 +756,17 @@ namespace SolviDex
                             ApplicationLogger.WriteLine(LogType.ERROR, " signal SET failed for " + _instanceinfo.InstanceName + ": " + _errorString);
                             continue;
                         }
-                        ActionCommandInfo[] acise = StrategyInstanceCollection.GetStrategyInstanceRuntimePropertyInfo(_instanceinfo.StrategyInstanceID).ActionCommandInfoArray;
-                        if (acise.Length != 0)
+                        ActionCommandInfo[] actionCommands = StrategyInstanceCollection.GetStrategyInstanceRuntimePropertyInfo(_instanceinfo.StrategyInstanceID).ActionCommandInfoArray;
+                        if (actionCommands.Length != 0)
                         {
-                            foreach (ActionCommandInfo aci1 in acise)
+                            foreach (ActionCommandInfo actionCommand in actionCommands)
                             {
                                 // Only the first action with this static ID runs per instance. The
                                 // same ID is used by sendManualSignalAcrossInstances, so the
                                 // strategy reads SignalRecived when that action runs.
-                                if (aci1.StaticID == new System.Guid("741D24E0-B0B1-4E71-881A-8190899A599A"))
+                                if (actionCommand.StaticID == new System.Guid("741D24E0-B0B1-4E71-881A-8190899A599A"))
                                 {
-                                    StrategyInstanceCollection.ExecuteActionCommand(_instanceinfo.StrategyInstanceID,aci1);
+                                    StrategyInstanceCollection.ExecuteActionCommand(_instanceinfo.StrategyInstanceID,actionCommand);
                                     break;
                                 }
                             }
@@ -835,8 +835,8 @@ namespace SolviDex
             {
 
                 ApplicationLogger.WriteLine(LogType.INFO, "SquareOff Clicked");
-                DialogResult _resut = MessageBox.Show("Are you sure to SquareOff All ??", "Confirm SquareOff!!", MessageBoxButtons.YesNo);
-                if (_resut == DialogResult.Yes)
+                DialogResult result = MessageBox.Show("Are you sure to SquareOff All ??", "Confirm SquareOff!!", MessageBoxButtons.YesNo);
+                if (result == DialogResult.Yes)
                 {
                     ApplicationLogger.WriteLine(LogType.INFO, "GO Ahead");
                     StrategyInstanceInfo[] instances = StrategyInstanceCollection.GetStrategyInstances();
