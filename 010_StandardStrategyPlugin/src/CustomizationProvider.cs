@@ -652,10 +652,10 @@ namespace StandardStrategyPlugin
                         {
                             // When a fragment is pending it is joined with this buffer's bytes
                             // from zero up to the newline, not from end.
-                            byte[] arry2 = buffer.GetBytes(0, startPos);
+                            byte[] messageBytes = buffer.GetBytes(0, startPos);
                             end = startPos;
 
-                            aa = Encoding.ASCII.GetString(arry2);
+                            aa = Encoding.ASCII.GetString(messageBytes);
                             aa = prepend + aa;
                             prepend = "";
                         }
