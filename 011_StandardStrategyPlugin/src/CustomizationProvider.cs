@@ -97,8 +97,8 @@ namespace StandardStrategyPlugin
                 ApplicationLogger.WriteLine(LogType.Normal, "ESB connection Initiated...");
             // The connection is opened on a separate thread so Initialize returns without waiting
             // for the socket.
-            var thead1 = new Thread(connectNow);
-            thead1.Start();
+            var connectThread = new Thread(connectNow);
+            connectThread.Start();
         }
         public override Form GetStrategyParameterChangeDialog(StrategyInstanceInfo strategyInstanceInfo, IStrategyInstanceRuntimePropertyInfo strategyInstanceRuntimePropertyInfo)
         {
@@ -486,15 +486,15 @@ namespace StandardStrategyPlugin
             (StrategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "ClientID")).Value = (symbolFileToken[TOKEN_INDEX_ACCOUNT]);
             (StrategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "Order Routing Enabled")).Value = ("TRUE");
             (StrategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "Activate Profiling")).Value = ("TRUE");
-            int _p = TOKEN_INDEX_ACCOUNT + 1;
-            (StrategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "NoOfticks")).Value = (symbolFileToken[_p++]);
-            (StrategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "TimeOut")).Value = (symbolFileToken[_p++]);
-            (StrategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "Attempts")).Value = (symbolFileToken[_p++]);
-            (StrategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "FinalAction")).Value = (symbolFileToken[_p++]);
-            (StrategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "AFL_Name")).Value = (symbolFileToken[_p++]);
-            (StrategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "MaxRange")).Value = (symbolFileToken[_p++]);
-            (StrategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "MaxProfit")).Value = (symbolFileToken[_p++]);
-            (StrategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "MaxLoss")).Value = (symbolFileToken[_p++]);
+            int index = TOKEN_INDEX_ACCOUNT + 1;
+            (StrategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "NoOfticks")).Value = (symbolFileToken[index++]);
+            (StrategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "TimeOut")).Value = (symbolFileToken[index++]);
+            (StrategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "Attempts")).Value = (symbolFileToken[index++]);
+            (StrategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "FinalAction")).Value = (symbolFileToken[index++]);
+            (StrategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "AFL_Name")).Value = (symbolFileToken[index++]);
+            (StrategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "MaxRange")).Value = (symbolFileToken[index++]);
+            (StrategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "MaxProfit")).Value = (symbolFileToken[index++]);
+            (StrategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "MaxLoss")).Value = (symbolFileToken[index++]);
             (StrategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "AFLwiseMaxLoss")).Value = AFLParaListwiseDetail[symbolFileToken[TOKEN_INDEX_ACCOUNT + 5]].maxLoss;
             (StrategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "AflTrailingSLQualifier")).Value = AFLParaListwiseDetail[symbolFileToken[TOKEN_INDEX_ACCOUNT + 5]].trailingSLQualifier;
             (StrategyInfo.StrategyParameters.ToList().Find(iterator => iterator.Name == "AflTrailingSL")).Value = AFLParaListwiseDetail[symbolFileToken[TOKEN_INDEX_ACCOUNT + 5]].trailingSL;
@@ -513,7 +513,7 @@ namespace StandardStrategyPlugin
                 // both start and cut-off, and equal times are rejected. Start and cut-off are not
                 // compared with each other.
                 DateTime firstDt = DateTime.ParseExact(_StrategyStartTime.Text, "HH:mm:ss", null);
-                DateTime temp12 = DateTime.ParseExact(_StrategyCutTime.Text, "HH:mm:ss", null);
+                DateTime cutTime = DateTime.ParseExact(_StrategyCutTime.Text, "HH:mm:ss", null);
                 DateTime lastDt = DateTime.ParseExact(_StrategyEndTime.Text, "HH:mm:ss", null);
 
                 int timeDifference = (int)(lastDt.Subtract(firstDt).TotalSeconds);
@@ -522,7 +522,7 @@ namespace StandardStrategyPlugin
                     MessageBox.Show("End Time Should be greater than strat time", "ERROR");
                     return;
                 }
-                timeDifference = (int)(lastDt.Subtract(temp12).TotalSeconds);
+                timeDifference = (int)(lastDt.Subtract(cutTime).TotalSeconds);
                 if (timeDifference <= 0)
                 {
                     MessageBox.Show("End Time Should be greater than CutOff time", "ERROR");
@@ -710,9 +710,9 @@ namespace StandardStrategyPlugin
                             // With a pending partial, the first line is taken from offset 0 of the
                             // new buffer and joined to the stored fragment. Example: partial
                             // "{\"id\":1," plus "\"result\":[]}" gives one complete JSON line.
-                            byte[] temp1 = buf.GetBytes(0, bytesParsed);
+                            byte[] messageBytes = buf.GetBytes(0, bytesParsed);
                             marker = bytesParsed;
-                            fixMessage = Encoding.ASCII.GetString(temp1);
+                            fixMessage = Encoding.ASCII.GetString(messageBytes);
                             fixMessage = partial+fixMessage;
                             partial = "";
                         }
