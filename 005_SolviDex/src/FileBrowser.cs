@@ -209,7 +209,7 @@ namespace SolviDex
                         }
                     }
                 }    else
-                    _ErrorRows += loop + "_" + symbolFileToken[0] + " , ";        
+                    _ErrorRows += loop + "_" + symbolFileToken[TOKEN_INDEX_SYMBOL] + " , ";        
             }
             if(!_ErrorRows.Equals("") && !_ErrorRows.Equals(" "))
             {
