@@ -298,18 +298,18 @@ namespace StandardStrategyPlugin
 
                 // Logic to check whether a stock symbol or a futures instrument
                
-                if (symbolFileToken[1].Equals("NA"))
+                if (symbolFileToken[TOKEN_INDEX_EXPIRY].Equals("NA"))
                 {
                     // Equity when the expiry is NA, future when only the option type is NA,
                     // otherwise option. If Find returns no match, the instrument set stays null
                     // and the row is listed as an error.
-                    instCollection = ClientRepositoryManager.Instance.InstrumentContainer.EquityInstrumentContainer.Find(iterator => iterator.Name.Equals(symbolFileToken[0], StringComparison.InvariantCultureIgnoreCase))?.AvailableInstrument;
+                    instCollection = ClientRepositoryManager.Instance.InstrumentContainer.EquityInstrumentContainer.Find(iterator => iterator.Name.Equals(symbolFileToken[TOKEN_INDEX_SYMBOL], StringComparison.InvariantCultureIgnoreCase))?.AvailableInstrument;
                 }
-                else if (symbolFileToken[2].Equals("NA"))
+                else if (symbolFileToken[TOKEN_INDEX_OPTIONTYPE].Equals("NA"))
                 {
-                    instCollection = ClientRepositoryManager.Instance.InstrumentContainer.FutureInstrumentContainer.Find(iterator => iterator.Name.Equals(symbolFileToken[0], StringComparison.InvariantCultureIgnoreCase)
+                    instCollection = ClientRepositoryManager.Instance.InstrumentContainer.FutureInstrumentContainer.Find(iterator => iterator.Name.Equals(symbolFileToken[TOKEN_INDEX_SYMBOL], StringComparison.InvariantCultureIgnoreCase)
                                                                                                                            && ((DateTime.ParseExact(iterator.ContractExpirationString, "ddMMMyyyy", System.Globalization.CultureInfo.InvariantCulture)).ToString("yyyyMMdd"))
-                                                                                                                              .Equals(symbolFileToken[1], StringComparison.InvariantCultureIgnoreCase))?.AvailableInstrument;
+                                                                                                                              .Equals(symbolFileToken[TOKEN_INDEX_EXPIRY], StringComparison.InvariantCultureIgnoreCase))?.AvailableInstrument;
                 }
                 else
                 {
@@ -317,11 +317,11 @@ namespace StandardStrategyPlugin
                     double strikePrice;
                     // A failed parse leaves the default enum value and 0.0, so the search may
                     // match nothing.
-                    Enum.TryParse<OptionType>(symbolFileToken[2], true, out optType);
-                    double.TryParse(symbolFileToken[3], out strikePrice);
-                    instCollection = ClientRepositoryManager.Instance.InstrumentContainer.OptionsInstrumentContainer.Find(iterator => iterator.Name.Equals(symbolFileToken[0], StringComparison.InvariantCultureIgnoreCase) &&
+                    Enum.TryParse<OptionType>(symbolFileToken[TOKEN_INDEX_OPTIONTYPE], true, out optType);
+                    double.TryParse(symbolFileToken[TOKEN_INDEX_STRIKEPRICE], out strikePrice);
+                    instCollection = ClientRepositoryManager.Instance.InstrumentContainer.OptionsInstrumentContainer.Find(iterator => iterator.Name.Equals(symbolFileToken[TOKEN_INDEX_SYMBOL], StringComparison.InvariantCultureIgnoreCase) &&
                                                                                                                     (DateTime.ParseExact(iterator.ContractExpirationString, "ddMMMyyyy", System.Globalization.CultureInfo.InvariantCulture)).ToString("yyyyMMdd")
-                                                                                                                        .Equals(symbolFileToken[1], StringComparison.InvariantCultureIgnoreCase)
+                                                                                                                        .Equals(symbolFileToken[TOKEN_INDEX_EXPIRY], StringComparison.InvariantCultureIgnoreCase)
                                                                                                                     && iterator.OptionType == optType
                                                                                                                     && iterator.StrikePrice == strikePrice)?.AvailableInstrument;
 
@@ -345,7 +345,7 @@ namespace StandardStrategyPlugin
 
                     // Name is row_displayName_account#rule, e.g. "3_NIFTY_ACC1#A1". It is compared
                     // case-insensitively so reloading the same file does not create duplicates.
-                    string instanceNames = (count + "_" + instCollection[0].DisplayName + "_" + symbolFileToken[4] + "#" + symbolFileToken[9]);
+                    string instanceNames = (count + "_" + instCollection[0].DisplayName + "_" + symbolFileToken[TOKEN_INDEX_ACCOUNT] + "#" + symbolFileToken[9]);
                     Boolean instanceExist = false;
                     foreach (StrategyInstanceInfo sinfo in StrategyInstanceCollection.GetStrategyInstances())
                     {
@@ -377,7 +377,7 @@ namespace StandardStrategyPlugin
                 }
                 else
                 {
-                    error = error + count + "_" + symbolFileToken[0] + " , ";
+                    error = error + count + "_" + symbolFileToken[TOKEN_INDEX_SYMBOL] + " , ";
                 }
 
             }
