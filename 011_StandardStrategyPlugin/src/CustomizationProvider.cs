@@ -375,14 +375,14 @@ namespace StandardStrategyPlugin
                 // (column 2) selects futures. Anything else is looked up as an option by type and
                 // strike. Expiry is matched as yyyyMMdd after reformatting the container's
                 // ddMMMyyyy string.
-                if (symbolFileToken[1].Equals("NA"))
+                if (symbolFileToken[TOKEN_INDEX_EXPIRY].Equals("NA"))
                 {
-                    instrumentArray = ClientRepositoryManager.Instance.InstrumentContainer.EquityInstrumentContainer.Find(iterator => iterator.Name.Equals(symbolFileToken[0], StringComparison.InvariantCultureIgnoreCase))?.AvailableInstrument;
+                    instrumentArray = ClientRepositoryManager.Instance.InstrumentContainer.EquityInstrumentContainer.Find(iterator => iterator.Name.Equals(symbolFileToken[TOKEN_INDEX_SYMBOL], StringComparison.InvariantCultureIgnoreCase))?.AvailableInstrument;
                 }
-                else if (symbolFileToken[2].Equals("NA"))
+                else if (symbolFileToken[TOKEN_INDEX_OPTIONTYPE].Equals("NA"))
                 {
-                    instrumentArray = ClientRepositoryManager.Instance.InstrumentContainer.FutureInstrumentContainer.Find(iterator => (iterator.Name.Equals(symbolFileToken[0], StringComparison.InvariantCultureIgnoreCase) &&
-                     DateTime.ParseExact(iterator.ContractExpirationString, "ddMMMyyyy", CultureInfo.InvariantCulture).ToString("yyyyMMdd").Equals(symbolFileToken[1], StringComparison.InvariantCultureIgnoreCase)))?.AvailableInstrument;
+                    instrumentArray = ClientRepositoryManager.Instance.InstrumentContainer.FutureInstrumentContainer.Find(iterator => (iterator.Name.Equals(symbolFileToken[TOKEN_INDEX_SYMBOL], StringComparison.InvariantCultureIgnoreCase) &&
+                     DateTime.ParseExact(iterator.ContractExpirationString, "ddMMMyyyy", CultureInfo.InvariantCulture).ToString("yyyyMMdd").Equals(symbolFileToken[TOKEN_INDEX_EXPIRY], StringComparison.InvariantCultureIgnoreCase)))?.AvailableInstrument;
                 }
                 else
                 {
@@ -390,10 +390,10 @@ namespace StandardStrategyPlugin
                     double strikePrice;
                     // A parse failure leaves optType at its default and strikePrice at 0, so the
                     // lookup runs with those values rather than stopping.
-                    Enum.TryParse<OptionType>(symbolFileToken[2], true, out optType);
-                    double.TryParse(symbolFileToken[3], out strikePrice);
-                    instrumentArray = ClientRepositoryManager.Instance.InstrumentContainer.OptionsInstrumentContainer.Find(iterator => (iterator.Name.Equals(symbolFileToken[0], StringComparison.InvariantCultureIgnoreCase) &&
-                     (DateTime.ParseExact(iterator.ContractExpirationString, "ddMMMyyyy", CultureInfo.InvariantCulture).ToString("yyyyMMdd").Equals(symbolFileToken[1], StringComparison.InvariantCultureIgnoreCase) &&
+                    Enum.TryParse<OptionType>(symbolFileToken[TOKEN_INDEX_OPTIONTYPE], true, out optType);
+                    double.TryParse(symbolFileToken[TOKEN_INDEX_STRIKEPRICE], out strikePrice);
+                    instrumentArray = ClientRepositoryManager.Instance.InstrumentContainer.OptionsInstrumentContainer.Find(iterator => (iterator.Name.Equals(symbolFileToken[TOKEN_INDEX_SYMBOL], StringComparison.InvariantCultureIgnoreCase) &&
+                     (DateTime.ParseExact(iterator.ContractExpirationString, "ddMMMyyyy", CultureInfo.InvariantCulture).ToString("yyyyMMdd").Equals(symbolFileToken[TOKEN_INDEX_EXPIRY], StringComparison.InvariantCultureIgnoreCase) &&
                         iterator.OptionType == optType && iterator.StrikePrice == strikePrice)))?.AvailableInstrument;
                 }
 
@@ -416,7 +416,7 @@ namespace StandardStrategyPlugin
                     // this layout changes what the position view lists. Because the row number is
                     // part of the name, the same row placed on another line of the file is not
                     // seen as a duplicate.
-                    String instanceName = lineNo + "_" + StrategyInfo.Name + "_" + instrumentArray[0].DisplayName + "_" + symbolFileToken[4] + "#" + symbolFileToken[TOKEN_INDEX_ACCOUNT + 5];
+                    String instanceName = lineNo + "_" + StrategyInfo.Name + "_" + instrumentArray[0].DisplayName + "_" + symbolFileToken[TOKEN_INDEX_ACCOUNT] + "#" + symbolFileToken[TOKEN_INDEX_ACCOUNT + 5];
                     bool flagInstance = false;
                     // The duplicate check compares whole names case-insensitively. Only an exact
                     // name match suppresses creation; the loop keeps scanning after a match.
@@ -447,7 +447,7 @@ namespace StandardStrategyPlugin
                 {
                     // Rows with no instrument are gathered as lineNo_symbol and shown in a single
                     // message box after the loop.
-                    error += lineNo + "_" + symbolFileToken[0] + " , ";
+                    error += lineNo + "_" + symbolFileToken[TOKEN_INDEX_SYMBOL] + " , ";
                 }
             }
             if (!error.Equals("")&&!error.Equals(" "))
