@@ -176,22 +176,22 @@ namespace SmartExecutorUI
                 MainUIClass.alfList.Add(symbolFileToken[6]);
                 Instrument[] symbolsArray = null;
                 // Get the instrument object list for the earlier symbol objects.
-                if (symbolFileToken[2].Equals("NA"))
+                if (symbolFileToken[TOKEN_INDEX_EXPIRY].Equals("NA"))
                 {
                     symbolsArray = ClientRepositoryManager.Instance.InstrumentContainer.EquityInstrumentContainer.Find(
-                    iterator => iterator.Name.Equals(symbolFileToken[0]
+                    iterator => iterator.Name.Equals(symbolFileToken[TOKEN_INDEX_SYMBOL]
                     , StringComparison.InvariantCultureIgnoreCase) && iterator.ExchangeSegment.ToString().Equals(
-                        symbolFileToken[1], StringComparison.InvariantCultureIgnoreCase)).AvailableInstrument;
+                        symbolFileToken[TOKEN_INDEX_EXCHANGE], StringComparison.InvariantCultureIgnoreCase)).AvailableInstrument;
                 }
-                else if (symbolFileToken[3].Equals("NA"))
+                else if (symbolFileToken[TOKEN_INDEX_OPTIONTYPE].Equals("NA"))
                 {
                     // Stored expiry is reformatted from ddMMMyyyy to yyyyMMdd before comparing, so
                     // column 2 must be eight digits.
                     symbolsArray = ClientRepositoryManager.Instance.InstrumentContainer.FutureInstrumentContainer.Find(
-                        iterator => iterator.Name.Equals(symbolFileToken[0]
+                        iterator => iterator.Name.Equals(symbolFileToken[TOKEN_INDEX_SYMBOL]
                             , StringComparison.InvariantCultureIgnoreCase) && iterator.ExchangeSegment.ToString().Equals(
-                                symbolFileToken[1], StringComparison.InvariantCultureIgnoreCase) &&
-                        DateTime.ParseExact(iterator.ContractExpirationString, "ddMMMyyyy", CultureInfo.InvariantCulture).ToString("yyyyMMdd").Equals(symbolFileToken[2], StringComparison.InvariantCultureIgnoreCase)).AvailableInstrument;
+                                symbolFileToken[TOKEN_INDEX_EXCHANGE], StringComparison.InvariantCultureIgnoreCase) &&
+                        DateTime.ParseExact(iterator.ContractExpirationString, "ddMMMyyyy", CultureInfo.InvariantCulture).ToString("yyyyMMdd").Equals(symbolFileToken[TOKEN_INDEX_EXPIRY], StringComparison.InvariantCultureIgnoreCase)).AvailableInstrument;
                 }
                 else
                 {
@@ -199,12 +199,12 @@ namespace SmartExecutorUI
                     // On a parse failure optType keeps its enum default and strikePrice is 0, and
                     // the lookup still runs with those values. The strike is matched with exact
                     // double equality.
-                    Enum.TryParse(symbolFileToken[3], true, out optType);
-                    double.TryParse(symbolFileToken[4], out strikePrice);
+                    Enum.TryParse(symbolFileToken[TOKEN_INDEX_OPTIONTYPE], true, out optType);
+                    double.TryParse(symbolFileToken[TOKEN_INDEX_STRIKEPRICE], out strikePrice);
                     symbolsArray = ClientRepositoryManager.Instance.InstrumentContainer.OptionsInstrumentContainer.Find(
-                        iterator => iterator.Name.Equals(symbolFileToken[0]
+                        iterator => iterator.Name.Equals(symbolFileToken[TOKEN_INDEX_SYMBOL]
                             , StringComparison.InvariantCultureIgnoreCase) && iterator.ExchangeSegment.ToString().Equals(
-                                symbolFileToken[1], StringComparison.InvariantCultureIgnoreCase) && DateTime.ParseExact(iterator.ContractExpirationString, "ddMMMyyyy", CultureInfo.InvariantCulture).ToString("yyyyMMdd").Equals(symbolFileToken[2], StringComparison.InvariantCultureIgnoreCase) &&
+                                symbolFileToken[TOKEN_INDEX_EXCHANGE], StringComparison.InvariantCultureIgnoreCase) && DateTime.ParseExact(iterator.ContractExpirationString, "ddMMMyyyy", CultureInfo.InvariantCulture).ToString("yyyyMMdd").Equals(symbolFileToken[TOKEN_INDEX_EXPIRY], StringComparison.InvariantCultureIgnoreCase) &&
                         iterator.OptionType == optType && iterator.StrikePrice == strikePrice).AvailableInstrument;
                 }
                 // If valid symbol is found then create the strategy instance for trading.
@@ -254,7 +254,7 @@ namespace SmartExecutorUI
                 {
                     // j counts non-blank data rows from 1 after the header, not file lines, e.g.
                     // "3_ABC , ".
-                    missedSymbolCollection = missedSymbolCollection + j + "_" + symbolFileToken[0] + " , ";
+                    missedSymbolCollection = missedSymbolCollection + j + "_" + symbolFileToken[TOKEN_INDEX_SYMBOL] + " , ";
                 }
             }   // End of 1st foreach.
             if (!missedSymbolCollection.Equals("") && !missedSymbolCollection.Equals(" "))
