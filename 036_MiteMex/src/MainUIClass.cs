@@ -261,24 +261,24 @@ namespace MiteMex
 
                         String resp;
                         bool suc = StrategyInstanceCollection.CreateStrategyInstance(client + "_" + secID, StrategyInfo.ConstantID, user, ivObjectAndInstrumentIdArray, pera, out resp);
-                        var dar = StrategyInstanceCollection.GetStrategyInstances();
-                        foreach (StrategyInstanceInfo fagfg in dar)
+                        var instances = StrategyInstanceCollection.GetStrategyInstances();
+                        foreach (StrategyInstanceInfo instance in instances)
                         {
-                            if (fagfg.InstanceName == client + "_" + secID)
+                            if (instance.InstanceName == client + "_" + secID)
                             {
-                                instanceNameAndDetail.Add(client + "_" + secID, fagfg);
+                                instanceNameAndDetail.Add(client + "_" + secID, instance);
                                 break;
                             }
                         }
                         if (instanceNameAndDetail.ContainsKey(client + "_" + secID))
                         {
-                            StrategyInstanceInfo instaaa = instanceNameAndDetail[client + "_" + secID];
-                            if (StrategyInstanceCollection.GetStrategyInstanceRuntimePropertyInfo(instaaa.StrategyInstanceID).StrategyMode != StrategyMode.Live)
+                            StrategyInstanceInfo instanceInfo = instanceNameAndDetail[client + "_" + secID];
+                            if (StrategyInstanceCollection.GetStrategyInstanceRuntimePropertyInfo(instanceInfo.StrategyInstanceID).StrategyMode != StrategyMode.Live)
                             {
-                                if ((int)StrategyInstanceCollection.GetStrategyInstanceRuntimePropertyInfo(instaaa.StrategyInstanceID).StrategyPublishParameters.First(iterator => iterator.Name.Equals("rejectedCount", StringComparison.CurrentCultureIgnoreCase)).Value == 0)
+                                if ((int)StrategyInstanceCollection.GetStrategyInstanceRuntimePropertyInfo(instanceInfo.StrategyInstanceID).StrategyPublishParameters.First(iterator => iterator.Name.Equals("rejectedCount", StringComparison.CurrentCultureIgnoreCase)).Value == 0)
                                 {
-                                    ApplicationLogger.WriteLine(QX.Common.Lib.LogType.Information, "Starting..." + instaaa.InstanceName);
-                                    StrategyInstanceCollection.StartStrategyInstance(instaaa.StrategyInstanceID, out resp);
+                                    ApplicationLogger.WriteLine(QX.Common.Lib.LogType.Information, "Starting..." + instanceInfo.InstanceName);
+                                    StrategyInstanceCollection.StartStrategyInstance(instanceInfo.StrategyInstanceID, out resp);
                                 }
                             }
                         }
