@@ -125,13 +125,13 @@ namespace ScaplingInstPluginN
                     ApplicationLogger.WriteLine(LogType.Info, "SQareOff All ");
                     StrategyInstanceInfo[] instances = base.StrategyInstanceCollection.GetStrategyInstances();
 
-                    foreach (StrategyInstanceInfo sII in instances)
+                    foreach (StrategyInstanceInfo instance in instances)
                     {
                         // Only instances whose runtime mode is Real are squared off; instances in
                         // any other mode are passed over.
-                        if (base.StrategyInstanceCollection.GetStrategyInstanceRuntimePropertyInfo(sII.StrategyInstanceID).StrategyMode == StrategyMode.Real)
+                        if (base.StrategyInstanceCollection.GetStrategyInstanceRuntimePropertyInfo(instance.StrategyInstanceID).StrategyMode == StrategyMode.Real)
                         {
-                            ActionCommandInfo[] actionList = base.StrategyInstanceCollection.GetStrategyInstanceRuntimePropertyInfo(sII.StrategyInstanceID).ActionCommandInfoArray;
+                            ActionCommandInfo[] actionList = base.StrategyInstanceCollection.GetStrategyInstanceRuntimePropertyInfo(instance.StrategyInstanceID).ActionCommandInfoArray;
 
                             foreach (ActionCommandInfo actionInfo in actionList)
                             {
@@ -140,7 +140,7 @@ namespace ScaplingInstPluginN
                                 // no entry with this ID is skipped without notice.
                                 if (actionInfo.StaticID == _SQAURE_OFF)
                                 {
-                                    base.StrategyInstanceCollection.ExecuteActionCommand(sII.StrategyInstanceID, actionInfo);
+                                    base.StrategyInstanceCollection.ExecuteActionCommand(instance.StrategyInstanceID, actionInfo);
                                     // Only the first matching command is executed, so each live
                                     // instance receives the square-off at most once per click.
                                     break;
