@@ -8,8 +8,6 @@ using CYTEVIO.Blitz.Core;
 using CYTEVIO.Blitz.SimpleGateway.Interface;
 using CYTEVIO.Blitz.Client.Core;
 
-using QX.Base.Common.InstrumentInfo;
-using CYTEVIO.Blitz.SimpleGateway.Interface;
 using CYTEVIO.Blitz.ClientRepository;
 using QX.Base.Core;
 using System.Drawing;
