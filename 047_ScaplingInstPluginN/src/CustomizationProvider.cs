@@ -100,7 +100,7 @@ namespace ScaplingInstPluginN
             get
             {
                 List<ToolStripItem> items = new List<ToolStripItem>();
-                items.Add((ToolStripItem)_squareOffAllButton);
+                items.Add(_squareOffAllButton);
 
                 return items.ToArray();
             }
