@@ -175,11 +175,11 @@ namespace CYTEVIO.Blitz.StrategyPlugins.Symphony.HFTScalpingX2
                 StrategyInstanceInfo[] strategyInstances = StrategyInstanceCollection.GetStrategyInstances();
                 for (int i = 0; i < strategyInstances.Count(); i++)
                 {                    
-                    IStrategyInstanceRuntimePropertyInfo ins_rtpi = StrategyInstanceCollection.GetStrategyInstanceRuntimePropertyInfo(strategyInstances[i].StrategyInstanceID);
+                    IStrategyInstanceRuntimePropertyInfo runtimeInfo = StrategyInstanceCollection.GetStrategyInstanceRuntimePropertyInfo(strategyInstances[i].StrategyInstanceID);
 
                     // Only instances that expose the square-off-and-stop command receive it.
                     // Others are passed over without any log entry.
-                    ActionCommandInfo actionCommandInfo = ins_rtpi.ActionCommandInfoArray.FirstOrDefault<ActionCommandInfo>(iterator => iterator.StaticID == SquareOffStopCommand.ConstantID);
+                    ActionCommandInfo actionCommandInfo = runtimeInfo.ActionCommandInfoArray.FirstOrDefault<ActionCommandInfo>(iterator => iterator.StaticID == SquareOffStopCommand.ConstantID);
                     if (actionCommandInfo != null)
                     {
                         StrategyInstanceCollection.ExecuteActionCommand(strategyInstances[i].StrategyInstanceID, actionCommandInfo);
