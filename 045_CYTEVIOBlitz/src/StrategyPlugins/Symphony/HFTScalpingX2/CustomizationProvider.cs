@@ -825,7 +825,7 @@ namespace CYTEVIO.Blitz.StrategyPlugins.Symphony.HFTScalpingX2
             , string startTime, string squareOffTime, string clientID, out string errorString)
         {
             KeyValuePair<IVObject, long>[] ivObjects = new KeyValuePair<IVObject, long>[this.StrategyInfo.IVObjects.Length];
-            KeyValuePair<IVObject, Instrument>[] tvObjectInstrumentsPair = new KeyValuePair<IVObject, Instrument>[this.StrategyInfo.IVObjects.Length];
+            KeyValuePair<IVObject, Instrument>[] ivObjectInstrumentPairs = new KeyValuePair<IVObject, Instrument>[this.StrategyInfo.IVObjects.Length];
             for (int i = 0; i < this.StrategyInfo.IVObjects.Length; i++)
             {
                 IVObject ivObject = this.StrategyInfo.IVObjects[i].Clone();
@@ -833,12 +833,12 @@ namespace CYTEVIO.Blitz.StrategyPlugins.Symphony.HFTScalpingX2
                 if (ivObject.Name == "IVObjectBuy")
                 {
                     ivObjects[i] = new KeyValuePair<IVObject, long>(ivObject, instrument.InstrumentID);
-                    tvObjectInstrumentsPair[i] = new KeyValuePair<IVObject, Instrument>(ivObject, instrument);
+                    ivObjectInstrumentPairs[i] = new KeyValuePair<IVObject, Instrument>(ivObject, instrument);
                 }
                 else if (ivObject.Name == "IVObjectSell")
                 {
                     ivObjects[i] = new KeyValuePair<IVObject, long>(ivObject, instrument.InstrumentID);
-                    tvObjectInstrumentsPair[i] = new KeyValuePair<IVObject, Instrument>(ivObject, instrument);
+                    ivObjectInstrumentPairs[i] = new KeyValuePair<IVObject, Instrument>(ivObject, instrument);
                 }
             }
 
