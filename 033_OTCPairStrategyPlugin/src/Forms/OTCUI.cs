@@ -716,10 +716,10 @@ namespace OTCPairStrategyPlugin.Forms
                 // Example: an LTP of 250.00 gives a band of 2.50, so the upper limit is 252.50 and
                 // the lower limit is 247.50. Math.Round with two digits rounds a midpoint to even
                 // by default.
-                double _ul = Math.Round((_ltp + bandPer), 2);
-                double _ll = Math.Round((_ltp - bandPer), 2);
-                lowerLimit.Text = _ll.ToString();
-                upperLimit.Text = _ul.ToString();
+                double upperLimitPrice = Math.Round((_ltp + bandPer), 2);
+                double lowerLimitPrice = Math.Round((_ltp - bandPer), 2);
+                lowerLimit.Text = lowerLimitPrice.ToString();
+                upperLimit.Text = upperLimitPrice.ToString();
             }
             catch (Exception ex)
             {
