@@ -588,7 +588,7 @@ namespace CYTEVIO.Blitz.StrategyPlugins.Option2LegX2
 
             //change for setting max position based on orderqty in lotsLeg1
             var maxposition = (int)Math.Round(
-                        Math.Round(Math.Abs((decimal)nudMaxPosition.Value) / _orderQtyInLotsLeg1) * _orderQtyInLotsLeg1, 7);
+                        Math.Round(Math.Abs(nudMaxPosition.Value) / _orderQtyInLotsLeg1) * _orderQtyInLotsLeg1, 7);
             if (maxposition < (int)nudMaxPosition.Minimum)
                 maxposition = (int)nudMaxPosition.Minimum;
             if (maxposition > (int)nudMaxPosition.Maximum)
