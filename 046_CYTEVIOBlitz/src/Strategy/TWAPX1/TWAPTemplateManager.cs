@@ -80,21 +80,21 @@ namespace CYTEVIO.Blitz.Strategy.TWAPX1
                 { "Stage1 Price Type", PriceType.LTP.ToString()}, 
                 { "Stage1 Offset Tick", 1}, 
                 { "Stage1 Order Type", SlicedOrderType.Limit.ToString() }, 
-                { "Stage1 Market Protection Percntage", (double)0.5}, 
+                { "Stage1 Market Protection Percntage", 0.5}, 
                 { "Stage1 Modify Count", 5}, 
                 { "Stage1 Seccond To Modify", 2}, 
                 
                 { "Stage2 Price Type", PriceType.MID.ToString()}, 
                 { "Stage2 Offset Tick", 1}, 
                 { "Stage2 Order Type", SlicedOrderType.Limit.ToString() }, 
-                { "Stage2 Market Protection Percntage", (double)0.5}, 
+                { "Stage2 Market Protection Percntage", 0.5}, 
                 { "Stage2 Modify Count", 10}, 
                 { "Stage2 Seccond To Modify", 1}, 
 
                 { "Stage3 Price Type", PriceType.MID.ToString()}, 
                 { "Stage3 Offset Tick", 2}, 
                 { "Stage3 Order Type", SlicedOrderType.Limit.ToString() }, 
-                { "Stage3 Market Protection Percntage", (double)0.5},
+                { "Stage3 Market Protection Percntage", 0.5},
                 { "Stage3 Modify Count", 10}, 
                 { "Stage3 Seccond To Modify", 1} 
             };
@@ -110,21 +110,21 @@ namespace CYTEVIO.Blitz.Strategy.TWAPX1
                 { "Stage1 Price Type", PriceType.LTP.ToString()}, 
                 { "Stage1 Offset Tick", 1}, 
                 { "Stage1 Order Type", SlicedOrderType.Limit.ToString() }, 
-                { "Stage1 Market Protection Percntage", (double)0.5}, 
+                { "Stage1 Market Protection Percntage", 0.5}, 
                 { "Stage1 Modify Count", 5}, 
                 { "Stage1 Seccond To Modify", 2}, 
                 
                 { "Stage2 Price Type", PriceType.MID.ToString()}, 
                 { "Stage2 Offset Tick", 1}, 
                 { "Stage2 Order Type", SlicedOrderType.Limit.ToString() }, 
-                { "Stage2 Market Protection Percntage", (double)0.5}, 
+                { "Stage2 Market Protection Percntage", 0.5}, 
                 { "Stage2 Modify Count", 10}, 
                 { "Stage2 Seccond To Modify", 1}, 
 
                 { "Stage3 Price Type", PriceType.MID.ToString()}, 
                 { "Stage3 Offset Tick", 2}, 
                 { "Stage3 Order Type", SlicedOrderType.Limit.ToString() }, 
-                { "Stage3 Market Protection Percntage", (double)0.5},
+                { "Stage3 Market Protection Percntage", 0.5},
                 { "Stage3 Modify Count", 10}, 
                 { "Stage3 Seccond To Modify", 1} 
             };
