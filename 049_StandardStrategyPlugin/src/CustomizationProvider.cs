@@ -250,8 +250,7 @@ namespace StandardStrategyPlugin
 
         public override Form GetStrategyParameterChangeDialog(StrategyInstanceInfo strategyInstanceInfo, IStrategyInstanceRuntimePropertyInfo strategyInstanceRuntimePropertyInfo)
         {
-            ChangePara ct = new ChangePara(this ,strategyInstanceInfo, StrategyInstanceCollection);
-            return ct;
+            return new ChangePara(this ,strategyInstanceInfo, StrategyInstanceCollection);
         }
 
         public void createInstance()
