@@ -260,7 +260,7 @@ namespace MiteMex
                         StrategyParameterInfo[] pera = generatePerameterArray(pos, absSliceQty);
 
                         String resp;
-                        bool suc = StrategyInstanceCollection.CreateStrategyInstance(client + "_" + secID, StrategyInfo.ConstantID, user, ivObjectAndInstrumentIdArray, pera, out resp);
+                        bool created = StrategyInstanceCollection.CreateStrategyInstance(client + "_" + secID, StrategyInfo.ConstantID, user, ivObjectAndInstrumentIdArray, pera, out resp);
                         var instances = StrategyInstanceCollection.GetStrategyInstances();
                         foreach (StrategyInstanceInfo instance in instances)
                         {
