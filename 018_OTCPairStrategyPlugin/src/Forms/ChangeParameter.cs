@@ -87,7 +87,7 @@ namespace OTCPairStrategyPlugin.Forms
             // stored parameters are untouched.
             if (validate())
             {
-                var _previousValues = _strategyInstanceInfo.StrategyParameters.Select(iterator => iterator.Value).ToList();
+                var _previousValues = _strategyInstanceInfo.StrategyParameters.Select(iterator => iterator.Value).ToArray();
 
                 #region STRATEGY
 
@@ -103,9 +103,8 @@ namespace OTCPairStrategyPlugin.Forms
                 string _errorCode;
                 if (!_strategyInstanceCollection.ChangeStrategyInstanceParameter(_strategyInstanceInfo.StrategyInstanceID, _strategyInstanceInfo.StrategyParameters, out _errorCode))
                 {
-                    var _parameters = _strategyInstanceInfo.StrategyParameters.ToList();
-                    for (int i = 0; i < _parameters.Count && i < _previousValues.Count; i++)
-                        _parameters[i].Value = _previousValues[i];
+                    for (int i = 0; i < _previousValues.Length; i++)
+                        _strategyInstanceInfo.StrategyParameters[i].Value = _previousValues[i];
                     MessageBox.Show("Parameter change failed: " + _errorCode);
                     return;
                 }
