@@ -199,6 +199,7 @@ namespace Plugins.Tests
             AFLPositionView view = Opened<AFLPositionView>();
             Ui.Pick(Ui.Field<ComboBox>(view, "comboBoxAFLList"), "AFL1");
             Assert.Equal(2, Ui.Field<DataGridView>(view, "dg_Positions").RowCount);
+            Assert.False(Ui.Field<DataGridView>(view, "dg_Positions").Bounds.IntersectsWith(Ui.Field<Panel>(view, "panel1").Bounds));
             Assert.Equal("10", Ui.Field<TextBox>(view, "textBoxNetPosition").Text);
             Assert.Equal("250.5", Ui.Field<TextBox>(view, "textBoxNetPL").Text);
 

@@ -182,8 +182,8 @@ namespace BlitzCSVExecutorStrategyPlugin
             this.AutoScaleDimensions = new System.Drawing.SizeF(11F, 24F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(814, 450);
-            this.Controls.Add(this.panel1);
             this.Controls.Add(this.dg_Positions);
+            this.Controls.Add(this.panel1);
             this.Controls.Add(this.panel2);
             this.Name = "AFLPositionView";
             this.Text = "AFLPositionView";
