@@ -18,7 +18,7 @@ namespace SolviDex
         public MainUIClass _customizationProviderObj = null;
         /// <summary>
         /// Static, so a list loaded by an earlier dialog stays set; when this run's file is
-        /// rejected or empty, the start handler falls back to that earlier list.
+        /// rejected or empty, the start handler stops.
         /// </summary>
         static List<string> _symbolListFromFile = null;
         /// <summary>
@@ -123,17 +123,22 @@ namespace SolviDex
                 if (SelectFileText.Text.Substring(SelectFileText.Text.Length - 4) == ".csv")
                 {
                     var symbolList = ParseFile();
-                    if (symbolList.Count > 0)
-                    {
-                        _symbolListFromFile = symbolList;
-
-                    }
+                    // An empty or unreadable file has shown its message and stops the load.
+                    if (symbolList.Count == 0)
+                        return;
+                    _symbolListFromFile = symbolList;
                 }
                 else
+                {
                     MessageBox.Show("File Not Loaded");
+                    return;
+                }
             }
             else
+            {
                 MessageBox.Show("File Not Loaded");
+                return;
+            }
 
             if (_symbolListFromFile == null)
                 return;

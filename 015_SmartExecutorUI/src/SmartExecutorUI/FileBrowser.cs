@@ -26,8 +26,8 @@ namespace SmartExecutorUI
         public string fileName = "";
         public IStrategyInstanceCollection _strategyInstanceCollection;
         /// <summary>
-        /// Static, so it outlives the form. It is replaced only by a non-empty parse, so a failed
-        /// or empty load reuses the last loaded rows.
+        /// Static, so it outlives the form. A load replaces it only with the rows of a file that has
+        /// some; a failed or empty load stops.
         /// </summary>
         private static List<string> _symbolListFromFile;
         #region Token
@@ -96,7 +96,7 @@ namespace SmartExecutorUI
                 filteredSymbolList = _symbolList.Where(ln => !string.IsNullOrEmpty(ln) && !string.IsNullOrWhiteSpace(ln)).ToList();  // Remove empty row & empty whitespace row.
                 if (filteredSymbolList.Count == 0)
                 {
-                    // The empty list is still returned, so the caller keeps any earlier list.
+                    // The empty list is still returned, and the caller stops the load.
                     MessageBox.Show("Empty File");
                 }
             }
@@ -150,14 +150,22 @@ namespace SmartExecutorUI
                 if (fileName.Substring(fileName.Length - 4) == ".csv")
                 {
                     var filteredSymbolList = ParseFile();
-                    if (filteredSymbolList.Count > 0)
-                        _symbolListFromFile = filteredSymbolList;
+                    // An empty or unreadable file has shown its message and stops the load.
+                    if (filteredSymbolList.Count == 0)
+                        return;
+                    _symbolListFromFile = filteredSymbolList;
                 }
                 else
+                {
                     MessageBox.Show("File Not Loaded");
+                    return;
+                }
             }
             else
+            {
                 MessageBox.Show("File Not Loaded");
+                return;
+            }
 
             if (_symbolListFromFile == null)
                 return;
