@@ -76,10 +76,12 @@ namespace Plugins.Tests
             SetText(plugin, "EndTime", At(120));
             List<string> messages = LoadFile(plugin, SymbolFile(), "MIS",
                 "INFY,NA,NSECM,NA,CLIENT1,10,1.5,0.5,2,3",
+                "JUNK,NA",
+                "SBIN,NA,NSECM,NA,CLIENT1,ten,1,1,1,1",
                 "NIFTY,20261231,NSEFO,CE,24000,50,2,1,1,2",
                 "NOSUCH,NA,NSECM,NA,CLIENT2,1,1,1,1,1");
 
-            Assert.Equal(new[] { "Error occure While reading rows 4 , " }, messages);
+            Assert.Equal(new[] { "Error occure While reading rows 3 , 4 , 6 , " }, messages);
             StrategyInstanceInfo[] created = plugin.Store.GetStrategyInstances();
             Assert.Equal(2, created.Length);
             StrategyInstanceInfo cash = created[0], option = created[1];

@@ -43,7 +43,6 @@ namespace Strategy
             this._strategyInstanceCollection = strategyInstanceCollection;        
             this.ShowIcon = false;
             this.StartPosition = FormStartPosition.CenterScreen;
-            this.Dispose();
         }
 
         internal void Init(StrategyInfo strategyInfo, CYTEVIO.Blitz.ClientRepository.IStrategyInstanceCollection StrategyInstanceCollection, CustomizationProvider customizationProvider)
@@ -193,9 +192,15 @@ namespace Strategy
                     lineNum++;
                     // All spaces are removed before splitting on commas. Field layout: 0 symbol, 1
                     // expiry as yyyyMMdd or NA, 2 exchange, 3 option type or NA, 4 strike, 5 entry
-                    // quantity, 6 profit %, 7 stop-loss %, 8 re-entry count, 9 coeff tick. Any row
-                    // reaching generatePerameterArray needs all ten fields.
+                    // quantity, 6 profit %, 7 stop-loss %, 8 re-entry count, 9 coeff tick. A row
+                    // that lacks a field or whose quantity is not a whole number is listed among
+                    // the error rows.
                     string[] symbolFileToken = line.Replace(" ", "").Split(',');
+                    if (symbolFileToken.Length < 5)
+                    {
+                        errorInstrumentLines = errorInstrumentLines + lineNum + " , ";
+                        continue;
+                    }
                     // Rows whose strike field has one character or fewer are skipped without being
                     // listed among the error rows.
                     if (symbolFileToken[4].Length <= 1)
@@ -258,7 +263,16 @@ namespace Strategy
                         if(flag==false)
                         {
                             var ivobject = new KeyValuePair<IVObject, long>[1];
-                            StrategyParameterInfo[] strategyParametersArray = generatePerameterArray(symbolFileToken);
+                            StrategyParameterInfo[] strategyParametersArray;
+                            try
+                            {
+                                strategyParametersArray = generatePerameterArray(symbolFileToken);
+                            }
+                            catch (Exception)
+                            {
+                                errorInstrumentLines = errorInstrumentLines + lineNum + " , ";
+                                continue;
+                            }
                             Console.WriteLine("strategyParametersArray length:" + strategyParametersArray.Length);
                             // Exactly one pair is built: the strategy's first IV object mapped to
                             // the first matched instrument.
@@ -272,6 +286,11 @@ namespace Strategy
                                                           symbolFileToken[4],
                                                          ivobject,strategyParametersArray,
                                                           ref message);
+                            if (!created)
+                            {
+                                _customizationProviderObj.ApplicationLogger.WriteLine(LogType.ERROR, instanceName + " " + message);
+                                errorInstrumentLines = errorInstrumentLines + lineNum + " , ";
+                            }
                         }
                         else
                         {
@@ -331,8 +350,8 @@ namespace Strategy
                 }
                 else if (newPara.Name.Equals("EntryQty"))
                 {
-                    // int.Parse throws on a non-integer quantity, and nothing in this click
-                    // handler catches it.
+                    // int.Parse throws on a non-integer quantity; the click handler lists the row
+                    // among the error rows.
                     newPara.Value = int.Parse(tokens[5]);
                 }
                 else if (newPara.Name.Equals("Profit%"))
