@@ -105,9 +105,6 @@ namespace OTCPairStrategyPlugin.Forms
 
             ShowIcon = false;
             StartPosition = FormStartPosition.CenterScreen;
-
-
-            Dispose();
         }
 
         private void SelectSymbol_Click(object sender, EventArgs e)

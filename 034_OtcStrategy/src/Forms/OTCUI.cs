@@ -108,7 +108,6 @@ namespace OtcStrategy.Forms
             _strategyInstanceCollection = strategyInstanceCollection;
             this.ShowIcon = false;
             this.StartPosition = FormStartPosition.CenterScreen;
-            this.Dispose();
         }
         private void SelectSymbol_Click(object sender, EventArgs e)
         {
