@@ -212,37 +212,6 @@ namespace OTCPairStrategyPlugin.Forms
             // Raises comboBox1_SelectedIndexChanged, which sets the BUY colours that the two lines
             // above already apply.
             sideCombo.SelectedIndex = 0;
-
-            #region Customization
-
-            // Code that sets a selection raises SelectedIndexChanged but not
-            // SelectionChangeCommitted. The designer already attaches these same handlers to
-            // SelectedIndexChanged, so a selection made by the user runs each handler once for
-            // each of the two events.
-            tradeExchange.SelectionChangeCommitted += tradeExchange_SelectedIndexChanged;
-
-            tradeSegment.SelectionChangeCommitted += tradeSegmentCombo_SelectedIndexChanged;
-
-            tradeSymbol.SelectionChangeCommitted += tradeSymbol_SelectedIndexChanged;
-
-            tradeExpiry.SelectionChangeCommitted += tradeExpiry_SelectedIndexChanged;
-
-            tradeOptionType.SelectionChangeCommitted += tradeOptionType_SelectedIndexChanged;
-
-            tradeStrikePrice.SelectionChangeCommitted += tradeStrikePrice_SelectedIndexChanged;
-
-            underExchange.SelectionChangeCommitted += underExchange_SelectedIndexChanged;
-
-            underSegment.SelectionChangeCommitted += underPairSegment_SelectedIndexChanged;
-
-            underSymbol.SelectionChangeCommitted += underSymbol_SelectedIndexChanged;
-
-            underExpiry.SelectionChangeCommitted += underExp_SelectedIndexChanged;
-
-            underOptionType.SelectionChangeCommitted += underOptionType_SelectedIndexChanged;
-
-            underStrikePrice.SelectionChangeCommitted += underStrikePrice_SelectedIndexChanged;
-            #endregion
         }
 
         /// <summary>

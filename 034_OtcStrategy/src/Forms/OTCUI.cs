@@ -618,15 +618,6 @@ namespace OtcStrategy.Forms
             _strategyInstanceCollection = StrategyInstanceCollection;
             StartPosition = FormStartPosition.CenterScreen;
             comboBoxSymbol.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
-            // These handlers are also attached to SelectedIndexChanged in InitializeComponent, so
-            // a selection the user commits can run the same handler on both events. The handlers
-            // clear and refill the lists below them, so running one twice refills them again.
-            this.comboBoxExchange.SelectionChangeCommitted += new System.EventHandler(this.comboBoxExchange_SelectedIndexChanged);
-            this.comboBoxSegment.SelectionChangeCommitted += new System.EventHandler(this.segmentCombo_SelectedIndexChanged);
-            this.comboBoxSymbol.SelectionChangeCommitted += new System.EventHandler(this.comboBoxSymbol_SelectedIndexChanged);
-            this.comboBoxExpiry.SelectionChangeCommitted += new System.EventHandler(this.comboBoxExpiry_SelectedIndexChanged);
-            this.comboBoxOptionType.SelectionChangeCommitted += new System.EventHandler(this.comboBoxOptionType_SelectedIndexChanged);
-            this.comboBoxStrikePrice.SelectionChangeCommitted += new System.EventHandler(this.comboBoxStrikePrice_SelectedIndexChanged);
         }
 
         /// <summary>

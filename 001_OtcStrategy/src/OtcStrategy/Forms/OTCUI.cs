@@ -459,15 +459,6 @@ namespace OtcStrategy.Forms
 
             StartPosition = FormStartPosition.CenterScreen;
             comboBoxSymbol.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
-            // SelectionChangeCommitted fires only for a selection made by the user, not for one
-            // set in code. These handlers are bound to it in addition to their
-            // SelectedIndexChanged binding.
-            comboBoxExchange.SelectionChangeCommitted += new EventHandler(comboBoxExchange_SelectedIndexChanged);
-            comboBoxSegment.SelectionChangeCommitted += new EventHandler(segmentCombo_SelectedIndexChanged);
-            comboBoxSymbol.SelectionChangeCommitted += new EventHandler(comboBoxSymbol_SelectedIndexChanged);
-            comboBoxExpiry.SelectionChangeCommitted += new EventHandler(comboBoxExpiry_SelectedIndexChanged);
-            comboBoxOptionType.SelectionChangeCommitted += new EventHandler(comboBoxOptionType_SelectedIndexChanged);
-            comboBoxStrikePrice.SelectionChangeCommitted += new EventHandler(comboBoxStrikePrice_SelectedIndexChanged);
 
             
         }
