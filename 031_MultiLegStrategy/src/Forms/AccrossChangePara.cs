@@ -111,6 +111,7 @@ namespace MultiLegStrategy.Forms
         private void buttonChange_Click(object sender, EventArgs e)
         {
             string temp;
+            string failed = "";
             // Instances are fetched again at click time, so any started after the dialog opened
             // are included.
             StrategyInstanceInfo[] strategyInstanceInfos = _cProvider.StrategyInstanceCollection.GetStrategyInstances();
@@ -121,9 +122,9 @@ namespace MultiLegStrategy.Forms
                 if (comboBoxClient.Text == "ALL")
                 {
                     StrategyParameterInfo[] temStrategyParameterInfoArray = generatePerameterArray(strategyInstanceInfo);
-                    if (_cProvider.StrategyInstanceCollection.ChangeStrategyInstanceParameter(strategyInstanceInfo.StrategyInstanceID, strategyInstanceInfo.StrategyParameters, out temp))
+                    if (!_cProvider.StrategyInstanceCollection.ChangeStrategyInstanceParameter(strategyInstanceInfo.StrategyInstanceID, strategyInstanceInfo.StrategyParameters, out temp))
                     {
-
+                        failed = failed + strategyInstanceInfo.InstanceName + ": " + temp + "\n";
                     }
                 }
                 else
@@ -132,14 +133,20 @@ namespace MultiLegStrategy.Forms
                     if (s1 == comboBoxClient.Text)
                     {
                         StrategyParameterInfo[] temStrategyParameterInfoArray = generatePerameterArray(strategyInstanceInfo);
-                        if (_cProvider.StrategyInstanceCollection.ChangeStrategyInstanceParameter(strategyInstanceInfo.StrategyInstanceID, strategyInstanceInfo.StrategyParameters, out temp))
+                        if (!_cProvider.StrategyInstanceCollection.ChangeStrategyInstanceParameter(strategyInstanceInfo.StrategyInstanceID, strategyInstanceInfo.StrategyParameters, out temp))
                         {
-
+                            failed = failed + strategyInstanceInfo.InstanceName + ": " + temp + "\n";
                         }
                     }
                 }                
             }
-            // The dialog closes after one pass, whatever each change call returned.
+            // The dialog closes after one pass unless a change call failed; the failures are shown
+            // and the dialog stays open.
+            if (failed != "")
+            {
+                MessageBox.Show(failed);
+                return;
+            }
             Dispose();
         }
 
