@@ -104,10 +104,10 @@ namespace Plugins.Tests
                 using (var client = new HttpClient())
                     return client.PostAsync(url, new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json")).Result.Content.ReadAsStringAsync().Result;
             }
-            string SignalFor(string mode)
+            string SignalFor(string mode, string symbolKey = "name")
             {
                 int seen = plugin.Store.ExecutedActions.Count;
-                string data = JsonConvert.SerializeObject(new { name = "NIFTY-I", orderMode = mode, strategyID = "AFL1", quantity = 2, stopLoss = 5, profit = 10.5, limitPrice = 100 });
+                string data = JsonConvert.SerializeObject(new Dictionary<string, object> { [symbolKey] = "NIFTY-I", ["orderMode"] = mode, ["strategyID"] = "AFL1", ["quantity"] = 2, ["stopLoss"] = 5, ["profit"] = 10.5, ["limitPrice"] = 100 });
                 Assert.Contains("Inbound Request is Not Null", Post(new { ID = "1", Type = "BlitzFuseSignal", Data = data }));
                 Assert.True(Ui.WaitFor(() => plugin.Store.ExecutedActions.Count > seen));
                 ExecutedAction action = plugin.Store.ExecutedActions.Last();
@@ -120,8 +120,9 @@ namespace Plugins.Tests
             Assert.Equal("Sell&100&10.5&5&2", SignalFor("short"));
             Assert.Equal("LX", SignalFor("SELL"));
             Assert.Equal("SX", SignalFor("COVER"));
+            Assert.Equal("Buy&100&10.5&5&2", SignalFor("BUY", "Symbol"));
             Assert.Contains("REST Request Data Is Null", Post(new { ID = "2", Type = "BlitzFuseSignal" }));
-            Assert.Equal(4, plugin.Store.ExecutedActions.Count);
+            Assert.Equal(5, plugin.Store.ExecutedActions.Count);
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using Newtonsoft.Json;
 
 namespace AmiFuseSignalSimulator
 {
@@ -11,6 +12,10 @@ namespace AmiFuseSignalSimulator
         /// Placeholder order must match the arguments in ToString.
         /// </summary>
         private const string returnStringFormatter = "{0}_{1}_{2}_{3}_{4}";
+        /// <summary>
+        /// A signal names it "name" (the constructor's parameter) or "Symbol".
+        /// </summary>
+        [JsonProperty]
         public string Symbol { get; private set; }
         public OrderMode OrderMode { get; private set; }
         public int Year { get; private set; }
