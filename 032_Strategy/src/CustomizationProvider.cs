@@ -420,11 +420,11 @@ namespace Strategy
         }
         void symbolWisePositionNlossMonitor()
         {
-            try
+            // Runs on its own thread, started only when the end timer is scheduled for the
+            // future. It loops until _marketOpen is cleared by a limit hit or by eodProcess.
+            while (_marketOpen)
             {
-                // Runs on its own thread, started only when the end timer is scheduled for the
-                // future. It loops until _marketOpen is cleared by a limit hit or by eodProcess.
-                while (_marketOpen)
+                try
                 {
                     StrategyInstanceInfo[] siInfo = StrategyInstanceCollection.GetStrategyInstances();
                     int openpos = 0;
@@ -447,8 +447,7 @@ namespace Strategy
                             strategyTotalShortSellValue = OrderBookProvider.StatisticsContainer.GetStrategyInstanceStatistics(item.StrategyInstanceID, item.IVObjectToInstrumentIDMap[0].Key).SellValue;
                             // Only the first instrument (IVObjectToInstrumentIDMap[0]) of each
                             // instance is counted. First() throws if no "LTP" parameter is
-                            // published, and the outer catch then ends the monitor for the rest of
-                            // the session.
+                            // published; the catch below logs it and the next pass checks again.
                             ltpPrice = (double)StrategyInstanceCollection.GetStrategyInstanceRuntimePropertyInfo(item.StrategyInstanceID).StrategyPublishParameters.Where(iterator => iterator.Name.Equals("LTP", StringComparison.CurrentCultureIgnoreCase)).First().Value;
                         }
 
@@ -486,8 +485,8 @@ namespace Strategy
                     ApplicationLogger.WriteLine(LogType.DEBUG, openpos+ "_" + PLValue);
                     // MaxLoss is entered as a positive number and is negated here. With MaxLoss
                     // 50000, the limit is hit once combined P&L is below -50000. int.Parse throws
-                    // if the box was edited to non-numeric text after loading, and that ends the
-                    // loop through the catch.
+                    // if the box was edited to non-numeric text after loading; the catch below logs
+                    // it and the next pass reads the box again.
                     if (PLValue < int.Parse(_StrategyMaxLoss.Text) * -1)
                     {
                         ApplicationLogger.WriteLine(LogType.DEBUG, "Reached Max Loss_" + _StrategyMaxLoss.Text);
@@ -502,13 +501,13 @@ namespace Strategy
                         squareOffAllPosition();
                         _marketOpen = false;
                     }
-                    // P&L is checked every 15 seconds. A limit hit is seen up to 15 s late.
-                    System.Threading.Thread.Sleep(15000);
                 }
-            }
-            catch(Exception exp)
-            {
-                ApplicationLogger.WriteLine(LogType.DEBUG, "Exp:" + exp.StackTrace);
+                catch(Exception exp)
+                {
+                    ApplicationLogger.WriteLine(LogType.DEBUG, "Exp:" + exp.StackTrace);
+                }
+                // P&L is checked every 15 seconds. A limit hit is seen up to 15 s late.
+                System.Threading.Thread.Sleep(15000);
             }
         }
         public static int _instanceNum = 1;
