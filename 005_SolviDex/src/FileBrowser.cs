@@ -140,9 +140,6 @@ namespace SolviDex
                 return;
             }
 
-            if (_symbolListFromFile == null)
-                return;
-
             int loop = 0;
             String _ErrorRows = "";
             int _TotalCount = _symbolListFromFile.Count;

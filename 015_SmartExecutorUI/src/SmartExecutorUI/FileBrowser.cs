@@ -167,9 +167,6 @@ namespace SmartExecutorUI
                 return;
             }
 
-            if (_symbolListFromFile == null)
-                return;
-
             int j = 0;
             String missedSymbolCollection = "";
             string reason = null;
